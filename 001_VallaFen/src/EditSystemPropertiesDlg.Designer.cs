@@ -1,0 +1,184 @@
+namespace VallaFen {
+    partial class EditSystemPropertiesDlg {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.Windows.Forms.Button CancelBtn;
+        private System.Windows.Forms.Button OKBtn;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.TextBox textBox3;
+        private System.Windows.Forms.TextBox textBox2;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TabPage tabPage2;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.PictureBox pictureBox3;
+        private System.Windows.Forms.TextBox textBox7;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.TabPage tabPage3;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ColumnHeader columnHeader1;
+        private System.Windows.Forms.ColumnHeader columnHeader2;
+        private System.Windows.Forms.ColumnHeader columnHeader3;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.ListView listView2;
+        private System.Windows.Forms.ColumnHeader columnHeader4;
+        private System.Windows.Forms.ColumnHeader columnHeader5;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Splitter splitter1;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.TextBox textBox4;
+        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.TabPage tabPage4;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBox2;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.PictureBox pictureBox4;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.ColumnHeader columnHeader6;
+        private System.Windows.Forms.ToolStripMenuItem zKonfiguraceNServeruToolStripMenuItem;
+        private System.Windows.Forms.TabPage tabPage5;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.ListView listView3;
+        private System.Windows.Forms.ColumnHeader columnHeader7;
+        private System.Windows.Forms.ColumnHeader columnHeader8;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip3;
+        private System.Windows.Forms.ToolStripMenuItem newToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem2;
+        private System.Windows.Forms.CheckBox cameraShootingModeCheckBox;
+        private System.Windows.Forms.CheckBox cameraShowPasswordCharactersCheckBox;
+        private System.Windows.Forms.TextBox cameraNameTextBox;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.TextBox cameraRequestTimeoutTextBox;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.TextBox cameraImageURLTextBox;
+        private System.Windows.Forms.TextBox cameraUserPasswordTextBox;
+        private System.Windows.Forms.Button cameraImageRefreshButton;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.PictureBox cameraPictureBox;
+        private System.Windows.Forms.TextBox cameraUserNameTextBox;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.GroupBox groupBox6;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.PictureBox pictureBox5;
+        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.CheckBox checkBoxDownloadCardBytes;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.ColumnHeader columnHeaderDV;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Panel panel6;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.Timer timerAPSServerStatus;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.Panel panel8;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Panel panel7;
+        private System.Windows.Forms.Label label30;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Panel panel9;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.ComboBox comboBoxReminder;
+        private System.Windows.Forms.Label labelBackupReminder;
+        private System.Windows.Forms.TabPage tabPageCardsCount;
+        private System.Windows.Forms.ListView listViewCardsCount;
+        private System.Windows.Forms.ColumnHeader columnHeaderSystem;
+        private System.Windows.Forms.ColumnHeader columnHeaderModule;
+        private System.Windows.Forms.ColumnHeader columnHeaderAssignedCards;
+        private System.Windows.Forms.ColumnHeader columnHeaderCapacity;
+        private System.Windows.Forms.ImageList imageListAssignedCards;
+        private System.Windows.Forms.LinkLabel linkLabelCopyProtocolToClipboard;
+        private System.Windows.Forms.Panel panelCardsCount;
+        private System.Windows.Forms.PictureBox pictureBoxCardsCount;
+        private System.Windows.Forms.Label labelDatabaseUpgradeRequired;
+        private System.Windows.Forms.GroupBox groupBoxUserFlags;
+        private System.Windows.Forms.TextBox textBoxUserFlag02;
+        private System.Windows.Forms.Label labelUserFlag02;
+        private System.Windows.Forms.TextBox textBoxUserFlag01;
+        private System.Windows.Forms.Label labelUserFlag01;
+        private System.Windows.Forms.TextBox textBoxUserFlag04;
+        private System.Windows.Forms.Label labelUserFlag04;
+        private System.Windows.Forms.TextBox textBoxUserFlag03;
+        private System.Windows.Forms.Label labelUserFlag03;
+        private System.Windows.Forms.GroupBox groupBoxSiteIdentifier;
+        private System.Windows.Forms.TextBox textBoxSiteID;
+        private System.Windows.Forms.Label labelSiteId;
+        private System.Windows.Forms.TabPage tabPageEventsArchive;
+        private System.Windows.Forms.ListView listViewArchiveStatistics;
+        private System.Windows.Forms.ColumnHeader columnHeaderArchiveStatisticsYear;
+        private System.Windows.Forms.ColumnHeader columnHeaderArchiveStatisticsMonth;
+        private System.Windows.Forms.ColumnHeader columnHeaderEventsCount;
+        private System.Windows.Forms.ColumnHeader columnHeaderImagwsCount;
+        private System.Windows.Forms.Panel panelArchiveDatabaseUpgradeRequired;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.Panel panelArchiveStatisticsReadingData;
+        private System.Windows.Forms.ProgressBar progressBarArchiveStatisticsReadingData;
+        private System.Windows.Forms.Label labelArchiveReadingStatisticsReadinData;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip4;
+        private System.Windows.Forms.ToolStripMenuItem deleteEventsImagesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteImagesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem refreshToolStripMenuItem;
+        private System.Windows.Forms.Panel panel5;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aPS400ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem loadConfigurationFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aPSMiniPlusToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iPanelToolStripMenuItem;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
+        private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pasteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem newModuleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem newSystemToolStripMenuItem1;
+    }
+}

@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Windows.Forms;
+using VallaFen.Core;
+using SelriVex.Dialogs;
+using SelriVex.Controls.Properties;
+using RALLARIO.Winform.Translations;
+using RALLARIO.Winform.Utils;
+
+namespace SelriVex.Controls
+{
+	/// <summary>
+	/// Header row with the enable checkbox, the name link and the buttons, above a details panel
+	/// that can be shown or hidden. The control's height follows the details state.
+	/// </summary>
+	public class LogViewConditionControl : UserControl, ITranslatable
+	{
+		#region Translations
+
+		[Translatable] private static string rsEditConditionNameDialogCaption = "Condition name";
+		[Translatable] private static string rsEditConditionNameDialogMessage = "Enter condition name:";
+		[Translatable] private static string rsEditConditionName = "Edit condition name";
+		[Translatable] private static string rsDeleteCondition = "Delete condition";
+		[Translatable] private static string rsShowDetails = "Show details";
+		[Translatable] private static string rsHideDetails = "Hide details";
+		[Translatable] private static string rsUseInQuery = "Check to use condition in the query";
+		[Translatable] private static string rsRemoveFromQuery = "Uncheck to remove condition from the query";
+		[Translatable] private static string rsClickToEditConditionArguments = "Click to edit condition arguments";
+
+		#endregion
+
+		#region Properties
+
+		private LogViewCondition _condition = null;
+		public LogViewCondition Condition
+		{
+			get { return _condition; }
+			set
+			{
+				_condition = value;
+				if (_condition != null)
+				{
+					linkLabelName.Text = _condition.Name;
+					labelConditionDetails.Text = _condition.ToString();
+					// Cached so that toggling details reuses this size instead of measuring again.
+					_conditionSize = labelConditionDetails.Text.MeasureString(labelConditionDetails.Font);
+					checkBoxConditionName.Checked = _condition.Enabled;
+					// Reapplies the current visibility so the height is recomputed from the newly
+					// measured details text.
+					this.DetailsVisible = DetailsVisible;
+				}
+			}
+		}
+
+		public bool DetailsVisible
+		{
+			// Control.Visible reads false while this control or any parent is hidden. So this can
+			// report false before the control is shown, not only when details are collapsed.
+			get { return panelCondition.Visible; }
+			set
+			{
+				panelCondition.Visible = value;
+				if (value)
+				{
+					// With the designer values, a 15 px text height gives 23 + 1 + 1 + 1 + 0 + 0 +
+					// 0 + 15 + 4 = 45, which the 58 px floor below raises to 58.
+					int height =
+							panelHeader.Height +
+							this.Padding.Top + this.Padding.Bottom +
+							panelCondition.Padding.Top + panelCondition.Padding.Bottom +
+							panelConditionDetails.Padding.Top + panelConditionDetails.Padding.Bottom +
+						(int)_conditionSize.Height + 4;
+						this.Height = (height < 58) ? 58 : height;
+					toolTip1.SetToolTip(buttonDetails, rsHideDetails);
+				}
+				else
+				{
+					// The collapsed height is the header plus this control's padding, 23 + 1 + 1 =
+					// 25 with the designer values.
+					this.Height = panelHeader.Height + this.Padding.Top + this.Padding.Bottom;
+					toolTip1.SetToolTip(buttonDetails, rsShowDetails);
+				}
+			}
+		}
+
+		private bool _selected = false;
+		public bool Selected
+		{
+			get { return _selected; }
+			set
+			{
+				_selected = value;
+				if (_selected)
+				{
+					this.BackColor = APSColors.LightOrange;
+					panelHeader.BackColor = APSColors.LightOrange;
+					linkLabelName.LinkColor = APSColors.Link;
+					linkLabelName.ActiveLinkColor = APSColors.LinkActive;
+				}
+				else
+				{
+					this.BackColor = Color.LightSteelBlue;
+					panelHeader.BackColor = APSColors.MiddleBlue;
+					linkLabelName.LinkColor = APSColors.Link;
+					linkLabelName.ActiveLinkColor = APSColors.LinkActive;
+				}
+			}
+		}
+
+		#endregion
+
+		#region Events
+
+		public event EventHandler EditConditionRequested;
+		public event EventHandler DeleteConditionRequested;
+		public event EventHandler NameChanged;
+
+		#endregion
+
+		#region Construction
+
+		public LogViewConditionControl()
+		{
+			InitializeComponent();
+
+			LoadStrings();
+			// Replaces the designer's 229 px layout with the collapsed height. It also overwrites
+			// the details tooltip that LoadStrings picked from the designer state.
+			DetailsVisible = false;
+
+			TranslationManager.Manager.ActiveLanguageChanged += new EventHandler(Manager_ActiveLanguageChanged);
+		}
+
+		#endregion
+
+		#region Event handlers
+
+		private void Manager_ActiveLanguageChanged(object sender, EventArgs e)
+		{
+			LoadStrings();
+			// Reruns the Condition setter so the name, the details text and the height are rebuilt
+			// after the strings reload. It does nothing while no condition is set.
+			Condition = Condition;
+		}
+
+		#endregion
+
+		#region Translations
+
+		/// <summary>
+		/// Returns the translatable names minus the three controls whose text comes from the
+		/// condition.
+		/// </summary>
+		public NameValueCollection GetNames()
+		{
+			NameValueCollection names = TranslationManager.GetNames(this);
+			names.Remove(checkBoxConditionName.Name); // paramaters name should not be translated
+			names.Remove(labelConditionDetails.Name); // paramaters name should not be translated
+			names.Remove(linkLabelName.Name); // paramaters name should not be translated
+			return names;
+		}
+
+		public void LoadStrings()
+		{
+			TranslationManager.LoadStrings(this);
+
+			toolTip1.ToolTipTitle = DiaText.INFORMATION;
+
+			toolTip1.SetToolTip(linkLabelName, rsClickToEditConditionArguments);
+			toolTip1.SetToolTip(buttonEdit, rsEditConditionName);
+			toolTip1.SetToolTip(buttonDelete, rsDeleteCondition);
+			// Each tooltip names the action a click would take, so it flips with the current
+			// state.
+			if (checkBoxConditionName.Checked)
+				toolTip1.SetToolTip(checkBoxConditionName, rsRemoveFromQuery);
+			else
+				toolTip1.SetToolTip(checkBoxConditionName, rsUseInQuery);
+
+			if (DetailsVisible)
+				toolTip1.SetToolTip(buttonDetails, rsHideDetails);
+			else
+				toolTip1.SetToolTip(buttonDetails, rsShowDetails);
+		}
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// Stays zero until a condition is assigned, so expanding before then yields the 58 px
+		/// floor.
+		/// </summary>
+		private SizeF _conditionSize = new SizeF(0, 0);
+
+		#endregion
+
+		#region Event handlers
+
+		private void linkLabelName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			if (EditConditionRequested != null)
+				EditConditionRequested(this, EventArgs.Empty);
+		}
+
+		private void buttonEdit_Click(object sender, EventArgs e)
+		{
+			EditTextDlg dlg = new EditTextDlg(rsEditConditionNameDialogCaption, rsEditConditionNameDialogMessage, false);
+			// Requires Condition to be set, since it is dereferenced here.
+			dlg.Value = Condition.Name;
+			if (dlg.ShowDialog() == DialogResult.OK)
+				Condition.Name = dlg.Value;
+			// Runs whether or not the dialog was accepted, so NameChanged is raised on cancel as
+			// well.
+			this.linkLabelName.Text = Condition.Name;
+			if (NameChanged != null)
+				NameChanged(this, EventArgs.Empty);
+		}
+
+		private void checkBoxConditionName_CheckedChanged(object sender, EventArgs e)
+		{
+			// Setting Checked from the Condition setter also lands here. The guard covers changes
+			// made before any condition is assigned.
+			if (_condition != null)
+				_condition.Enabled = this.checkBoxConditionName.Checked;
+			if (checkBoxConditionName.Checked)
+				toolTip1.SetToolTip(checkBoxConditionName, rsRemoveFromQuery);
+			else
+				toolTip1.SetToolTip(checkBoxConditionName, rsUseInQuery);
+		}
+
+		private void buttonDetails_MouseEnter(object sender, EventArgs e)
+		{
+			if (DetailsVisible)
+			{
+				buttonDetails.Image = Resources.EV_Details_Hide_19_Hover;
+			}
+			else
+			{
+				buttonDetails.Image = Resources.EV_Details_Show_19_Hover;
+			}
+		}
+
+		private void buttonDetails_MouseLeave(object sender, EventArgs e)
+		{
+			if (DetailsVisible)
+			{
+				buttonDetails.Image = Resources.EV_Details_Hide_19;
+			}
+			else
+			{
+				buttonDetails.Image = Resources.EV_Details_Show_19;
+			}
+		}
+
+		private void buttonDetails_Click(object sender, EventArgs e)
+		{
+			DetailsVisible = !DetailsVisible;
+			// The cursor is still over the button, so show the hover image for the new state.
+			buttonDetails_MouseEnter(this, EventArgs.Empty);
+		}
+
+		private void buttonDelete_Click(object sender, EventArgs e)
+		{
+			if (DeleteConditionRequested != null)
+				DeleteConditionRequested(this, EventArgs.Empty);
+		}
+
+		private void buttonDelete_MouseEnter(object sender, EventArgs e)
+		{
+			buttonDelete.Image = Resources.GT_Cross_Red_19;
+		}
+
+		private void buttonDelete_MouseLeave(object sender, EventArgs e)
+		{
+			buttonDelete.Image = Resources.GT_Cross_Gray_19;
+		}
+
+		private void buttonEdit_MouseEnter(object sender, EventArgs e)
+		{
+			buttonEdit.Image = Resources.PM_Upravit_16;
+		}
+
+		private void buttonEdit_MouseLeave(object sender, EventArgs e)
+		{
+			buttonEdit.Image = Resources.PM_Upravit_16_BW;
+		}
+
+		private void linkLabelName_Click(object sender, EventArgs e)
+		{
+			if (EditConditionRequested != null)
+				EditConditionRequested(this, EventArgs.Empty);
+		}
+
+		#endregion
+
+		#region Component Designer generated code
+
+		private System.ComponentModel.IContainer components = null;
+		private Panel panelHeader;
+		private Panel panelCondition;
+		private Panel panelConditionDetails;
+		private CheckBox checkBoxConditionName;
+		private Label labelConditionDetails;
+		private LinkLabel linkLabelName;
+		private Panel panelNameContainer;
+		private TransparentPanel panel1;
+		private Panel panel2;
+		private Button buttonEdit;
+		private Panel panel3;
+		private Button buttonDetails;
+		private ToolTip toolTip1;
+		private Button buttonDelete;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.panelHeader = new System.Windows.Forms.Panel();
+			this.panelNameContainer = new System.Windows.Forms.Panel();
+			this.linkLabelName = new System.Windows.Forms.LinkLabel();
+			this.checkBoxConditionName = new System.Windows.Forms.CheckBox();
+			this.buttonDelete = new System.Windows.Forms.Button();
+			this.panel3 = new System.Windows.Forms.Panel();
+			this.buttonDetails = new System.Windows.Forms.Button();
+			this.panelCondition = new System.Windows.Forms.Panel();
+			this.panelConditionDetails = new System.Windows.Forms.Panel();
+			this.labelConditionDetails = new System.Windows.Forms.Label();
+			this.toolTip1 = new System.Windows.Forms.ToolTip();
+			this.panel1 = new TransparentPanel();
+			this.panel2 = new System.Windows.Forms.Panel();
+			this.buttonEdit = new System.Windows.Forms.Button();
+			this.panelHeader.SuspendLayout();
+			this.panelNameContainer.SuspendLayout();
+			this.panel3.SuspendLayout();
+			this.panelCondition.SuspendLayout();
+			this.panelConditionDetails.SuspendLayout();
+			this.panel1.SuspendLayout();
+			this.panel2.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// panelHeader
+			// 
+			this.panelHeader.BackColor = System.Drawing.Color.FromArgb(215, 228, 242);
+			this.panelHeader.Controls.Add(this.panelNameContainer);
+			this.panelHeader.Controls.Add(this.buttonDelete);
+			this.panelHeader.Controls.Add(this.panel3);
+			this.panelHeader.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panelHeader.Location = new System.Drawing.Point(0, 1);
+			this.panelHeader.Name = "panelHeader";
+			this.panelHeader.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+			this.panelHeader.Size = new System.Drawing.Size(393, 23);
+			this.panelHeader.TabIndex = 0;
+			// 
+			// panelNameContainer
+			// 
+			this.panelNameContainer.Controls.Add(this.linkLabelName);
+			this.panelNameContainer.Controls.Add(this.checkBoxConditionName);
+			this.panelNameContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelNameContainer.Location = new System.Drawing.Point(4, 0);
+			this.panelNameContainer.Name = "panelNameContainer";
+			this.panelNameContainer.Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
+			this.panelNameContainer.Size = new System.Drawing.Size(347, 23);
+			this.panelNameContainer.TabIndex = 1;
+			// 
+			// linkLabelName
+			// 
+			this.linkLabelName.ActiveLinkColor = System.Drawing.Color.FromArgb(81, 119, 169);
+			this.linkLabelName.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.linkLabelName.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.linkLabelName.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+			this.linkLabelName.LinkColor = System.Drawing.Color.FromArgb(53, 79, 112);
+			this.linkLabelName.Location = new System.Drawing.Point(18, 2);
+			this.linkLabelName.Name = "linkLabelName";
+			this.linkLabelName.Size = new System.Drawing.Size(329, 21);
+			this.linkLabelName.TabIndex = 2;
+			this.linkLabelName.TabStop = true;
+			this.linkLabelName.Text = "none";
+			this.linkLabelName.VisitedLinkColor = System.Drawing.Color.White;
+			this.linkLabelName.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelName_LinkClicked);
+			this.linkLabelName.Click += new System.EventHandler(this.linkLabelName_Click);
+			// 
+			// checkBoxConditionName
+			// 
+			this.checkBoxConditionName.Cursor = System.Windows.Forms.Cursors.Default;
+			this.checkBoxConditionName.Dock = System.Windows.Forms.DockStyle.Left;
+			this.checkBoxConditionName.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+			this.checkBoxConditionName.ForeColor = System.Drawing.Color.DarkSlateGray;
+			this.checkBoxConditionName.Location = new System.Drawing.Point(0, 2);
+			this.checkBoxConditionName.Name = "checkBoxConditionName";
+			this.checkBoxConditionName.Size = new System.Drawing.Size(18, 21);
+			this.checkBoxConditionName.TabIndex = 0;
+			this.checkBoxConditionName.UseVisualStyleBackColor = true;
+			this.checkBoxConditionName.CheckedChanged += new System.EventHandler(this.checkBoxConditionName_CheckedChanged);
+			// 
+			// buttonDelete
+			// 
+			this.buttonDelete.Dock = System.Windows.Forms.DockStyle.Right;
+			this.buttonDelete.FlatAppearance.BorderSize = 0;
+			this.buttonDelete.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+			this.buttonDelete.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+			this.buttonDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonDelete.Image = Resources.GT_Cross_Gray_19;
+			this.buttonDelete.Location = new System.Drawing.Point(351, 0);
+			this.buttonDelete.Name = "buttonDelete";
+			this.buttonDelete.Size = new System.Drawing.Size(21, 23);
+			this.buttonDelete.TabIndex = 4;
+			this.buttonDelete.UseVisualStyleBackColor = true;
+			this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
+			this.buttonDelete.MouseEnter += new System.EventHandler(this.buttonDelete_MouseEnter);
+			this.buttonDelete.MouseLeave += new System.EventHandler(this.buttonDelete_MouseLeave);
+			// 
+			// panel3
+			// 
+			this.panel3.Controls.Add(this.buttonDetails);
+			this.panel3.Dock = System.Windows.Forms.DockStyle.Right;
+			this.panel3.Location = new System.Drawing.Point(372, 0);
+			this.panel3.Name = "panel3";
+			this.panel3.Padding = new System.Windows.Forms.Padding(0, 0, 0, 1);
+			this.panel3.Size = new System.Drawing.Size(21, 23);
+			this.panel3.TabIndex = 3;
+			// 
+			// buttonDetails
+			// 
+			this.buttonDetails.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.buttonDetails.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(215, 228, 242);
+			this.buttonDetails.FlatAppearance.BorderSize = 0;
+			this.buttonDetails.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+			this.buttonDetails.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+			this.buttonDetails.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonDetails.Image = Resources.EV_Details_Show_19;
+			this.buttonDetails.Location = new System.Drawing.Point(0, 0);
+			this.buttonDetails.Name = "buttonDetails";
+			this.buttonDetails.Size = new System.Drawing.Size(21, 22);
+			this.buttonDetails.TabIndex = 0;
+			this.buttonDetails.UseVisualStyleBackColor = true;
+			this.buttonDetails.Click += new System.EventHandler(this.buttonDetails_Click);
+			this.buttonDetails.MouseEnter += new System.EventHandler(this.buttonDetails_MouseEnter);
+			this.buttonDetails.MouseLeave += new System.EventHandler(this.buttonDetails_MouseLeave);
+			// 
+			// panelCondition
+			// 
+			this.panelCondition.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelCondition.Controls.Add(this.panelConditionDetails);
+			this.panelCondition.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelCondition.Location = new System.Drawing.Point(0, 24);
+			this.panelCondition.Name = "panelCondition";
+			this.panelCondition.Padding = new System.Windows.Forms.Padding(0, 1, 0, 0);
+			this.panelCondition.Size = new System.Drawing.Size(393, 204);
+			this.panelCondition.TabIndex = 1;
+			// 
+			// panelConditionDetails
+			// 
+			this.panelConditionDetails.AutoScroll = true;
+			this.panelConditionDetails.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelConditionDetails.BackColor = System.Drawing.Color.FromArgb(244, 247, 252);
+			this.panelConditionDetails.Controls.Add(this.panel1);
+			this.panelConditionDetails.Controls.Add(this.labelConditionDetails);
+			this.panelConditionDetails.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelConditionDetails.Location = new System.Drawing.Point(0, 1);
+			this.panelConditionDetails.Name = "panelConditionDetails";
+			this.panelConditionDetails.Size = new System.Drawing.Size(393, 203);
+			this.panelConditionDetails.TabIndex = 0;
+			// 
+			// labelConditionDetails
+			// 
+			this.labelConditionDetails.AutoEllipsis = true;
+			this.labelConditionDetails.BackColor = System.Drawing.Color.Transparent;
+			this.labelConditionDetails.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.labelConditionDetails.Location = new System.Drawing.Point(0, 0);
+			this.labelConditionDetails.MinimumSize = new System.Drawing.Size(0, 26);
+			this.labelConditionDetails.Name = "labelConditionDetails";
+			this.labelConditionDetails.Padding = new System.Windows.Forms.Padding(2, 4, 2, 2);
+			this.labelConditionDetails.Size = new System.Drawing.Size(393, 203);
+			this.labelConditionDetails.TabIndex = 0;
+			this.labelConditionDetails.Text = "label1";
+			// 
+			// toolTip1
+			// 
+			this.toolTip1.IsBalloon = true;
+			this.toolTip1.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
+			// 
+			// panel1
+			// 
+			this.panel1.BackColor = System.Drawing.Color.Transparent;
+			this.panel1.Controls.Add(this.panel2);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Right;
+			this.panel1.Location = new System.Drawing.Point(364, 0);
+			this.panel1.Name = "panel1";
+			this.panel1.Size = new System.Drawing.Size(29, 203);
+			this.panel1.TabIndex = 1;
+			// 
+			// panel2
+			// 
+			this.panel2.BackColor = System.Drawing.Color.FromArgb(244, 247, 252);
+			this.panel2.Controls.Add(this.buttonEdit);
+			this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panel2.Location = new System.Drawing.Point(0, 0);
+			this.panel2.Name = "panel2";
+			this.panel2.Size = new System.Drawing.Size(29, 22);
+			this.panel2.TabIndex = 0;
+			// 
+			// buttonEdit
+			// 
+			this.buttonEdit.Dock = System.Windows.Forms.DockStyle.Right;
+			this.buttonEdit.FlatAppearance.BorderSize = 0;
+			this.buttonEdit.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+			this.buttonEdit.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+			this.buttonEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonEdit.Image = Resources.PM_Upravit_16_BW;
+			this.buttonEdit.Location = new System.Drawing.Point(8, 0);
+			this.buttonEdit.Name = "buttonEdit";
+			this.buttonEdit.Size = new System.Drawing.Size(21, 22);
+			this.buttonEdit.TabIndex = 1;
+			this.buttonEdit.UseVisualStyleBackColor = true;
+			this.buttonEdit.Click += new System.EventHandler(this.buttonEdit_Click);
+			this.buttonEdit.MouseEnter += new System.EventHandler(this.buttonEdit_MouseEnter);
+			this.buttonEdit.MouseLeave += new System.EventHandler(this.buttonEdit_MouseLeave);
+			// 
+			// LogViewConditionControl
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			this.BackColor = System.Drawing.Color.LightSteelBlue;
+			this.Controls.Add(this.panelCondition);
+			this.Controls.Add(this.panelHeader);
+			this.Font = new System.Drawing.Font("Segoe UI", 9F);
+			this.Name = "EventsViewConditionControl";
+			this.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+			this.Size = new System.Drawing.Size(393, 229);
+			this.panelHeader.ResumeLayout(false);
+			this.panelNameContainer.ResumeLayout(false);
+			this.panel3.ResumeLayout(false);
+			this.panelCondition.ResumeLayout(false);
+			this.panelConditionDetails.ResumeLayout(false);
+			this.panel1.ResumeLayout(false);
+			this.panel2.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		#endregion
+	}
+}

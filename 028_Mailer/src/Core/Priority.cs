@@ -1,0 +1,13 @@
+namespace Mailer.Core
+{
+    /// <summary>
+    /// Values are the actual flag bits 4 and 8, so a priority can be OR-ed straight into Flags.
+    /// </summary>
+    public enum Priority
+    {
+        Lowest = 0,
+        Low = 4,
+        High = 8,
+        Highest = 12
+    }
+}

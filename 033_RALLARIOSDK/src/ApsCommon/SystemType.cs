@@ -1,0 +1,13 @@
+namespace RALLARIO.SDK.ApsCommon
+{
+    /// <summary>
+    /// APSminiPlus is 0, so default values select it; Unknown is 255.
+    /// </summary>
+    public enum SystemType
+    {
+        APSminiPlus,
+        APS400,
+        APSKey,
+        Unknown = 255, // 0x000000FF
+    }
+}

@@ -1,0 +1,13 @@
+namespace RALLARIO.SDK
+{
+    /// <summary>
+    /// Working license file interface description.
+    /// </summary>
+    public class LicenseDocument
+    {
+
+        public LicenseDocument()
+        {
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace RALLARIO.Winform.Controls
+{
+    partial class DoorAjarControl
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DoorAjarControl));
+            this.SuspendLayout();
+            // 
+            // DoorAjarControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
+            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.DoubleBuffered = true;
+            this.Name = "DoorAjarControl";
+            this.Size = new System.Drawing.Size(24, 24);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
