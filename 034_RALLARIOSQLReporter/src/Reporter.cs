@@ -11,7 +11,7 @@ namespace RALLARIO.SQLReporter
     /// Holds the connection string and the templates; Name, ConnectionString and Templates are the
     /// members marked for XML load/save.
     /// </summary>
-    public class Reporter : XmlLoadSave
+    public class Reporter : RALLARIO.XmlLoadSave.XmlLoadSave
     {
         #region Fields
 

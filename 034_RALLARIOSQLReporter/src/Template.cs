@@ -12,7 +12,7 @@ namespace RALLARIO.SQLReporter
     /// <summary>
     /// A named query plus the typed variables that are declared and set ahead of it.
     /// </summary>
-    public class Template : XmlLoadSave
+    public class Template : RALLARIO.XmlLoadSave.XmlLoadSave
     {
         #region Events
 

@@ -9,7 +9,7 @@ namespace RALLARIO.SQLReporter
     /// Base for typed SQL variables. Subclasses supply the SQL type and the SET statement, and
     /// Template finds them by reflection and creates them through the parameterless constructor.
     /// </summary>
-    public class Variable : XmlLoadSave, ICloneable
+    public class Variable : RALLARIO.XmlLoadSave.XmlLoadSave, ICloneable
     {
         #region Fields
 

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace RALLARIO.Winform.Utils
 {
-	public class Strings
+	public static class Strings
 	{
 		/// <summary>
 		/// Trying format string
@@ -70,7 +70,7 @@ namespace RALLARIO.Winform.Utils
 			return str;
 		}
 
-		public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes)
+		public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes = false)
 		{
 			// Quotes when the separator occurs anywhere or quoting is forced. Inner quotes are
 			// doubled, so a"b becomes "a""b".
@@ -86,7 +86,7 @@ namespace RALLARIO.Winform.Utils
 		/// <param name="text">Text to measure.</param>
 		/// <param name="font">Font to write text with.</param>
 		/// <returns>Size of one single line of text with specified font.</returns>
-		public static SizeF MeasureString(string text, Font font)
+		public static SizeF MeasureString(this string text, Font font)
 		{
 			// The 1x1 bitmap only supplies a Graphics to measure with.
 			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
@@ -98,7 +98,7 @@ namespace RALLARIO.Winform.Utils
 		/// </summary>
 		/// <param name="value">String to encode.</param>
 		/// <returns>Encoded string</returns>
-		public static string EncodeHTMLEntities(string value)
+		public static string EncodeHTMLEntities(this string value)
 		{
 			/*
 			&lt; 	&#60; 	less-than sign

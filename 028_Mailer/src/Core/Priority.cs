@@ -8,6 +8,8 @@ namespace Mailer.Core
         Lowest = 0,
         Low = 4,
         High = 8,
-        Highest = 12
+        Highest = 12,
+        // The lowest grade (as in A-F), used by the automatic EHS contract mails of 019.
+        F = Lowest
     }
 }
