@@ -19,6 +19,24 @@ namespace VallaFen.Core {
 		IssuingMachines = 4,
 		[Description("JA100")]
 		JA100 = 5,
+		[Description("Simple system")]
+		SimpleSystem = 6,
+		[Description("Access")]
+		Access = 7,
+		[Description("Alarm system")]
+		AlarmSystem = 8,
+		[Description("SC10")]
+		SC10 = 9,
+		[Description("SC12")]
+		SC12 = 10,
+		[Description("SC32")]
+		SC32 = 11,
+		[Description("GT")]
+		GT = 12,
+		[Description("GT400")]
+		GT400 = 13,
+		[Description("O2000")]
+		O2000 = 14,
 	}
 
 

@@ -27,7 +27,13 @@ namespace VallaFen.Core
             UpdateIndex1Required,
             UpdateIndex2Required,
             UpdateIndex3Required,
-            Error
+            Error,
+            AllDataUnreadable,
+            MissingData,
+            MissingValidity,
+            MissingAggregationPlan,
+            MissingPassword,
+            MissingAuthorization
         }
 
         /// <summary>

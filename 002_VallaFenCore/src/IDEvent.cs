@@ -5,6 +5,15 @@ namespace  VallaFen.Core
 {
     public class IDEvent : ICloneable
     {
+        /// <summary>
+        /// Kinds of an event, held in Flags beside bit 4 (edited) and bit 8 (Warning): Manual (bit 2)
+        /// marks an event inserted by the attendance calculation or by hand, not read from a terminal.
+        /// </summary>
+        public enum IDEventKind
+        {
+            Manual = 2
+        }
+
         public DateTime EventDateTime;
         /// <summary>
         /// Stays -1 until a status is assigned.

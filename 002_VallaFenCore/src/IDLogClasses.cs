@@ -137,6 +137,49 @@ namespace VallaFen.Core
     /// </summary>
     public class IDLogRecord
     {
+        /// <summary>
+        /// Record-type codes of the log, in the order of LogEntryRecordTypeDescription (0 to 35).
+        /// </summary>
+        public enum LogRecordTypes
+        {
+            BaseOperation = 0,
+            ComponentModule = 1,
+            Person = 2,
+            Card = 3,
+            Reason = 4,
+            AccessGroup = 5,
+            TimePlan = 6,
+            Holiday = 7,
+            RidiciModul = 8,
+            SitoviModul = 9,
+            Camera = 10,
+            CameraRule = 11,
+            CheckPoint = 12,
+            Route = 13,
+            Period = 14,
+            Patrol = 15,
+            Scenario = 16,
+            ManagementStation = 17,
+            DisplayIcon = 18,
+            DisplayState = 19,
+            DigitalLuggage = 20,
+            DigitalDevice = 21,
+            Activity = 22,
+            Training = 23,
+            Instruction = 24,
+            Instructor = 25,
+            Intruder = 26,
+            Visit = 27,
+            VisitState = 28,
+            Vehicle = 29,
+            VehicleType = 30,
+            Location = 31,
+            VeldadexRule = 32,
+            VeldadexSourceArea = 33,
+            VeldadexBuilding = 34,
+            VeldadexDestinationArea = 35
+        }
+
         #region Vlastnosti
 
         private int _id;

@@ -66,7 +66,17 @@ namespace VallaFen.Core
 			SoftwareModule = 5,
 			IDSPartition = 6,
 			KeyReader = 7,
-			CRT571 = 8
+			CRT571 = 8,
+			Door = 9,
+			GateModule = 10,
+			RelayModule = 11,
+			Siren = 12,
+			SystemEvents = 13,
+			UserEvents = 14,
+			UserEventIO = 15,
+			LocalOutputs = 16,
+			RemoteOutputs = 17,
+			RemotesCluster = 18
 		}
 
 		private string _colorSetting = string.Empty;
@@ -234,20 +244,20 @@ namespace VallaFen.Core
 			}
 		}
 
-		public DeviceInfo.HardwareSubTypes HardwareSubType
+		public HardwareSubTypes HardwareSubType
 		{
 			get
 			{
-				DeviceInfo.HardwareSubTypes hardwareSubType = 0;
+				HardwareSubTypes hardwareSubType = 0;
 				// Sub-types are only decoded from firmware 1288 (5.08) on and need at least 13
 				// bytes. The key is byte 3 times 256 plus byte 12, so 0x92 and 0x01 give 0x9201.
 				if (FirmwareVersion >= 1288 && Configuration.Length > 12)
 				{
 					int configVal = Configuration[3] * 256 + Configuration[12];
-					if (Enum.IsDefined(typeof(DeviceInfo.HardwareSubTypes), (DeviceInfo.HardwareSubTypes)configVal))
-						return (DeviceInfo.HardwareSubTypes)configVal;
+					if (Enum.IsDefined(typeof(HardwareSubTypes), (HardwareSubTypes)configVal))
+						return (HardwareSubTypes)configVal;
 					else if (Configuration[12] == 255)
-						return (DeviceInfo.HardwareSubTypes)0xFFFF;
+						return (HardwareSubTypes)0xFFFF;
 					else
 						return 0;
 				}
@@ -1117,24 +1127,24 @@ namespace VallaFen.Core
 		/// </summary>
 		/// <param name="hardwareSubType"></param>
 		/// <returns></returns>
-		public static bool IsWgdOrAbaV12(DeviceInfo.HardwareSubTypes hardwareSubType)
+		public static bool IsWgdOrAbaV12(HardwareSubTypes hardwareSubType)
 		{
 			switch (hardwareSubType)
 			{
 				// Each value is byte 3 times 256 plus byte 12, matching how HardwareSubType builds
 				// its key.
-				case (DeviceInfo.HardwareSubTypes)0x9200:
-				case (DeviceInfo.HardwareSubTypes)0x9300:
-				case (DeviceInfo.HardwareSubTypes)0x9400:
-				case (DeviceInfo.HardwareSubTypes)0x9201:
-				case (DeviceInfo.HardwareSubTypes)0x9301:
-				case (DeviceInfo.HardwareSubTypes)0x9401:
-				case (DeviceInfo.HardwareSubTypes)0x2E00:
-				case (DeviceInfo.HardwareSubTypes)0x2F00:
-				case (DeviceInfo.HardwareSubTypes)0x3000:
-				case (DeviceInfo.HardwareSubTypes)0x2E01:
-				case (DeviceInfo.HardwareSubTypes)0x2F01:
-				case (DeviceInfo.HardwareSubTypes)0x3001:
+				case (HardwareSubTypes)0x9200:
+				case (HardwareSubTypes)0x9300:
+				case (HardwareSubTypes)0x9400:
+				case (HardwareSubTypes)0x9201:
+				case (HardwareSubTypes)0x9301:
+				case (HardwareSubTypes)0x9401:
+				case (HardwareSubTypes)0x2E00:
+				case (HardwareSubTypes)0x2F00:
+				case (HardwareSubTypes)0x3000:
+				case (HardwareSubTypes)0x2E01:
+				case (HardwareSubTypes)0x2F01:
+				case (HardwareSubTypes)0x3001:
 					return true;
 				default:
 					return false;
@@ -1146,22 +1156,22 @@ namespace VallaFen.Core
 		/// </summary>
 		/// <param name="hardwareSubType"></param>
 		/// <returns></returns>
-		public static bool IsWgdOrAbaV24(DeviceInfo.HardwareSubTypes hardwareSubType)
+		public static bool IsWgdOrAbaV24(HardwareSubTypes hardwareSubType)
 		{
 			switch (hardwareSubType)
 			{
-				case (DeviceInfo.HardwareSubTypes)0xF600:
-				case (DeviceInfo.HardwareSubTypes)0xF700:
-				case (DeviceInfo.HardwareSubTypes)0xF800:
-				case (DeviceInfo.HardwareSubTypes)0xF601:
-				case (DeviceInfo.HardwareSubTypes)0xF701:
-				case (DeviceInfo.HardwareSubTypes)0xF801:
-				case (DeviceInfo.HardwareSubTypes)0x0600:
-				case (DeviceInfo.HardwareSubTypes)0x0700:
-				case (DeviceInfo.HardwareSubTypes)0x0800:
-				case (DeviceInfo.HardwareSubTypes)0x0601:
-				case (DeviceInfo.HardwareSubTypes)0x0701:
-				case (DeviceInfo.HardwareSubTypes)0x0801:
+				case (HardwareSubTypes)0xF600:
+				case (HardwareSubTypes)0xF700:
+				case (HardwareSubTypes)0xF800:
+				case (HardwareSubTypes)0xF601:
+				case (HardwareSubTypes)0xF701:
+				case (HardwareSubTypes)0xF801:
+				case (HardwareSubTypes)0x0600:
+				case (HardwareSubTypes)0x0700:
+				case (HardwareSubTypes)0x0800:
+				case (HardwareSubTypes)0x0601:
+				case (HardwareSubTypes)0x0701:
+				case (HardwareSubTypes)0x0801:
 					return true;
 				default:
 					return false;

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 
 namespace VallaFen.Core
 {
-    public class IDStromItemCollection : CollectionBase
+    public class IDFolderCollection : CollectionBase
     {
-        public IDStromItemCollection()
+        public IDFolderCollection()
         {
         }
 
-        public int Add(IDStromItem item)
+        public int Add(IDFolder item)
         {
             List.Add(item);
             // IndexOf finds the first equal entry. If the same item is added twice, this returns
@@ -18,28 +18,28 @@ namespace VallaFen.Core
             return IndexOf(item);
         }
 
-        public void Remove(IDStromItem item)
+        public void Remove(IDFolder item)
         {
             // Removes only the first occurrence of the item.
             List.Remove(item);
         }
 
-        public bool Contains(IDStromItem item)
+        public bool Contains(IDFolder item)
         {
             return List.Contains(item);
         }
 
-        public IDStromItem this[int index]
+        public IDFolder this[int index]
         {
             get
             {
                 // The cast uses "as", so an element of another type added through the untyped
                 // IList interface comes back as null instead of throwing.
-                return List[index] as IDStromItem;
+                return List[index] as IDFolder;
             }
         }
 
-        public int IndexOf(IDStromItem item)
+        public int IndexOf(IDFolder item)
         {
             return List.IndexOf(item);
         }
@@ -49,21 +49,32 @@ namespace VallaFen.Core
         /// duplicate ids the later ones are never found. Returns null when nothing matches, so
         /// callers must check the result.
         /// </summary>
-        public IDStromItem ItemId(int id)
+        public IDFolder ItemId(int id)
         {
-            foreach (IDStromItem item in List)
+            foreach (IDFolder item in List)
                 if (item.Id == id)
                     return item;
 
             return null;
         }
+
+        /// <summary>
+        /// True when the folder with this id is ehsRootId itself or lies under it (through Parent).
+        /// </summary>
+        public bool IsEHSSubFolder(int folderId, int ehsRootId)
+        {
+            for (IDFolder folder = ItemId(folderId); folder != null; folder = folder.Parent)
+                if (folder.Id == ehsRootId)
+                    return true;
+            return false;
+        }
     }
 
-    public class IDStromItem
+    public class IDFolder
     {
         private int _id;
         private string _name = "";
-        private IDStromItem _parent = null;
+        private IDFolder _parent = null;
         /// <summary>
         /// Bit 1 is mask 0x2. Other bits of the value are kept as set through Flags.
         /// </summary>
@@ -73,17 +84,71 @@ namespace VallaFen.Core
         /// <summary>
         /// Id stays 0 and Name stays empty until they are assigned.
         /// </summary>
-        public IDStromItem(IDStromItem parent)
+        public IDFolder(IDFolder parent)
         {
             _parent = parent;
         }
 
-        public IDStromItem(IDStromItem parent, int id, string name)
+        public IDFolder(IDFolder parent, int id, string name)
         {
             _parent = parent;
             _id = id;
             _name = name;
         }
+
+        /// <summary>
+        /// A folder with the company data of its Uzly row (from schema version 62).
+        /// </summary>
+        public IDFolder(IDFolder parent, int id, string name, int flags, string companyName, string branch, string field, string ic, string dic,
+            string country, string city, string street, string postCode, string note) : this(parent, id, name)
+        {
+            _flags = flags;
+            CompanyName = companyName;
+            Branch = branch;
+            Field = field;
+            IC = ic;
+            DIC = dic;
+            Country = country;
+            City = city;
+            Street = street;
+            PostCode = postCode;
+            Note = note;
+        }
+
+        public string CompanyName { get; set; } = "";
+        public string Branch { get; set; } = "";
+        public string Field { get; set; } = "";
+        public string IC { get; set; } = "";
+        public string DIC { get; set; } = "";
+        public string Country { get; set; } = "";
+        public string City { get; set; } = "";
+        public string Street { get; set; } = "";
+        public string PostCode { get; set; } = "";
+        public string Note { get; set; } = "";
+
+        /// <summary>
+        /// Bit 2 (0x4) of Flags: the folder's persons are left out of attendance processing.
+        /// </summary>
+        public bool ExcludeFromTAProcessing
+        {
+            get { return (_flags & 0x4) == 0x4; }
+            set { _flags = value ? _flags | 0x4 : _flags & ~0x4; }
+        }
+
+        /// <summary>
+        /// Bits 4 and 5 (0x30) of Flags: the APS Key card group, 0 resident, 1 hotel, 2 visitor,
+        /// 3 special.
+        /// </summary>
+        public byte APSKeyCardGroup
+        {
+            get { return (byte)((_flags >> 4) & 0x3); }
+            set { _flags = (_flags & ~0x30) | ((value & 0x3) << 4); }
+        }
+
+        /// <summary>
+        /// Set at run time by the attendance program: the folder may be hidden from its tree.
+        /// </summary>
+        public bool CanBeHiddenInSelriVex { get; set; }
 
         public int Id
         {
@@ -97,7 +162,7 @@ namespace VallaFen.Core
             set { _name = value; }
         }
 
-        public IDStromItem Parent
+        public IDFolder Parent
         {
             get { return _parent; }
             set { _parent = value; }

@@ -369,6 +369,11 @@ namespace VallaFen.Core
 	/// </summary>
 	public class IDAccessGroupCollection:CollectionBase
 	{
+		/// <summary>
+		/// Highest access-group number, as many as a module's offline rights hold (IDOfflineAccess.Rights, 128 bytes).
+		/// </summary>
+		public const int MAX_GROUP = 128;
+
 		public IDAccessGroupCollection():base()
 		{
 		}

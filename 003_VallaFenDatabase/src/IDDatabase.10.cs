@@ -602,6 +602,27 @@ namespace VallaFen.Database
 			return folder;
 		}
 
+		public IDFolderCollection LoadIDStromCollection()
+		{
+			IDFolderCollection collection = new IDFolderCollection();
+			LoadIDStromCollection(collection);
+			return collection;
+		}
+
+		/// <summary>
+		/// Adds the root folder first, then all its subfolders (see LoadIDStromChildren).
+		/// </summary>
+		public void LoadIDStromCollection(IDFolderCollection collection)
+		{
+			_logFile?.Add(new LogItem(EventLevel.Information, this, "LoadIDStromCollection(IDFolderCollection collection)"));
+			IDFolder root = LoadRootIDStromItem();
+			if (root != null)
+			{
+				collection.Add(root);
+				LoadIDStromChildren(collection, root);
+			}
+		}
+
 		public IDFolder LoadRootIDStromItem()
 		{
 			_logFile?.Add(new LogItem(EventLevel.Information, this, "#0058 - LoadRootIDStromItem()"));

@@ -336,6 +336,25 @@ namespace VallaFen.Database
         }
 
         /// <summary>
+        /// An administrator may work with every folder; another user with a folder assigned to
+        /// him (GetAssignedFolders) and with the folders below it in the tree.
+        /// </summary>
+        public bool IsAuthorizedUser(IDPerson user, IDFolder folder, IDFolderCollection folders)
+        {
+            if (_logFile != null) _logFile.Add(new RALLARIO.LogFile.LogItem(EventLevel.Information, this, "IsAuthorizedUser(IDPerson user, IDFolder folder, IDFolderCollection folders)"));
+            if (user == null || folder == null) return false;
+            if (user.IsAdministrator()) return true;
+            List<int> assigned = GetAssignedFolders(user);
+            IDFolder item = folders.ItemId(folder.Id) ?? folder;
+            while (item != null)
+            {
+                if (assigned.Contains(item.Id)) return true;
+                item = item.Parent;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// This returns the access group ids linked to a folder. The list is empty when the version
         /// is 35 or lower.
         /// </summary>

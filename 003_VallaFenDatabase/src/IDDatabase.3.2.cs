@@ -15,49 +15,17 @@ namespace VallaFen.Database
         /// </summary>
         private static int _EHSminDatabaseVersion = 64;
         private static int _EHSminDatabaseVersionPlaceExtension = 76;
-        private int _version;
         public static int _minDatabaseVersion82 = 82;
         public static int _minDatabaseVersion84 = 84;
         public static int _minDatabaseVersion85 = 85;
         public static int _VeldadexMinDatabaseVersion = 79;
         private static int _taMinDatabaseVersion = 77;
-        private string _connectionString;
         public static int TestCount = 10;
 
        /// <summary>
        /// Null until first set; callers must handle it being unfilled.
        /// </summary>
        private static Dictionary<string, string> _anonymizeCommands = null;
-
-        /// <summary>
-        /// Created lazily on first access. The check is not locked, so concurrent first calls may
-        /// each create one.
-        /// </summary>
-        public static LogFile LogFile
-        {
-            get
-            {
-                if (_logFile == null)
-                {
-                    _logFile = new LogFile("VallaFen.Database");
-                    _logFile.Name = "VallaFen.Database";
-                }
-
-                return _logFile;
-            }
-        }
-
-        /// <summary>
-        /// Returns a new, unopened connection on every access. The caller must open and dispose it.
-        /// </summary>
-        public SqlConnection Connection
-        {
-            get
-            {
-                SqlConnection myConnection = new SqlConnection(_connectionString);
-                return myConnection;
-            }
-        }
 
         // logovací třída
         private static LogFile _logFile = null;
@@ -179,7 +147,9 @@ namespace VallaFen.Database
             None,
             APSKeyOnly,
             NonAPSKeyOnly,
-            Combined
+            Combined,
+            APS400 = NonAPSKeyOnly,
+            APS400n = Combined
         }
 
         /// <summary>
@@ -204,7 +174,13 @@ namespace VallaFen.Database
             LastMonth = 2,
             AllEvents = 3,
             Custom = 4,
-            Yesterday = 5
+            Yesterday = 5,
+            Day = LastDay, Today = LastDay, today = LastDay, TPF_DAY = LastDay,
+            Week = LastWeek, Last_7_Days = LastWeek, thisWeek = LastWeek, TPF_WEEK = LastWeek,
+            Month = LastMonth, Last_Month = LastMonth, thisMonth = LastMonth, TPF_MONTH = LastMonth,
+            All = AllEvents, AllRecords = AllEvents,
+            Period = Custom, Range = Custom, custom = Custom, TPF_INTERVAL = Custom,
+            DateTimePeriodYesterday = Yesterday
         }
     }
 }

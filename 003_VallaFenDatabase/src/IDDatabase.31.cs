@@ -1,5 +1,5 @@
 using VallaFen.Core;
-using VallaFen.Core.IDModuleDefinition;
+using static VallaFen.Core.IDModuleDefinition;
 using VallaFen.Utils;
 using VallaFen.Komunikace;
 using System;

@@ -7,7 +7,6 @@ using VallaFen.Core;
 using System.Data;
 using System.Diagnostics;
 using VallaFen.Utils;
-using VallaFen.Core.OvladaniSystemu;
 
 namespace VallaFen.Database
 {

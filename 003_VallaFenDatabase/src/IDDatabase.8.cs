@@ -16,7 +16,7 @@ namespace VallaFen.Database
 	/// <summary>
 	/// Comunication with database
 	/// </summary>
-	public partial class IDDatabase : ITranslatable
+	public partial class IDDatabase : VallaFen.Utils.ITranslatable
     {
         /// <summary>
         /// Loads IDModuleDefinition from the database

@@ -5,6 +5,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using RALLARIO.LogFile;
+using VallaFen.Core;
 
 namespace VallaFen.Database
 {

@@ -1,6 +1,4 @@
-using VallaFen.DetailInfo;
 using VallaFen.Komunikace;
-using Database;
 using System;
 
 namespace VallaFen.Database

@@ -20,7 +20,8 @@ namespace VallaFen.Database
         public enum ScriptFileTypes
         {
             RawText,
-            ZippedText
+            ZippedText,
+            Install = ZippedText
         }
 
 

@@ -8,7 +8,11 @@ namespace VallaFen.Komunikace
     {
         OK = 0,
         Lost = 1,
-        Disconnected = 2
+        Disconnected = 2,
+        // Names the status controls (VallaFen.Dialogs) read.
+        Error = Lost,
+        Timeout = Disconnected,
+        NotInitialized = Disconnected
     }
 
     /// <summary>
@@ -27,7 +31,8 @@ namespace VallaFen.Komunikace
 
     public enum CardReaderStatus : int
     {
-        None = 0, Valid = 1, Invalid = 2, Unknown = 3
+        None = 0, Valid = 1, Invalid = 2, Unknown = 3,
+        NotConnected = None, Connected = Valid, Disabled = Invalid, Bug = Unknown
     }
 
     public enum ModuleMemorySize : int
@@ -39,11 +44,13 @@ namespace VallaFen.Komunikace
 
     public enum BatteryStatus : int
     {
-        Disconnected = 0, Discharged = 1, OK = 2
+        Disconnected = 0, Discharged = 1, OK = 2,
+        Low = Discharged, Normal = OK
     }
 
     public enum DCOutputStatus  : int
     {
-        On = 0, Off =1, Overload = 2
+        On = 0, Off =1, Overload = 2,
+        Disconnected = On, Disable = Off, Short = Overload
     }
 }

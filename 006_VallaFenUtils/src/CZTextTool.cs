@@ -15,23 +15,23 @@ namespace VallaFen.Utils
           
             switch (type)
             {
-                case IDModuleDefinition.IDModuleType.mtControler:
+                case IDModuleDefinition.IDModuleType.Controller:
                     return UtilsText.rsControlModule;
-                case IDModuleDefinition.IDModuleType.mtEZS:
+                case IDModuleDefinition.IDModuleType.IDSPartition:
                     return UtilsText.rsEZSModule;
-                case IDModuleDefinition.IDModuleType.mtIO:
+                case IDModuleDefinition.IDModuleType.IOModule:
                     return UtilsText.rsInOutPutModule;
-                case IDModuleDefinition.IDModuleType.mtPowerSuplay:
+                case IDModuleDefinition.IDModuleType.PowerSupplyUnit:
                     return UtilsText.rsPowerModule;
-                case IDModuleDefinition.IDModuleType.mtReader:
+                case IDModuleDefinition.IDModuleType.Reader:
                     return UtilsText.rsReaderModule;
-                case IDModuleDefinition.IDModuleType.mtUSBComunication:
+                case IDModuleDefinition.IDModuleType.SoftwareModule:
                     return UtilsText.rsProgramingModule;
-                case IDModuleDefinition.IDModuleType.mtUnknown:
+                case IDModuleDefinition.IDModuleType.Unknown:
                     return UtilsText.rsUnknownModule;
-                case IDModuleDefinition.IDModuleType.mtKeyReader:
+                case IDModuleDefinition.IDModuleType.KeyReader:
                     return UtilsText.rsKeyReader;
-                case IDModuleDefinition.IDModuleType.mtCRT571:
+                case IDModuleDefinition.IDModuleType.CRT571:
                     return UtilsText.rsCRT571;
                 default:
                     return "";
@@ -78,7 +78,7 @@ namespace VallaFen.Utils
             }
             
             // The language code is compared exactly, including case.
-            if (TFWinFormTranslations.TranslationManager.Manager.ActiveLanguage.Code == "CS-CZ")
+            if (RALLARIO.Winform.Translations.TranslationManager.Manager.ActiveLanguage.Code == "CS-CZ")
             {
                 // The teen check must come first, so 11–19 (and 111–119) take rsItems even though
                 // their last digit is 1–4. Examples: 12 gives rsItems, 22 gives rsItems2, 21 gives

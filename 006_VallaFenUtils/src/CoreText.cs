@@ -1,4 +1,4 @@
-using TFWinFormTranslations;
+using RALLARIO.Winform.Translations;
 using VallaFen.Core;
 
 namespace VallaFen.Utils

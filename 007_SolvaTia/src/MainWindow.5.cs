@@ -427,7 +427,7 @@ namespace SolvaTia
         {
             // The history is handed back through the event arguments, and the control reads
             // e.History once the handler returns.
-            IDEventHistory[] history = _database.LoadIDEventHistory(e.Event);
+            List<IDEventHistoryItem> history = _database.LoadIDEventHistory(e.Event);
             e.History = history;
         }
 

@@ -5,6 +5,7 @@ using System.Text;
 using System.Drawing;
 using System.ComponentModel;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -25,6 +26,237 @@ namespace SolvaTia
 {
     public partial class MainWindow : Form, ITranslatable
     {
+        [Translatable]
+        static string rsAPSServerVersionInSufficient = "Verze APS Serveru nepostačuje, je vyžadována verze {0} nebo vyšší.";
+        [Translatable]
+        static string rsBalance = "Saldo";
+        [Translatable]
+        static string rsCSVFileFilter = "Soubory CSV (*.csv)";
+        [Translatable]
+        static string rsCannotCreatePerson = "Osobní kartu zde nelze vytvořit.";
+        [Translatable]
+        static string rsCannotDeletePerson = "Osobní kartu zde nelze smazat.";
+        [Translatable]
+        static string rsCannotEditTree = "Strom složek zde nelze upravovat.";
+        [Translatable]
+        static string rsChangeServer1 = "Aplikace bude ukončena a při příštím spuštění nabídne výběr SQL serveru.";
+        [Translatable]
+        static string rsChangeServer2 = "Přejete si pokračovat?";
+        [Translatable]
+        static string rsConfigureApp = "Chyba v konfiguraci aplikace.";
+        [Translatable]
+        static string rsContinueQuery = "Přejete si pokračovat? Zbývá osob: {0}.";
+        [Translatable]
+        static string rsCreateDochazkaExtension = "Databáze na serveru {0} neobsahuje rozšíření pro docházku. Přejete si ho vytvořit?";
+        [Translatable]
+        static string rsCreateUpgradeDochazkaTo2 = "Přejete si aktualizovat rozšíření pro docházku na serveru {0} na verzi 2?";
+        [Translatable]
+        static string rsCreateUpgradeDochazkaTo3 = "Přejete si aktualizovat rozšíření pro docházku na serveru {0} na verzi 3?";
+        [Translatable]
+        static string rsCreatingExtension = "Vytváření rozšíření pro docházku";
+        [Translatable]
+        static string rsDBVersionSufficient = "Verze databáze {0} nepostačuje, je vyžadována verze {1} nebo vyšší.";
+        [Translatable]
+        static string rsDoYouWantToContinue = "Přejete si pokračovat?";
+        [Translatable]
+        static string rsDownload = "Staženo {0} kB z {1} kB";
+        [Translatable]
+        static string rsDownloadDone = "Stahování dokončeno.";
+        [Translatable]
+        static string rsErrorEnding = "Chyba - aplikace bude ukončena";
+        [Translatable]
+        static string rsExcludedFromTAProcessing = "Složka je vyřazena ze zpracování docházky.";
+        [Translatable]
+        static string rsExportSummaries = "Export";
+        [Translatable]
+        static string rsExportSummary = "Export: {0}";
+        [Translatable]
+        static string rsFPD = "Fond pracovní doby";
+        [Translatable]
+        static string rsHoliday = "Svátky";
+        [Translatable]
+        static string rsHolidaysCount = "Počet svátků";
+        [Translatable]
+        static string rsHolidaysWorkload = "Svátky (úvazek)";
+        [Translatable]
+        static string rsInconsistentDataFound = "U těchto osob byla nalezena nekonzistentní data:";
+        [Translatable]
+        static string rsInvalidClipoardDataFormat = "Data ve schránce nemají požadovaný formát.";
+        [Translatable]
+        static string rsLicenceViolation = "Tato funkce není licencována.";
+        [Translatable]
+        static string rsNameAndFamily = "Jméno a příjmení";
+        [Translatable]
+        static string rsNoAccessRight = "Nemáte oprávnění k této operaci.";
+        [Translatable]
+        static string rsNoDatabase = "Není nastaveno připojení k databázi.";
+        [Translatable]
+        static string rsNoManual1 = "Uživatelská příručka nebyla nalezena.";
+        [Translatable]
+        static string rsNoManual2 = "Přejete si ji stáhnout?";
+        [Translatable]
+        static string rsNoPropertySystem = "Nelze načíst vlastnosti systému.";
+        [Translatable]
+        static string rsNoRight = "Nemáte oprávnění operátora docházky.";
+        [Translatable]
+        static string rsNoRightWorkFolder = "Nemáte oprávnění pracovat se složkou {0}.";
+        [Translatable]
+        static string rsNote = "Poznámka";
+        [Translatable]
+        static string rsNumberOfDocumentsToPrint = "Počet dokumentů k tisku:";
+        [Translatable]
+        static string rsPersonList = "{0} osobní karta";
+        [Translatable]
+        static string rsPersonLists = "{0} osobních karet";
+        [Translatable]
+        static string rsPersonLists2 = "{0} osobní karty";
+        [Translatable]
+        static string rsPersonalNo = "Osobní číslo";
+        [Translatable]
+        static string rsPlanNotDefined = "Plán práce není pro tento měsíc definován.";
+        [Translatable]
+        static string rsQuery = "Dotaz";
+        [Translatable]
+        static string rsReadRecord = "Načítání záznamů...";
+        [Translatable]
+        static string rsReadingView = "Zobrazování...";
+        [Translatable]
+        static string rsSiteID = "Site ID";
+        [Translatable]
+        static string rsStep = "Krok {0} z {1}";
+        [Translatable]
+        static string rsSunSat = "So, Ne";
+        [Translatable]
+        static string rsUhrazenka = "Uhrazenka";
+        [Translatable]
+        static string rsUpgradeManual = "Stahování uživatelské příručky";
+        [Translatable]
+        static string rsUpgradingDatabaseTo2 = "Aktualizace rozšíření pro docházku na verzi 2";
+        [Translatable]
+        static string rsUpgradingDatabaseTo3 = "Aktualizace rozšíření pro docházku na verzi 3";
+        [Translatable]
+        static string rsViewManual1 = "Uživatelská příručka byla stažena.";
+        [Translatable]
+        static string rsViewManual2 = "Přejete si ji zobrazit?";
+        [Translatable]
+        static string rsWorkingHoursTotal = "Odpracováno celkem";
+        [Translatable]
+        static string rsWorkingHoursWorkingDays = "Odpracováno v pracovní dny";
+        [Translatable]
+        static string rsWorkingHoursWorkingDaysNight = "Odpracováno v noci";
+
+        private IDDatabase _database = new IDDatabase("", false);
+        private MsgMonitor _msgMonitor;
+        private MicroreaderClient _microReader = new MicroreaderClient();
+        private int _month = DateTime.Now.Month;
+        private int _year = DateTime.Now.Year;
+        private string _exportFolder = string.Empty;
+        private string _lastCSVExportFile = string.Empty;
+        private string _cmdLoginName;
+        private string _cmdLoginPassword;
+        private CSVExportSetting _csvExportSetting = new CSVExportSetting();
+        private Dictionary<string, string> _lastServers = new Dictionary<string, string>();
+        private bool _changeSQLServer = false;
+        private bool _rsc = false;
+        private IDSystemProperties _systemProperties;
+        private int _visitorsFolderId = -1;
+        // Lowest database version the prints and exports accept (the event change columns of
+        // AttendanceControl need 18).
+        private int _minDBVersion = 18;
+        private IDBrowser _browser;
+
+        /// <summary>
+        /// Reads the sections MainWindow_Closing writes: Language, Database (connection string and
+        /// last servers) and Environment (micro reader). With no connection string stored, the
+        /// server is asked for; an empty answer is reported by MainWindow_Load.
+        /// </summary>
+        public MainWindow(string cmdLoginName, string cmdLoginPassword)
+        {
+            InitializeComponent();
+            _cmdLoginName = cmdLoginName;
+            _cmdLoginPassword = cmdLoginPassword;
+
+            NameValueCollection configSection = ConfigurationFile.GetSection(_database, "Language");
+            LanguageDefinitionCollection languages = TranslationManager.Manager.LanguageDefinitionCollection;
+            if (languages.Count > 0)
+            {
+                TranslationManager.Manager.ActiveLanguage = languages[0];
+            }
+            foreach (LanguageDefinition langDef in languages)
+            {
+                if (langDef.Code == configSection["Language"])
+                {
+                    TranslationManager.Manager.ActiveLanguage = langDef;
+                }
+            }
+            translateToolStripMenuItem.Visible = TranslationManager.Manager.TranslationEnabled;
+            translateStripButton.Visible = TranslationManager.Manager.TranslationEnabled;
+
+            configSection = ConfigurationFile.GetSection(_database, "Database");
+            for (int i = 0; configSection[string.Format("LastServer_{0}", i.ToString("X2"))] != null; i++)
+            {
+                string[] server = configSection[string.Format("LastServer_{0}", i.ToString("X2"))].Split(new string[] { "$ServerName=", "$ConnectionString=" }, StringSplitOptions.RemoveEmptyEntries);
+                if (server.Length == 2 && !_lastServers.ContainsKey(server[0]))
+                {
+                    _lastServers.Add(server[0], server[1]);
+                }
+            }
+            if (configSection["ConnectionString"] != null)
+            {
+                _database.ConnectionString = configSection["ConnectionString"];
+            }
+            if (_database.ConnectionString == "")
+            {
+                _database.ConnectionString = SelectSQLServerDlg.SelectServer1(_lastServers);
+            }
+
+            configSection = ConfigurationFile.GetSection(this, "Environment");
+            int port;
+            bool enabled;
+            if (configSection["MicroReaderServerAddress"] != null)
+            {
+                _microReader.ServerAddress = configSection["MicroReaderServerAddress"];
+            }
+            if (int.TryParse(configSection["MicroReaderServerPort"], out port))
+            {
+                _microReader.ServerPort = port;
+            }
+            if (bool.TryParse(configSection["MicroReaderEnabled"], out enabled))
+            {
+                _microReader.Enabled = enabled;
+            }
+
+            toolStripStatusLabel1.Text = DateTimeFormatInfo.CurrentInfo.MonthNames[_month - 1] + " " + _year.ToString();
+        }
+
+        /// <summary>
+        /// Raised on the monitor's thread when the database asks every client to exit.
+        /// </summary>
+        private void _msgMonitor_ExitRequested(object sender, EventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(Close));
+        }
+
+        private void simplifiedCalendarSelected_Click(object sender, EventArgs e)
+        {
+            PrintSimplifiedCalendar(true);
+        }
+
+        private void simplifiedCalendarAll_Click(object sender, EventArgs e)
+        {
+            PrintSimplifiedCalendar(false);
+        }
+
+        private void saveSimplifiedCalendarSelected_Click(object sender, EventArgs e)
+        {
+            saveSimplifiedCalendarSelected();
+        }
+
+        private void saveSimplifiedCalendarAll_Click(object sender, EventArgs e)
+        {
+            saveSimplifiedCalendarAll();
+        }
+
         [STAThread]
         static void Main(string[] cmdLineArgs)
         {

@@ -663,7 +663,7 @@ namespace SolvaTia.Core
         /// </summary>
         public static bool CanProceedLineReport(IDStatusCollection statuses)
         {
-            foreach (var item in statuses)
+            foreach (IDStatus item in statuses)
             {
                 switch (item.AccountFlags)
                 {

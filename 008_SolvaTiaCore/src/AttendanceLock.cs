@@ -189,6 +189,8 @@ namespace SolvaTia.Core{
 			Unknown = 0,
 			Unlock = 1,
 			Lock = 2,
+			Beze_Zmen = Unknown,
+			Nelze_Editovat_Data = Lock,
 		}
 	}//class
 }

@@ -200,5 +200,10 @@ namespace SolvaTia.Core
 					throw new ArgumentOutOfRangeException("AttendancePlan");
 		  }		
 		#endregion // Xml Stuff
+
+		public enum AttendancePlanFlag
+		{
+			Use = 1
+		}
 	}
 }

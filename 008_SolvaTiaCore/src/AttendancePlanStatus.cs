@@ -4,6 +4,7 @@ namespace SolvaTia.Core {
    /// </summary>
    public enum AttendancePlanStatus {
       None = 0,
-      Work = 1
+      Work = 1,
+      Not_Share = None
    }
 }

@@ -428,6 +428,8 @@ namespace SolvaTia.Core
 			Short = 3,		// Work within a working day
 			Exit = 4,		// An exit
 			Entry = 5,		// An entry
+			ptt_start = DayLongImmediately,
+			ptt_end = DayLong,
 		}
 	}
 }

@@ -281,7 +281,7 @@ namespace SelriVex.Dialogs
                             _stop = true;
                             this.Invoke(new Action(() =>
                                 {
-                                    RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsServerNotResponding, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                    ExtendedMessageBox.Show(rsServerNotResponding, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                                 }));
                             // Raised from the worker thread. The handler marshals Close onto the
                             // UI thread.
@@ -555,7 +555,7 @@ namespace SelriVex.Dialogs
                                 // Pause around the modal box so the watchdog does not close the
                                 // dialog while the operator reads it.
                                 _pollingPause = true;
-                                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorAPSKeyDataCompare, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                ExtendedMessageBox.Show(rsErrorAPSKeyDataCompare, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
                                 _pollingPause = false;
                                 _cardOpsFinished = true;
                                 break;
@@ -566,7 +566,7 @@ namespace SelriVex.Dialogs
                                 pictureBoxStatus.Image = SelriVex.Dialogs.Properties.Resources.button_red_32;
                                 labelPokyn.Text = rsInfoError;
                                 _pollingPause = true;
-                                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
                                 _pollingPause = false;
                                 _cardOpsFinished = true;
                                 break;
@@ -746,8 +746,8 @@ namespace SelriVex.Dialogs
                 {
                     switch (type)
                     {
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareReadAPSKeyData:
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareWriteAPSKeyData:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.ReadBlock:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.WriteAPSKey:
                             if (errorCode == 0)
                             {
                                 if (usedCard.APSKey && usedCard.IDPerson != 0)
@@ -795,7 +795,7 @@ namespace SelriVex.Dialogs
                                 else
                                 {
                                     _pollingPause = true;
-                                    RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                    ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                                     _pollingPause = false;
                                 }
                             }
@@ -824,13 +824,13 @@ namespace SelriVex.Dialogs
                             else
                             {
                                 _pollingPause = true;
-                                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                                 _pollingPause = false;
                             }
                             break;
 
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareInitAPSKey:
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareReleaseAPSKey:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.ReleaseAPSKeyOpen:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.ReleaseAPSKey:
                             if (errorCode == 0)
                             {
                                 // Only cards flagged as APS Key are released. Otherwise a general
@@ -865,7 +865,7 @@ namespace SelriVex.Dialogs
                                 else
                                 {
                                     _pollingPause = true;
-                                    RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                    ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
                                     _pollingPause = false;
                                 }
                             }
@@ -888,16 +888,16 @@ namespace SelriVex.Dialogs
                             else
                             {
                                 _pollingPause = true;
-                                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                                 _pollingPause = false;
                             }
                             break;
 
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareCheckAPSKeyData:
-                        case VallaFen.Utils.MicroreaderCommunication.CommandType.MifareReadAndCheckAPSKeyData:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.CheckAPSKey:
+                        case VallaFen.Utils.MicroreaderCommunication.CommandType.CheckAPSKeyOpen:
                             // Check results are acted on only when the pending action was Verify.
                             // Otherwise only the common reset below runs.
-                            if (action == VallaFen.Utils.MicroreaderCommunication.Action.Verify)
+                            if (action == VallaFen.Utils.MicroreaderCommunication.Action.VerifyCard)
                             {
                                 if (errorCode == 0)
                                 {
@@ -955,7 +955,7 @@ namespace SelriVex.Dialogs
                                 else
                                 {
                                     _pollingPause = true;
-                                    RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                                    ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                                     _pollingPause = false;
                                 }
                             }
@@ -963,13 +963,13 @@ namespace SelriVex.Dialogs
                         default:
                             _pollingPause = true;
                             timerMifareAction.Stop();
-                            RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsResponseTypeHandlerNotImplemented, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
+                            ExtendedMessageBox.Show(rsResponseTypeHandlerNotImplemented, TFTranslations.DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, true, false, false, this);
                             _pollingPause = false;
                             break;
                     }
                     usedCard = null;
-                    comType = VallaFen.Utils.MicroreaderCommunication.CommandType.Unknown;
-                    action = VallaFen.Utils.MicroreaderCommunication.Action.Unknown;
+                    comType = VallaFen.Utils.MicroreaderCommunication.CommandType.None;
+                    action = VallaFen.Utils.MicroreaderCommunication.Action.None;
 
                     // Every matched result ends here. Polling resumes and the action timeout is
                     // cancelled, whatever the branch did with them.
@@ -992,7 +992,7 @@ namespace SelriVex.Dialogs
             if (_idCardAtReader == 0)
             {
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
                 return;
             }
@@ -1001,8 +1001,8 @@ namespace SelriVex.Dialogs
             // the card is busy. The matched result or the action timeout resumes it.
             _pollingPause = true;
             _microReader.UsedCard = _database.LoadIDCard(_idCardAtReader);
-            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.Write;
-            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.MifareWriteAPSKeyData;
+            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.WriteCard;
+            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.WriteAPSKey;
 
 
             if (_microReader.UsedCard.APSKey && _microReader.UsedCard.IDPerson != 0)
@@ -1040,7 +1040,7 @@ namespace SelriVex.Dialogs
             else
             {
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
             }
         }
@@ -1060,15 +1060,15 @@ namespace SelriVex.Dialogs
             if (_idCardAtReader == 0)
             {
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
                 return;
             }
 
             DisableControlButtons();
             _microReader.UsedCard = _database.LoadIDCard(_idCardAtReader);
-            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.Release;
-            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.MifareReleaseAPSKey;
+            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.ReleaseCard;
+            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.ReleaseAPSKey;
             _microReader.RequestReleaseAPSKey(_microReader.UsedCard.Code.ToByteArray());
             timerMifareAction.Start();
         }
@@ -1080,11 +1080,11 @@ namespace SelriVex.Dialogs
                 // The pending card, command and action are cleared on the client. A result handler
                 // only acts while it has a matching used card.
                 _microReader.UsedCard = null;
-                _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.Unknown;
-                _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.Unknown;
+                _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.None;
+                _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.None;
                 timerMifareAction.Stop();
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsResponseTimeoutMessage, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsResponseTimeoutMessage, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
             }
             catch (Exception)
@@ -1097,15 +1097,15 @@ namespace SelriVex.Dialogs
             if (_idCardAtReader == 0)
             {
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsCardOperationNoCard, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
                 return;
             }
             _pollingPause = true;
             VallaFen.Core.IDCard card = _database.LoadIDCard(_idCardAtReader);
             _microReader.UsedCard = card;
-            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.Verify;
-            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.MifareCheckAPSKeyData;
+            _microReader.UsedAction = VallaFen.Utils.MicroreaderCommunication.Action.VerifyCard;
+            _microReader.UsedCommand = VallaFen.Utils.MicroreaderCommunication.CommandType.CheckAPSKey;
             if (_microReader.UsedCard.APSKey && _microReader.UsedCard.IDPerson != 0)
             {
                 DisableControlButtons();
@@ -1117,7 +1117,7 @@ namespace SelriVex.Dialogs
             else
             {
                 _pollingPause = true;
-                RALLARIO.Winform.Utils.ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
+                ExtendedMessageBox.Show(rsErrorGeneral, TFTranslations.DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, true, false, false, this);
                 _pollingPause = false;
             }
         }

@@ -1094,7 +1094,7 @@ namespace RALLARIO.SDK
             if (DeviceNames.ContainsKey(number))
                 return DeviceNames[number];
             else
-                return Labels.GeneralLanguageResources.Unknown + " (0x" + number.ToString("X8") + ")";
+                return GeneralLanguageResources.Unknown + " (0x" + number.ToString("X8") + ")";
         }
         public static string GetDeviceName(DeviceType deviceType, DeviceSubtype deviceSubtype)
         {

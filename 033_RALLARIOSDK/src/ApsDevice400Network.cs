@@ -856,7 +856,7 @@ namespace RALLARIO.SDK
                             command = 0;
                         }
                     }
-                    masterSlave = new MasterSlaveApsBus(this, Address, (byte)Aps400Network.RequestType.DefaultRequest, new byte[] { command, ouput }.ToList(), FloatingTimeout);
+                    masterSlave = new MasterSlaveApsBus(this, Address, (byte)Aps400Network.RequestType.DefaultRequest, new byte[] { command, ouput }.ToList(), FloatingTimeout, false);
                     if (Explore)
                     {
                         // Explore polls use the fixed 100 ms timeout in place of the adaptive

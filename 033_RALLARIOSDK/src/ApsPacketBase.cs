@@ -463,9 +463,8 @@ namespace RALLARIO.SDK
                             case Encryption.Factory:
                                 break;
                             case Encryption.User:
-                                // The decrypt input is taken from the raw escaped buffer, not from
-                                // the unescaped result.
-                                result = ApsSecurity.Decrypt(bytes.GetRange(iData, result.Count - iData).ToArray(), _userKey, _userIV).ToList();
+                                // The unescaped data part is decrypted; the header before it stays.
+                                result = result.Take(iData).Concat(ApsSecurity.Decrypt(result.GetRange(iData, result.Count - iData).ToArray(), _userKey, _userIV)).ToList();
                                 break;
                             default:
                                 break;

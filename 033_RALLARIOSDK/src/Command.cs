@@ -19,5 +19,12 @@ namespace RALLARIO.SDK
         Test = 116, // 0x74
         Polling = 80, // 0x50
         Dummy = 117, // 0x75
+        // Codes the later device classes use; their values are this SDK's own (free ASCII letters).
+        Address = 65, // 0x41 'A'
+        JumpToBootloader = 74, // 0x4A 'J'
+        UserDefinedTest = 85, // 0x55 'U'
+        BootloaderCommands = 98, // 0x62 'b'
+        Led = 108, // 0x6C 'l'
+        ReadTime = 114, // 0x72 'r'
     }
 }

@@ -94,6 +94,16 @@ namespace RALLARIO.SDK
             CommunicationCompleted?.Invoke(sender, this);
         }
 
+        /// <summary>
+        /// Requests go out per element, each answered through its own SetResponse; a result for the
+        /// whole component is recorded on every element.
+        /// </summary>
+        public void SetResponse(ApsDevice device, CommandData data, RequestResult result)
+        {
+            foreach (ConfigurationElement item in Elements)
+                item.SetResponse(device, null, result);
+        }
+
         #endregion
 
         #region Elements

@@ -40,6 +40,19 @@ namespace RALLARIO.SDK
         private bool _available;
         private DeviceType _deviceType;
 
+        public DeviceTypePropertyValueAvailability()
+        {
+        }
+
+        /// <summary>
+        /// Naming the device type alone marks the value available on it.
+        /// </summary>
+        public DeviceTypePropertyValueAvailability(DeviceType deviceType)
+        {
+            _deviceType = deviceType;
+            _available = true;
+        }
+
         public bool Available { get => _available; set => _available = value; }
         public DeviceType DeviceType { get => _deviceType; set => _deviceType = value; }
     }

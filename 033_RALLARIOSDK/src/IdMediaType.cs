@@ -54,6 +54,7 @@ namespace RALLARIO.SDK
         /// <summary>
         /// Unknown ID card type
         /// </summary>
-        ID_UNKNOWN = 0xFF00
+        ID_UNKNOWN = 0xFF00,
+        Unknown = ID_UNKNOWN
     }
 }

@@ -820,6 +820,16 @@ namespace RALLARIO.Winform.Controls
         static string rsInput2On = "Input 2 On";
         [Translatable]
         static string rsInput2Off = "Input 2 Off";
+
+        public System.Collections.Specialized.NameValueCollection GetNames()
+        {
+            return TranslationManager.GetNames(this);
+        }
+
+        public void LoadStrings()
+        {
+            TranslationManager.LoadStrings(this);
+        }
         #endregion
     }
 }

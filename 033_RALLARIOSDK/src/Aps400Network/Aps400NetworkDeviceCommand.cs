@@ -11,6 +11,12 @@ namespace RALLARIO.SDK.Aps400Network
         Beep_Short_3 = 3,
         Beep_Long_1 = 4,
         Beep_Short_5 = 5, // 0x00000005
-        EraseIDMemory = 6
+        EraseIDMemory = 6,
+        ResetReader1 = 7,
+        ResetReader2 = 8,
+        ResetReader3 = 9,
+        ResetReader4 = 10,
+        ResetReader5 = 11,
+        ResetReader6 = 12
     }
 }

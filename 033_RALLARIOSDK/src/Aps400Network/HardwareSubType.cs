@@ -248,6 +248,7 @@ namespace RALLARIO.SDK.Aps400Network
         /// <summary>
         /// 0xFFFF is the largest 16-bit value and marks a subtype that has not been set.
         /// </summary>
+        Basic = 65534, // 0x0000FFFE
         NotSet__ = 65535, // 0x0000FFFF
     }
 }

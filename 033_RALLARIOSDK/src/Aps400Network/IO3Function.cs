@@ -6,6 +6,7 @@ namespace RALLARIO.SDK.Aps400Network
     public enum IO3Function
     {
         Tamper = 0,
-        Synchronize125kHzReaders = 1
+        Synchronize125kHzReaders = 1,
+        NormalInput = 2
     }
 }

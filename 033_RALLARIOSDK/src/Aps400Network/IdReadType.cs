@@ -8,6 +8,9 @@ namespace RALLARIO.SDK.Aps400Network
         Id,
         IdAndKeyCode,
         IdAndPin,
+        Card = Id,
+        CardWithAccessCode = IdAndPin,
+        AccessCode = IdAndKeyCode,
         Unknown = 255, // 0x000000FF
     }
 }

@@ -11,6 +11,9 @@ namespace RALLARIO.SDK.Aps400Network
         WriteCfgByte = 81,
         ReadHwInfo = 82,
         ReadCfgByte = 83,
+        CfgByteWrite = WriteCfgByte,
+        HWInfoRead = ReadHwInfo,
+        CfgByteRead = ReadCfgByte,
         Tunel = 249,
         FileTransfer = 250
     }

@@ -11,6 +11,7 @@ namespace RALLARIO.SDK.Aps400Network
         ReadFirmwareVersion = 3,
         ReadConfigurationByte = 4,
         ReadConfigurationBytes_00To31 = 5,
+        ConfigurationBytesRead_00To31 = ReadConfigurationBytes_00To31,
         ReadConfigurationBytes_32To63 = 6,
         ReadConfigurationBytes_64To95 = 7,
         ReadConfigurationBytes_96To127 = 8,

@@ -73,6 +73,13 @@ namespace RALLARIO.SDK.ApsCommon {
       AvailableInBootloader = availableInBootloader;
     }
 
+    /// <summary>
+    /// For configuration bytes: category and sortOrder are the major and minor firmware version the
+    /// byte appears in (4.0 to 7.5 in the configuration table); not available in the bootloader.
+    /// </summary>
+    public ConfigurationByte(byte index, string name, byte category, byte sortOrder, byte defaultValue) : this(index, name, category, sortOrder, defaultValue, false) {
+    }
+
     public virtual bool AvailableInVersion(byte major, byte minor) {
       if (major == 0) { // bootloader
         return AvailableInBootloader;

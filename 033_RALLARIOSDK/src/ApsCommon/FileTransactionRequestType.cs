@@ -6,6 +6,7 @@ namespace RALLARIO.SDK.ApsCommon
     public enum FileTransactionRequestType
     {
         FileWriteRequest = 1,
+        FileWrite = FileWriteRequest,
         FileWriteBlock = 2,
         FileReadRequest = 3,
         FileReadBlock = 4,

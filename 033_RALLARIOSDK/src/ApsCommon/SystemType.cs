@@ -8,6 +8,8 @@ namespace RALLARIO.SDK.ApsCommon
         APSminiPlus,
         APS400,
         APSKey,
+        APS400_Gateway,
+        ApsMiniPlus = APSminiPlus,
         Unknown = 255, // 0x000000FF
     }
 }

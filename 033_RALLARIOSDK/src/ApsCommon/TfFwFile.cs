@@ -1,3 +1,4 @@
+using RALLARIO.SDK.Utilities;
 using System;
 using System.Collections.Generic;
 using System.IO;

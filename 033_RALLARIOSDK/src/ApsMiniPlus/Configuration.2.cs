@@ -677,6 +677,8 @@ namespace RALLARIO.SDK.ApsMiniPlus
       Alarm = 0,
       Pulse = 1,
       Toggle = 2,
+      Alert = 3,
+      CustomTrigger = 4,
    }
 
    /// <summary>

@@ -788,10 +788,10 @@ namespace RALLARIO.SDK.ApsMiniPlus
                 // The whole byte is compared. 0 and any value above 3 read as KeyCode.
                 switch (ConfigurationBytes[5].Value)
                 {
-                    case 1: return SDK.ApsCommon.KeypadFunction.PIN;
-                    case 2: return SDK.ApsCommon.KeypadFunction.Id;
-                    case 3: return SDK.ApsCommon.KeypadFunction.AddressJumpers;
-                    default: return SDK.ApsCommon.KeypadFunction.KeyCode;
+                    case 1: return KeypadFunction.PIN;
+                    case 2: return KeypadFunction.Id;
+                    case 3: return KeypadFunction.AddressJumpers;
+                    default: return KeypadFunction.KeyCode;
                 }
             }
             set
@@ -800,9 +800,9 @@ namespace RALLARIO.SDK.ApsMiniPlus
                 {
                     switch (value)
                     {
-                        case SDK.ApsCommon.KeypadFunction.PIN: ConfigurationBytes[5].Value = 0x01; break;
-                        case SDK.ApsCommon.KeypadFunction.Id: ConfigurationBytes[5].Value = 0x02; break;
-                        case SDK.ApsCommon.KeypadFunction.AddressJumpers: ConfigurationBytes[5].Value = 0x03; break;
+                        case KeypadFunction.PIN: ConfigurationBytes[5].Value = 0x01; break;
+                        case KeypadFunction.Id: ConfigurationBytes[5].Value = 0x02; break;
+                        case KeypadFunction.AddressJumpers: ConfigurationBytes[5].Value = 0x03; break;
                         // KeyCode and any undefined value are written as 0x00.
                         default: ConfigurationBytes[5].Value = 0x00; break;
                     }
@@ -2382,10 +2382,10 @@ namespace RALLARIO.SDK.ApsMiniPlus
                 // Same encoding as KeypadFunction, but on position 37.
                 switch (ConfigurationBytes[37].Value)
                 {
-                    case 1: return SDK.ApsCommon.KeypadFunction.PIN;
-                    case 2: return SDK.ApsCommon.KeypadFunction.Id;
-                    case 3: return SDK.ApsCommon.KeypadFunction.AddressJumpers;
-                    default: return SDK.ApsCommon.KeypadFunction.KeyCode;
+                    case 1: return KeypadFunction.PIN;
+                    case 2: return KeypadFunction.Id;
+                    case 3: return KeypadFunction.AddressJumpers;
+                    default: return KeypadFunction.KeyCode;
                 }
             }
             set
@@ -2394,9 +2394,9 @@ namespace RALLARIO.SDK.ApsMiniPlus
                 {
                     switch (value)
                     {
-                        case SDK.ApsCommon.KeypadFunction.PIN: ConfigurationBytes[37].Value = 0x01; break;
-                        case SDK.ApsCommon.KeypadFunction.Id: ConfigurationBytes[37].Value = 0x02; break;
-                        case SDK.ApsCommon.KeypadFunction.AddressJumpers: ConfigurationBytes[37].Value = 0x03; break;
+                        case KeypadFunction.PIN: ConfigurationBytes[37].Value = 0x01; break;
+                        case KeypadFunction.Id: ConfigurationBytes[37].Value = 0x02; break;
+                        case KeypadFunction.AddressJumpers: ConfigurationBytes[37].Value = 0x03; break;
                         default: ConfigurationBytes[37].Value = 0x00; break;
                     }
                 }

@@ -7,13 +7,8 @@ namespace RALLARIO.SDK.ApsMiniPlus
 	/// Holds factory data for a device and exposes static capability checks that depend only on
 	/// hardware sub-type and firmware version.
 	/// </summary>
-	public class FactoryData
+	public partial class FactoryData
 	{
-		/// <summary>
-		/// Read-only after construction; it has no setter.
-		/// </summary>
-		public HardwareSubType HardwareSubType { get; }
-
 		// static
 
 		public static bool Output1HoldingMagnetAvailable(HardwareSubType hardwareSubType, uint firmwareVersion)

@@ -4,14 +4,8 @@ namespace RALLARIO.SDK.ApsMiniPlus
     /// Holds the hardware variant for an ApsMiniPlus device and offers the static capability check
     /// for configuring the second output's function.
     /// </summary>
-    public class FactoryData
+    public partial class FactoryData
     {
-        /// <summary>
-        /// Get-only auto-property, so by language rules it can only be assigned in a constructor or
-        /// initializer and stays fixed after construction.
-        /// </summary>
-        public HardwareSubType HardwareSubType { get; }
-
         /// <summary>
         /// Static and side-effect free: it does not read this instance's HardwareSubType, so
         /// callers must pass the variant and the firmware version themselves. The same pair of

@@ -3,11 +3,6 @@ namespace RALLARIO.SDK.ApsMiniPlus
     public partial class FactoryData
     {
         /// <summary>
-        /// 硬件子类型
-        /// </summary>
-        public HardwareSubType HardwareSubType { get; }
-
-        /// <summary>
         /// Returns whether the given hardware subtype has a third input, so callers can show or
         /// hide that setting. The method is static, so it can be called with a subtype alone,
         /// before any FactoryData instance exists. It has no side effects and returns the same

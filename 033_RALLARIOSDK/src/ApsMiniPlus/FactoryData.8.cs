@@ -4,13 +4,8 @@ namespace RALLARIO.SDK.ApsMiniPlus
     /// Factory data for an ApsMiniPlus device; the hardware sub-type is what feature checks such as
     /// Output2BlankingFilterAvailable key on.
     /// </summary>
-    public class FactoryData
+    public partial class FactoryData
     {
-        /// <summary>
-        /// Get-only, so the sub-type is fixed once the object exists; pass it to the static check
-        /// below to decide whether the output 2 blanking filter applies.
-        /// </summary>
-        public HardwareSubType HardwareSubType { get; }
         #region Output2BlankingFilterAvailable
         /// <summary>
         /// Static and stateless, so callers can ask about any variant without building a

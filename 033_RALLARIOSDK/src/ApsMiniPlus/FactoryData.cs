@@ -1,3 +1,4 @@
+using RALLARIO.SDK.ApsCommon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using RALLARIO.SDK.ApsCommon;
 using System;
 
 namespace RALLARIO.SDK.ApsMiniPlus

@@ -1,3 +1,4 @@
+using RALLARIO.SDK.ApsCommon;
 namespace RALLARIO.SDK.ApsMiniPlus
 {
     public interface IConfigurationBytes

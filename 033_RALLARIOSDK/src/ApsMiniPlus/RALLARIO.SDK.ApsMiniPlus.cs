@@ -2,10 +2,6 @@ namespace RALLARIO.SDK.ApsMiniPlus
 {
 	public partial class FactoryData
 	{
-		public HardwareType HardwareType { get; }
-
-		public HardwareSubType HardwareSubType { get; }
-
 		/// <summary>
 		/// Takes the subtype rather than the hardware type, so callers holding only a HardwareType
 		/// must resolve its subtype first.

@@ -1,0 +1,84 @@
+using System.Linq;
+using System.Windows.Forms;
+using APS400.Net.TCPConnector;
+using RALLARIO.Winform.Controls;
+using Xunit;
+
+namespace Enterprise.Tests.WinformControls
+{
+    public class WinformControlsTests
+    {
+        private static PictureBox Picture(Control symbol) => symbol.Controls.OfType<Panel>().Single().Controls.OfType<PictureBox>().Single();
+
+        [Fact]
+        public void ButtonControlShowsTheConnectorsLink()
+        {
+            using (ControllerStandIn controller = new ControllerStandIn())
+            using (ButtonControl button = new ButtonControl { DisplayName = "Gate" })
+            {
+                SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
+                button.Connector = connector;
+                button.Refresh();
+                Assert.Same(button.OfflineImage, Picture(button).Image);
+
+                connector.RefreshControllerRegisters();
+                Assert.True(button.Online);
+                Assert.Same(button.DefaultImage, Picture(button).Image);
+
+                controller.Dispose();
+                connector.RefreshControllerRegisters();
+                Assert.False(button.Online);
+                Assert.Same(button.OfflineImage, Picture(button).Image);
+            }
+        }
+
+        [Fact]
+        public void RegisterControlShowsARegisterChangeFromTheConnector()
+        {
+            using (ControllerStandIn controller = new ControllerStandIn())
+            using (RegisterControl register = new RegisterControl { Index = 5 })
+            {
+                controller.Registers[4] = 7;
+                register.ValueSettings.Add(new RegisterValueSetting(9, "Open", null));
+                SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
+
+                register.Connector = connector;
+                Assert.Equal((byte?)7, register.Value);
+
+                controller.Registers[4] = 9;
+                connector.RefreshControllerRegisters();
+                Assert.Equal((byte?)9, register.Value);
+                Assert.Contains(register.Controls.OfType<Label>(), l => l.Text.EndsWith("Open"));
+            }
+        }
+
+        [Fact]
+        public void NetworkModuleShowsItsReadersState()
+        {
+            using (ControllerStandIn controller = new ControllerStandIn())
+            using (NetworkModuleControl module = new NetworkModuleControl())
+            {
+                controller.Readers[2].Bits = 1; // input 1 on
+                SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
+                connector.RefreshControllerRegisters();
+                SoundTypes sound = SoundTypes.None;
+                module.CommunicationSoundSetting.Online = SoundTypes.Information;
+                module.OnSoundRequest += (s, t) => { if (s == module) sound = t; };
+
+                module.StatusChanged(connector.NetworkReaders[2], System.EventArgs.Empty);
+
+                Assert.Equal(module.CommunicationColorSetting.OnlineBackgroundColor, module.BackColor);
+                InputControl input1 = (InputControl)module.Controls.Find("inputControl1", true).Single();
+                Assert.Equal(IOStatuses.On, input1.Status);
+                Assert.Equal(input1.ColorSetting.OnBackgroundColor, input1.BackColor);
+                Assert.Equal(SoundTypes.Information, sound);
+
+                controller.Readers[2].Online = false;
+                connector.RefreshControllerRegisters();
+                module.StatusChanged(connector.NetworkReaders[2], System.EventArgs.Empty);
+                Assert.Equal(module.CommunicationColorSetting.LostBackgroundColor, module.BackColor);
+                Assert.Equal(IOStatuses.Offline, input1.Status);
+            }
+        }
+    }
+}
