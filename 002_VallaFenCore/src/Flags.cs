@@ -2,9 +2,10 @@ using System;
 
 namespace VallaFen.Core
 {
-    // Bit values of the flag columns (Priznaky, Prava, Prava2, Prava3). Bit 0x01 of Priznaky marks a
-    // deleted row, as the SQL of IDDatabase filters it ("Priznaky & 0x01 = 0x00"); the other bits are
-    // numbered once here, in this order, and the code and the stored values use them alike.
+    // Bit values of the flag columns (Priznaky, Opravneni, Opravneni2, Opravneni3). Bit 0x01 of
+    // Priznaky marks a deleted row, as the SQL of IDDatabase filters it ("Priznaky & 0x01 = 0x00").
+    // The person bits are those SelriVex.Mailing's IDPerson tests; the bits no file gives (Lottery*,
+    // Rights3, ControlFlags above Deleted, Attributes) are numbered once here.
 
     /// <summary>
     /// Bits of IDPerson.Flags and IDCard flags (Osoby.Priznaky, Karty.Priznaky).
@@ -24,39 +25,40 @@ namespace VallaFen.Core
         BypassKredit = 0x00200,
         OfficeReleaseEnabled = 0x00400,
         OfficeLockEnabled = 0x00800,
-        LicensePlateCard = 0x01000,
-        EHSResponsiblePerson = 0x02000,
-        EHSManager = 0x04000,
-        GDPRExcluded = 0x08000,
-        LotteryExcluded = 0x10000,
-        LotteryExecutor = 0x20000,
+        EHSResponsiblePerson = 0x01000,
+        EHSManager = 0x02000,
+        LicensePlateCard = 0x04000,
+        GDPRExcluded = 0x10000,
+        LotteryExcluded = 0x20000,
+        LotteryExecutor = 0x40000,
     }
 
     /// <summary>
-    /// Bits of IDPerson.Rights (Osoby.Prava).
+    /// Bits of IDPerson.Rights (Osoby.Opravneni); LoadVisOperators selects "Opravneni & 0x81"
+    /// (Admin, VisOperator). PMManager is read from IDPerson.Flags (bit 0x8000).
     /// </summary>
     [Flags]
     public enum IdPersonRights
     {
         Admin = 0x0001,
-        GroupAdmin = 0x0002,
-        PersonOperator = 0x0004,
-        Archive = 0x0008,
-        Attendance = 0x0010,
-        AttendanceOperator = 0x0020,
-        VisOperator = 0x0040,
-        CardOperator = 0x0080,
-        Reception = 0x0100,
-        GTOperator = 0x0200,
-        GTManager = 0x0400,
-        BOUser = 0x0800,
-        BOManager = 0x1000,
-        PMOperator = 0x2000,
-        PMManager = 0x4000,
+        GroupAdmin = 0x0004,
+        PersonOperator = 0x0008,
+        Archive = 0x0010,
+        Attendance = 0x0020,
+        AttendanceOperator = 0x0040,
+        VisOperator = 0x0080,
+        CardOperator = 0x0100,
+        Reception = 0x0200,
+        GTOperator = 0x0800,
+        GTManager = 0x1000,
+        BOUser = 0x2000,
+        BOManager = 0x4000,
+        PMOperator = 0x8000,
+        PMManager = 0x8000,
     }
 
     /// <summary>
-    /// Bits of IDPerson.Rights2 (Osoby.Prava2).
+    /// Bits of IDPerson.Rights2 (Osoby.Opravneni2).
     /// </summary>
     [Flags]
     public enum IdPersonRights2
@@ -68,19 +70,19 @@ namespace VallaFen.Core
         GlobalEventActivator = 0x0010,
         GlobalUserAdministrator = 0x0020,
         SpareCardsIssuer = 0x0040,
-        LocalScheduleOperator = 0x0080,
-        LocalUserFlagsOperator = 0x0100,
-        KreditOperator = 0x0200,
-        KreditAdministrator = 0x0400,
-        GlobalUserFlagsOperator = 0x0800,
-        GlobalDataTransferer = 0x1000,
-        VisResidentPhotographer = 0x2000,
-        GSDesigner = 0x4000,
-        EHSAdministrator = 0x8000,
+        GlobalUserFlagsOperator = 0x0080,
+        LocalScheduleOperator = 0x0100,
+        LocalUserFlagsOperator = 0x0200,
+        KreditOperator = 0x0400,
+        KreditAdministrator = 0x0800,
+        EHSAdministrator = 0x1000,
+        GlobalDataTransferer = 0x2000,
+        VisResidentPhotographer = 0x4000,
+        GSDesigner = 0x8000,
     }
 
     /// <summary>
-    /// Bits of IDPerson.Rights3 (Osoby.Prava3).
+    /// Bits of IDPerson.Rights3 (Osoby.Opravneni3).
     /// </summary>
     [Flags]
     public enum IdPersonRights3

@@ -129,15 +129,16 @@ namespace VallaFen.Core
 
         /// <summary>
         /// Reads the module address and event code from a key of the Events section of a controller
-        /// configuration file, written "module.event" (e.g. "3.45"); returns false for any other key.
+        /// configuration file: "module.event" (e.g. "3.45"), or the event code alone for the
+        /// controller itself (module 0). Returns false for any other key.
         /// </summary>
         public bool TryParseCFGKey(string key)
         {
             if (key == null)
                 return false;
             string[] parts = key.Split('.');
-            int module, eventID;
-            if (parts.Length != 2 || !int.TryParse(parts[0], out module) || !int.TryParse(parts[1], out eventID))
+            int module = 0, eventID;
+            if (parts.Length > 2 || (parts.Length == 2 && !int.TryParse(parts[0], out module)) || !int.TryParse(parts[parts.Length - 1], out eventID))
                 return false;
             HWModule = module;
             EventID = eventID;

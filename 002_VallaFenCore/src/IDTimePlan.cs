@@ -6,8 +6,9 @@ namespace VallaFen.Core
 {
     /// <summary>
     /// A weekly time plan: for each day Monday to Sunday and for holidays two intervals, held as
-    /// four times (from 1, to 1, from 2, to 2). BinaryData is the 64-byte Definice block: the eight
-    /// days in the order Monday..Sunday, Holiday, each four times of two bytes, hour then minute.
+    /// four times (from 1, to 1, from 2, to 2). BinaryData is the 64-byte Definice block laid out as
+    /// the readers' schedule: the eight days in the order Monday..Sunday, Holiday, each four times of
+    /// two bytes, hour then minute.
     /// </summary>
     public class IDTimePlan : IComparable, ITranslatable
     {

@@ -308,7 +308,7 @@ namespace VallaFen.Database
                 // Every lookup table is loaded once per call, so naming each event is an in-memory
                 // search instead of one query per row.
                 var persons = LoadIDPersonCollection(null);
-                var groups = LoadIDAccessGroupCollection(null);
+                var groups = LoadIDAccessGroupCollection((VallaFen.Core.IDController)null);
                 var controllers = LoadIDControllerCollection();
                 var timePlans = LoadIDTimePlanCollection();
                 var holidays = LoadIDHolidayCollection();

@@ -313,7 +313,7 @@ namespace VallaFen.Database
                 // Access rights for this module are cleared in every access group of the same
                 // controller before the module itself is deleted. If any group save throws, the
                 // delete below is never reached.
-                IDAccessGroupCollection i = LoadIDAccessGroupCollection(null);
+                IDAccessGroupCollection i = LoadIDAccessGroupCollection((IDController)null);
                 foreach (IDAccessGroup agr in i)
                 {
                     if (agr.HWController == item.HWController)

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using RALLARIO.Winform.Translations;
 
-using VallaFen.Utils;
 using VallaFen.Database;
 using VallaFen.Core;
 

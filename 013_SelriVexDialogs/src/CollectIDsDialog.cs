@@ -311,18 +311,18 @@ namespace SelriVex.Dialogs
           // still assigned shows as assigned.
           if (dbCard.IDPerson > 0)
           {
-            card.CardStatus = CollectedCard.CardStatuses.ExistingPersonalCard;
+            card.CardStatus = CollectedCard.CardStatuses.AssignedCard;
             IDPerson person = _database.LoadIDPersonShort(card.IdPerson);
             card.StatusDescription = string.Format(rsCardStatusAssignedCard, dbCard.Text, person.ToString());
           }
           else if (dbCard.Deleted)
           {
-            card.CardStatus = CollectedCard.CardStatuses.ExistingDeletedVisitorCard;
+            card.CardStatus = CollectedCard.CardStatuses.DeletedCard;
             card.StatusDescription = string.Format(rsCardStatusDeletedCard, dbCard.Text);
           }
           else
           {
-            card.CardStatus = CollectedCard.CardStatuses.ExistingVisitorCard;
+            card.CardStatus = CollectedCard.CardStatuses.ExistingCard;
             card.StatusDescription = string.Format(rsCardStatusExistingCard, dbCard.Text);
           }
         }
@@ -646,18 +646,18 @@ namespace SelriVex.Dialogs
 
               if (dbCard.IDPerson > 0)
               {
-                collectedCard.CardStatus = CollectedCard.CardStatuses.ExistingPersonalCard;
+                collectedCard.CardStatus = CollectedCard.CardStatuses.AssignedCard;
                 IDPerson person = _database.LoadIDPersonShort(collectedCard.IdPerson);
                 collectedCard.StatusDescription = string.Format(rsCardStatusAssignedCard, dbCard.Text, person.ToString());
               }
               else if (dbCard.Deleted)
               {
-                collectedCard.CardStatus = CollectedCard.CardStatuses.ExistingDeletedVisitorCard;
+                collectedCard.CardStatus = CollectedCard.CardStatuses.DeletedCard;
                 collectedCard.StatusDescription = string.Format(rsCardStatusDeletedCard, dbCard.Text);
               }
               else
               {
-                collectedCard.CardStatus = CollectedCard.CardStatuses.ExistingVisitorCard;
+                collectedCard.CardStatus = CollectedCard.CardStatuses.ExistingCard;
                 collectedCard.StatusDescription = string.Format(rsCardStatusExistingCard, dbCard.Text);
               }
 

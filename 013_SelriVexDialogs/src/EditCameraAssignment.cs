@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using VallaFen.Core;
 using VallaFen.Database;
-using VallaFen.Utils;
 using RALLARIO.Winform.Translations;
 
 namespace SelriVex.Dialogs

@@ -121,7 +121,7 @@ namespace SelriVex.Dialogs
             dlg._gtDatabase = gtDatabase;
 
             // Load files
-            dlg._files = gtDatabase.GetFiles(IDFile.FileTypes.CardDesignTemplate).OrderBy(x => x.Name).ToList();
+            dlg._files = gtDatabase.GetFiles(IDFile.FileTypes.CardDesignerTemplate).OrderBy(x => x.Name).ToList();
             // Snapshot of every template loaded from the database. On OK, each ID still present in
             // the list is struck from this snapshot, and whatever remains has been removed in the
             // dialog and is deleted.
@@ -328,7 +328,7 @@ namespace SelriVex.Dialogs
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 _ncaLanguageFile.Name = dlg.Value;
-                _ncaLanguageFile.Id_FileType = IDFile.FileTypes.CardDesignTemplate;
+                _ncaLanguageFile.Id_FileType = IDFile.FileTypes.CardDesignerTemplate;
                 // New templates are appended after the last row, and the list is not re-sorted by
                 // name.
                 _bindingSource.Insert(newIconRow, _ncaLanguageFile);

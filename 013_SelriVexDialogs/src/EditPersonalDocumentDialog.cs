@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.Collections.Specialized;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Translations;
-using VallaFen.Utils;
+using MicroreaderClient = VallaFen.Utils.MicroreaderClient;
 using System.Globalization;
 
 namespace SelriVex.Dialogs

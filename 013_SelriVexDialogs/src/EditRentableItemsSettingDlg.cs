@@ -12,7 +12,6 @@ using RALLARIO.Winform.Translations;
 
 using VallaFen.Core;
 using Newtonsoft.Json;
-using VallaFen.Utils;
 
 namespace SelriVex.Dialogs
 {

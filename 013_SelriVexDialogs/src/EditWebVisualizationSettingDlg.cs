@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using APS.Utilities;
 using VallaFen.Core;
 using VallaFen.Database;
 using SelriVex.Dialogs.Properties;

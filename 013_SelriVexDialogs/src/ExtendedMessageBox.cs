@@ -45,8 +45,8 @@ namespace SelriVex.Dialogs
 		}
 
 		/// <summary>
-		/// Shows the message modally and returns the button pressed; closing the box returns
-		/// Cancel (or No when there is no Cancel button).
+		/// Shows the message modally and returns the button pressed; Escape answers Cancel, or No
+		/// where Cancel is not offered.
 		/// </summary>
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, bool copyToClipboard, bool topMost, bool scrollBars, IWin32Window owner)
 		{

@@ -570,7 +570,7 @@ namespace SelriVex.Dialogs
                                 _pollingPause = false;
                                 _cardOpsFinished = true;
                                 break;
-                            case VallaFen.Core.IDCard.APSKeyCardActualStatus.Ok:
+                            case VallaFen.Core.IDCard.APSKeyCardActualStatus.NoActionRequired:
                                 // Verify and Write need an assigned person who is not denied
                                 // access. Release needs only an assigned person.
                                 if (idCard.IDPerson == 0 || person.AccessDenied)

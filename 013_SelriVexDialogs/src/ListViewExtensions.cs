@@ -68,6 +68,9 @@ namespace SelriVex.Dialogs
         /// </summary>
         public static void SetSortIcon(this ListView listViewControl, int columnIndex, SortOrder order)
         {
+            // The header messages exist only in Windows' user32; elsewhere no arrow is drawn.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             IntPtr columnHeader = SendMessage(listViewControl.Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
            
             // Every column is visited so the arrow is cleared from all columns except the one

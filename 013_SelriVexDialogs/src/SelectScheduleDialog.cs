@@ -1,5 +1,5 @@
 using VallaFen.Core;
-using VallaFen.Utils;
+using ListViewItemComparer = VallaFen.Utils.ListViewItemComparer;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -13,7 +13,6 @@ namespace RALLARIO.SDK
         public Command Command { get; }
         public byte Address { get; }
         public List<byte> Data { get; }
-        public object Tag { get; set; } = null;
 
         public ResponseErrorCode ResponseErrorCode => (ResponseErrorCode)Address;
 
@@ -39,16 +38,9 @@ namespace RALLARIO.SDK
         /// </summary>
         public CommandData(List<byte> bytes)
         {
-            if (bytes == null || bytes.Count < 2)
-                throw new ArgumentException("Command data needs at least 2 bytes.");
-            Command = (Command)bytes[0];
-            Address = bytes[1];
+            Command = bytes.Count > 0 ? (Command)bytes[0] : Command.None;
+            Address = bytes.Count > 1 ? bytes[1] : (byte)0;
             Data = bytes.Skip(2).ToList();
-        }
-
-        public override string ToString()
-        {
-            return string.Format("{0}, 0x{1:X2}, {2}", Command, Address, BitConverter.ToString(Data.ToArray()));
         }
     }
 }

@@ -73,8 +73,8 @@ namespace RALLARIO.SDK
         public abstract object Clone();
 
         /// <summary>
-        /// Adds received bytes to the current exchange; once it is complete the line is freed and the
-        /// response (or the error) is reported.
+        /// Adds received bytes to the current exchange; once it is complete its response (or error) is
+        /// reported.
         /// </summary>
         protected void Received(List<byte> bytes)
         {
@@ -87,11 +87,26 @@ namespace RALLARIO.SDK
                 if (!packet.DoNotLog)
                     LogFile?.AddCommunicationDetails(MethodBase.GetCurrentMethod(), "RX: " + BitConverter.ToString(packet.RxBytes.ToArray()) + " (" + packet.Status + ")");
 
-                CurrentPacket = null;
-                if (packet.Status == MasterSlaveStatus.Received_OK)
-                    ResponseReceived?.Invoke(this, packet);
-                else
-                    RequestResponseError?.Invoke(this, packet);
+                Finish(packet, packet.Status == MasterSlaveStatus.Received_OK ? ResponseReceived : RequestResponseError);
+            }
+        }
+
+        /// <summary>
+        /// Reports a finished exchange. The handler usually sends the next request at once; if it
+        /// does not, the line is freed so that OnWork asks for the next one (never both).
+        /// </summary>
+        private void Finish(MasterSlave packet, MasterSlave.MasterSlaveEventHandler handler)
+        {
+            // A finished exchange has nothing left to time out.
+            packet.TimeoutSent = true;
+            try
+            {
+                handler?.Invoke(this, packet);
+            }
+            finally
+            {
+                if (CurrentPacket == packet)
+                    CurrentPacket = null;
             }
         }
 
@@ -117,20 +132,15 @@ namespace RALLARIO.SDK
 
         protected virtual void OnResponseTimedOut(MasterSlave packet)
         {
-            packet.TimeoutSent = true;
             packet.Status = MasterSlaveStatus.TimedOut;
-            if (CurrentPacket == packet)
-                CurrentPacket = null;
-            ResponseTimedOut?.Invoke(this, packet);
+            Finish(packet, ResponseTimedOut);
         }
 
         protected virtual void OnPacketError(MasterSlave packet)
         {
             if (packet == null)
                 return;
-            if (CurrentPacket == packet)
-                CurrentPacket = null;
-            RequestResponseError?.Invoke(this, packet);
+            Finish(packet, RequestResponseError);
         }
     }
 }

@@ -28,9 +28,11 @@ public class Frame
     public SqlType TypeOf(string name) => Vars.TryGetValue(name, out var v) ? v.Type : null;
 }
 
-class ReturnSignal : Exception { public long? Value; public ReturnSignal(long? v) { Value = v; } }
-class BreakSignal : Exception { }
-class ContinueSignal : Exception { }
+/// <summary>Control flow (RETURN, BREAK, CONTINUE, CATCH, cancel) passed up as exceptions; no error.</summary>
+public class ControlSignal : Exception { public ControlSignal(string m = null) : base(m) { } }
+class ReturnSignal : ControlSignal { public long? Value; public ReturnSignal(long? v) { Value = v; } }
+class BreakSignal : ControlSignal { }
+class ContinueSignal : ControlSignal { }
 
 public class Engine : IDisposable
 {
@@ -74,7 +76,7 @@ public class Engine : IDisposable
         _db = c;
         try
         {
-            Raw("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=60000; PRAGMA foreign_keys=OFF;");
+            Raw("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=60000; PRAGMA foreign_keys=OFF;");
             Raw("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, kind TEXT, text TEXT);" +
                 "CREATE TABLE IF NOT EXISTS __identity (tbl TEXT PRIMARY KEY COLLATE NOCASE, col TEXT, seq INTEGER, incr INTEGER);");
             if (master) Raw("CREATE TABLE IF NOT EXISTS __databases (name TEXT PRIMARY KEY COLLATE NOCASE);");
@@ -98,10 +100,10 @@ public class Engine : IDisposable
         "CREATE VIEW IF NOT EXISTS __sys_tables AS SELECT name, object_id, schema_id FROM __sys_objects WHERE type = 'U';" +
         "CREATE VIEW IF NOT EXISTS __sys_views AS SELECT name, object_id, schema_id FROM __sys_objects WHERE type = 'V';" +
         "CREATE VIEW IF NOT EXISTS __sys_procedures AS SELECT name, object_id, schema_id FROM __sys_objects WHERE type = 'P';" +
-        "CREATE VIEW IF NOT EXISTS __sys_columns AS SELECT o.id AS object_id, c.name AS name, c.cid + 1 AS column_id FROM __sysobjects o JOIN pragma_table_info(o.name) c WHERE o.xtype IN ('U','V');" +
+        "CREATE VIEW IF NOT EXISTS __sys_columns AS SELECT o.id AS object_id, CAST(c.name AS nvarchar) AS name, c.cid + 1 AS column_id FROM __sysobjects o JOIN pragma_table_info(o.name) c WHERE o.xtype IN ('U','V');" +
         "CREATE VIEW IF NOT EXISTS __syscolumns AS SELECT object_id AS id, name, column_id AS colid FROM __sys_columns;" +
         "CREATE VIEW IF NOT EXISTS __is_tables AS SELECT NULL AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME, CASE xtype WHEN 'U' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM __sysobjects WHERE xtype IN ('U','V');" +
-        "CREATE VIEW IF NOT EXISTS __is_columns AS SELECT NULL AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, o.name AS TABLE_NAME, c.name AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, c.type AS DATA_TYPE, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM __sysobjects o JOIN pragma_table_info(o.name) c WHERE o.xtype IN ('U','V');" +
+        "CREATE VIEW IF NOT EXISTS __is_columns AS SELECT NULL AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, o.name AS TABLE_NAME, CAST(c.name AS nvarchar) AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, CAST(c.type AS nvarchar) AS DATA_TYPE, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM __sysobjects o JOIN pragma_table_info(o.name) c WHERE o.xtype IN ('U','V');" +
         "CREATE VIEW IF NOT EXISTS __is_routines AS SELECT NULL AS ROUTINE_CATALOG, 'dbo' AS ROUTINE_SCHEMA, name AS ROUTINE_NAME, CASE kind WHEN 'P' THEN 'PROCEDURE' ELSE 'FUNCTION' END AS ROUTINE_TYPE FROM __procs;" +
         "CREATE TABLE IF NOT EXISTS __msdb_backupset (backup_finish_date datetime, user_name nvarchar(128), database_name nvarchar(128));";
 
@@ -215,11 +217,14 @@ public class Engine : IDisposable
         _tranCount = 0;
     }
 
-    public void ResetConnection()
+    /// <summary>The database the login asked for; a connection reset (a pooled connection taken again) returns to it.</summary>
+    public string LoginDatabase = "master";
+
+    public void ResetConnection(bool keepTransaction)
     {
-        if (_tranCount > 0) { try { Raw("ROLLBACK"); } catch (SqliteException) { } }
-        _tranCount = 0;
+        if (!keepTransaction && _tranCount > 0) { try { Raw("ROLLBACK"); } catch (SqliteException) { } _tranCount = 0; }
         _noCount = false;
+        try { UseDatabase(LoginDatabase); } catch (SqlError) { }
     }
 
     // ---- schema lookups ----
@@ -428,7 +433,7 @@ public class Engine : IDisposable
         return null;
     }
 
-    class FunctionReturn : Exception { public object Value; public FunctionReturn(object v) { Value = v; } }
+    class FunctionReturn : ControlSignal { public object Value; public FunctionReturn(object v) { Value = v; } }
 
     // ---- statements ----
 
@@ -456,6 +461,10 @@ public class Engine : IDisposable
         {
             Fail(MapError(e), s, f, o);
         }
+        catch (Exception e) when (e is not ControlSignal)
+        {
+            Fail(new SqlError("The SQL Server stand-in could not run this statement: " + e.Message, 50000), s, f, o);
+        }
     }
 
     void Fail(SqlError e, TSqlStatement s, Frame f, TokenOutput o)
@@ -467,7 +476,7 @@ public class Engine : IDisposable
     }
 
     int _catch;
-    class CaughtError : Exception { public SqlError Error; public CaughtError(SqlError e) : base(e.Message) { Error = e; } }
+    class CaughtError : ControlSignal { public SqlError Error; public CaughtError(SqlError e) : base(e.Message) { Error = e; } }
 
     static SqlError MapError(SqliteException e)
     {
@@ -573,6 +582,7 @@ public class Engine : IDisposable
             case GoToStatement: case LabelStatement: case SetErrorLevelStatement:
                 return;
             case UseStatement u: UseDatabase(u.DatabaseName.Value); return;
+            case BackupDatabaseStatement bd: Backup(bd, f); return;
             case WaitForStatement wf when wf.WaitForOption == WaitForOption.Delay:
             {
                 var until = DateTime.Now + TimeSpan.Parse(Values.ToText(Evaluate(wf.Parameter, f)), System.Globalization.CultureInfo.InvariantCulture);
@@ -597,6 +607,19 @@ public class Engine : IDisposable
                     var def = ColumnSql(cd, tr, out bool identity, out _, addColumn: true);
                     Raw($"ALTER TABLE {Translator.Quote(table)} ADD COLUMN {def}");
                     if (identity) AddIdentity(table, cd, false);
+                }
+                foreach (var c in at.Definition.TableConstraints)
+                {
+                    switch (c)
+                    {
+                        case DefaultConstraintDefinition dc when dc.Column != null:
+                            RewriteColumn(table, dc.Column.Value, m => m + " DEFAULT (" + new Translator(this, f).Sql(dc.Expression) + ")");
+                            break;
+                        case UniqueConstraintDefinition u:
+                            var name = u.ConstraintIdentifier?.Value ?? (u.IsPrimaryKey ? "PK" : "UQ") + "_" + table + "_" + string.Join("_", u.Columns.Select(x => x.Column.MultiPartIdentifier.Identifiers.Last().Value));
+                            Raw($"CREATE UNIQUE INDEX {Translator.Quote(table + "." + name)} ON {Translator.Quote(table)} ({string.Join(", ", u.Columns.Select(x => Translator.Quote(x.Column.MultiPartIdentifier.Identifiers.Last().Value)))})");
+                            break;
+                    }
                 }
                 SchemaChanged();
                 return;
@@ -669,7 +692,7 @@ public class Engine : IDisposable
             case CreateTriggerStatement: case AlterTriggerStatement: case DropTriggerStatement:
             case GrantStatement: case RevokeStatement: case DenyStatement: case CreateUserStatement: case CreateLoginStatement:
             case DropUserStatement: case DropLoginStatement: case AlterDatabaseStatement: case CheckpointStatement: case DbccStatement:
-            case BackupDatabaseStatement: case CreateStatisticsStatement: case UpdateStatisticsStatement:
+            case CreateStatisticsStatement: case UpdateStatisticsStatement:
                 return; // nothing to keep on SQLite
             default:
                 throw new SqlError($"The SQL Server stand-in does not run '{s.GetType().Name}' statements.", 50000);
@@ -854,6 +877,8 @@ public class Engine : IDisposable
             InsertExec(ins.InsertSpecification, eis, f, o);
             return;
         }
+        if ((s as UpdateStatement)?.UpdateSpecification.TopRowFilter != null || (s as DeleteStatement)?.DeleteSpecification.TopRowFilter != null)
+            throw new SqlError("UPDATE/DELETE TOP is not supported by the SQL Server stand-in.", 50000);
         if (s is UpdateStatement us && us.UpdateSpecification.FromClause != null) { UpdateFrom(us.UpdateSpecification, f, o); return; }
         if (s is DeleteStatement ds && ds.DeleteSpecification.FromClause != null) { DeleteFrom(ds.DeleteSpecification, f, o); return; }
         var tr = new Translator(this, f);
@@ -1068,13 +1093,41 @@ public class Engine : IDisposable
     {
         long seed = cd.IdentityOptions.IdentitySeed != null ? Values.ToLong(Evaluate(cd.IdentityOptions.IdentitySeed, new Frame(null))) : 1;
         long incr = cd.IdentityOptions.IdentityIncrement != null ? Values.ToLong(Evaluate(cd.IdentityOptions.IdentityIncrement, new Frame(null))) : 1;
-        string col = cd.ColumnIdentifier.Value, qt = Translator.Quote(table), qc = Translator.Quote(col), lit = "'" + table.Replace("'", "''") + "'";
-        Scalar("INSERT OR REPLACE INTO __identity (tbl, col, seq, incr) VALUES (@t, @c, @s, @i)", ("@t", table), ("@c", col), ("@s", seed - incr), ("@i", incr));
-        string tt = temp ? "TEMP " : "";
+        Scalar("INSERT OR REPLACE INTO __identity (tbl, col, seq, incr) VALUES (@t, @c, @s, @i)", ("@t", table), ("@c", cd.ColumnIdentifier.Value), ("@s", seed - incr), ("@i", incr));
+        IdentityTriggers(table, cd.ColumnIdentifier.Value, temp);
+    }
+
+    /// <summary>An identity column is kept by two triggers: a row inserted without it takes the next value of __identity, one inserted with it moves the seed on.</summary>
+    void IdentityTriggers(string table, string col, bool temp)
+    {
+        string qt = Translator.Quote(table), qc = Translator.Quote(col), lit = "'" + table.Replace("'", "''") + "'", tt = temp ? "TEMP " : "";
         Raw($"CREATE {tt}TRIGGER {Translator.Quote("identity." + table)} AFTER INSERT ON {qt} FOR EACH ROW WHEN NEW.{qc} IS NULL BEGIN " +
             $"UPDATE __identity SET seq = seq + incr WHERE tbl = {lit}; UPDATE {qt} SET {qc} = (SELECT seq FROM __identity WHERE tbl = {lit}) WHERE rowid = NEW.rowid; END");
         Raw($"CREATE {tt}TRIGGER {Translator.Quote("identity_insert." + table)} AFTER INSERT ON {qt} FOR EACH ROW WHEN NEW.{qc} IS NOT NULL BEGIN " +
             $"UPDATE __identity SET seq = MAX(seq, NEW.{qc}) WHERE tbl = {lit}; END");
+    }
+
+    /// <summary>sp_rename: a table (objName 'T') or a column (objName 'T.C').</summary>
+    public void Rename(string table, string column, string to)
+    {
+        var col = Scalar("SELECT col FROM __identity WHERE tbl = @t", ("@t", table)) as string;
+        if (col != null)
+        {
+            Raw("DROP TRIGGER IF EXISTS " + Translator.Quote("identity." + table) + "; DROP TRIGGER IF EXISTS " + Translator.Quote("identity_insert." + table));
+        }
+        if (column == null)
+        {
+            Raw($"ALTER TABLE {Translator.Quote(table)} RENAME TO {Translator.Quote(to)}");
+            if (col != null) Scalar("UPDATE __identity SET tbl = @n WHERE tbl = @t", ("@n", to), ("@t", table));
+            table = to;
+        }
+        else
+        {
+            Raw($"ALTER TABLE {Translator.Quote(table)} RENAME COLUMN {Translator.Quote(column)} TO {Translator.Quote(to)}");
+            if (col != null && col.Equals(column, StringComparison.OrdinalIgnoreCase)) { Scalar("UPDATE __identity SET col = @n WHERE tbl = @t", ("@n", to), ("@t", table)); col = to; }
+        }
+        if (col != null) IdentityTriggers(table, col, false);
+        SchemaChanged();
     }
 
     List<string> IndexesOn(string table, string column)
@@ -1095,12 +1148,44 @@ public class Engine : IDisposable
     }
 
     /// <summary>ALTER TABLE ... ALTER COLUMN: SQLite keeps the declared type in the table's SQL text; that text is rewritten.</summary>
-    void AlterColumnType(string table, string column, SqlType type)
+    void AlterColumnType(string table, string column, SqlType type) =>
+        RewriteColumn(table, column, m => m.Substring(0, m.IndexOf('"', 1) + 1) + " " + type.DeclText + KeptDefault(m) + (type.IsString ? " COLLATE NOCASE" : ""), true);
+
+    /// <summary>The DEFAULT (...) clause of a column definition, which ALTER COLUMN keeps.</summary>
+    static string KeptDefault(string definition)
+    {
+        int i = definition.IndexOf(" DEFAULT (", StringComparison.Ordinal);
+        if (i < 0) return "";
+        int depth = 0, j = i + 9;
+        for (; j < definition.Length; j++)
+        {
+            if (definition[j] == '(') depth++;
+            else if (definition[j] == ')' && --depth == 0) break;
+        }
+        return definition.Substring(i, Math.Min(j + 1, definition.Length) - i);
+    }
+
+    /// <summary>Edits one column's definition in the table's SQL text (sqlite_master), as SQLite has no ALTER COLUMN.</summary>
+    void RewriteColumn(string table, string column, Func<string, string> edit, bool wholeDefinition = false)
     {
         var sql = Scalar("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = @t COLLATE NOCASE", ("@t", table)) as string;
         if (sql == null) throw new SqlError($"Cannot find the object \"{table}\".", 4902);
-        var re = new System.Text.RegularExpressions.Regex("(\"" + System.Text.RegularExpressions.Regex.Escape(column) + "\"\\s+)([a-z0-9_]+(\\([^)]*\\))?)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-        var newSql = re.Replace(sql, m => m.Groups[1].Value + type.DeclText, 1);
+        // the column's name and type, or (wholeDefinition) its whole definition up to the next ',' or ')' at depth 0
+        var re = new System.Text.RegularExpressions.Regex("\"" + System.Text.RegularExpressions.Regex.Escape(column) + "\"\\s+[a-z0-9_]+(\\([^)]*\\))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        var m = re.Match(sql);
+        if (!m.Success) throw new SqlError($"Invalid column name '{column}'.", 207);
+        int end = m.Index + m.Length;
+        if (wholeDefinition)
+        {
+            int depth = 0;
+            while (end < sql.Length && !(depth == 0 && (sql[end] == ',' || sql[end] == ')')))
+            {
+                if (sql[end] == '(') depth++;
+                if (sql[end] == ')') depth--;
+                end++;
+            }
+        }
+        var newSql = sql.Substring(0, m.Index) + edit(sql.Substring(m.Index, end - m.Index)) + sql.Substring(end);
         var version = Convert.ToInt64(Scalar("PRAGMA schema_version"));
         Raw("PRAGMA writable_schema=ON");
         Scalar("UPDATE sqlite_master SET sql = @s WHERE type = 'table' AND name = @t COLLATE NOCASE", ("@s", newSql), ("@t", table));
@@ -1137,6 +1222,29 @@ public class Engine : IDisposable
         Scalar("DELETE FROM __procs WHERE name = @n", ("@n", name));
         SchemaChanged();
     }
+
+    /// <summary>BACKUP DATABASE name TO DISK = 'file': a copy of the database's SQLite file (VACUUM INTO).</summary>
+    void Backup(BackupDatabaseStatement b, Frame f)
+    {
+        string name = b.DatabaseName.Identifier?.Value ?? Values.ToText(Evaluate(b.DatabaseName.ValueExpression, f));
+        var device = b.Devices.FirstOrDefault()?.PhysicalDevice;
+        if (device == null) throw new SqlError("BACKUP DATABASE needs TO DISK = 'file' here.", 3201);
+        string path = Values.ToText(Evaluate(device, f));
+        var db = _db;
+        try
+        {
+            UseDatabase(name);
+            if (File.Exists(path)) File.Delete(path);
+            Scalar("VACUUM main INTO @p", ("@p", path));
+        }
+        finally
+        {
+            _db = db;
+            _columns.Clear();
+        }
+    }
+
+    public string DataFolder => Path.GetDirectoryName(_dataFile);
 
     // for system procedures
     public SqliteConnection Connection => _db;

@@ -175,7 +175,8 @@ public static class Functions
         F(c, "SERVERPROPERTY", a => (Values.ToText(a[0]) ?? "").ToLowerInvariant() switch
         {
             "productversion" => "15.0.2000.5", "productlevel" => "RTM", "edition" => "Express Edition (stand-in)", "engineedition" => 4L,
-            "servername" or "machinename" => "STANDIN", "collation" => "Czech_CI_AS", "isintegratedsecurityonly" => 0L, _ => null,
+            "servername" or "machinename" => "STANDIN", "collation" => "Czech_CI_AS", "isintegratedsecurityonly" => 0L,
+            "instancedefaultbackuppath" or "instancedefaultdatapath" or "instancedefaultlogpath" => eng.DataFolder, _ => null,
         });
         F(c, "SUSER_SNAME", a => "sa");
         F(c, "SUSER_NAME", a => "sa");

@@ -64,16 +64,13 @@ public static class SystemProcedures
             {
                 string obj = Arg("@objname", 0), to = Arg("@newname", 1);
                 var parts = obj.Split('.').Select(p => p.Trim('[', ']')).ToArray();
-                using var cmd = db.CreateCommand();
-                cmd.CommandText = parts.Length >= 2 && !string.Equals(parts[0], "dbo", StringComparison.OrdinalIgnoreCase)
-                    ? $"ALTER TABLE {Translator.Quote(parts[^2])} RENAME COLUMN {Translator.Quote(parts[^1])} TO {Translator.Quote(to)}"
-                    : $"ALTER TABLE {Translator.Quote(parts[^1])} RENAME TO {Translator.Quote(to)}";
-                cmd.ExecuteNonQuery();
+                if (parts.Length >= 2 && !string.Equals(parts[0], "dbo", StringComparison.OrdinalIgnoreCase)) eng.Rename(parts[^2], parts[^1], to);
+                else eng.Rename(parts[^1], null, to);
                 return 0;
             }
             case "sp_grantlogin": case "sp_grantdbaccess": case "sp_revokedbaccess": case "sp_addlogin": case "sp_droplogin": case "sp_password":
             case "sp_addrolemember": case "sp_droprolemember": case "sp_adduser": case "sp_dropuser": case "sp_defaultdb": case "sp_configure": case "sp_dboption":
-            case "sp_changedbowner": case "sp_addsrvrolemember": case "sp_recompile": case "sp_updatestats": case "sp_settriggerorder":
+            case "sp_changedbowner": case "sp_addsrvrolemember": case "sp_recompile": case "sp_updatestats": case "sp_settriggerorder": case "xp_instance_regread":
                 return 0;
         }
         return null;

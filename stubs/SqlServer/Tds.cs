@@ -8,7 +8,7 @@ using System.Text;
 namespace SqlServerStandIn;
 
 /// <summary>The client sent an attention (cancel) while the request ran.</summary>
-public class CancelledSignal : Exception { }
+public class CancelledSignal : ControlSignal { }
 
 /// <summary>A T-SQL error raised to the client as an ERROR token (arrives as SqlException).</summary>
 public class SqlError : Exception
@@ -106,7 +106,7 @@ public class TdsSession
                     if (attn > _attnAnswered) { _attnAnswered = attn; var a = new TdsWriter(); a.Done(0xFD, 0x20, 0, 0); Send(a.ToArray()); }
                     continue;
                 }
-                if ((status & 0x18) != 0) _engine.ResetConnection();
+                if ((status & 0x18) != 0) _engine.ResetConnection((status & 0x10) != 0);
                 var w = new TdsWriter();
                 try
                 {
@@ -121,6 +121,12 @@ public class TdsSession
                     }
                 }
                 catch (CancelledSignal) { }
+                catch (Exception e) when (e is not IOException && e is not SocketException)
+                {
+                    // a request the stand-in can't take apart: an error, and the connection stays usable
+                    w.Message(true, 50000, 1, 16, "The SQL Server stand-in could not run this request: " + e.Message, null, 1);
+                    w.Done(type == 0x03 ? 0xFE : 0xFD, 0x02, 0, 0);
+                }
                 int received = Volatile.Read(ref _attnReceived);
                 if (received > _attnAnswered)
                 {
@@ -226,6 +232,7 @@ public class TdsSession
         try
         {
             _engine.UseDatabase(string.IsNullOrEmpty(database) ? "master" : database);
+            _engine.LoginDatabase = _engine.Database;
         }
         catch (SqlError e)
         {
@@ -515,21 +522,23 @@ public class TokenOutput
 
     public virtual void ResultSet(List<Column> cols, List<object[]> rows)
     {
-        foreach (var c in cols) c.Type = c.Type.Fit(rows, cols.IndexOf(c));
-        _w.Byte(0x81); _w.UShort(cols.Count);
+        // written aside first, so that a value that can't be sent as its column's type leaves no half result set
+        var w = new TdsWriter();
+        for (int i = 0; i < cols.Count; i++) cols[i].Type = cols[i].Type.Fit(rows, i);
+        w.Byte(0x81); w.UShort(cols.Count);
         foreach (var c in cols)
         {
-            _w.Int(0);
-            _w.UShort(0x0001 | 0x0008); // nullable, updateable unknown
-            c.Type.WriteTypeInfo(_w);
-            _w.BVarchar(c.Name);
+            w.Int(0);
+            w.UShort(0x0001 | 0x0008); // nullable, updateable unknown
+            c.Type.WriteTypeInfo(w);
+            w.BVarchar(c.Name);
         }
         foreach (var row in rows)
         {
-            _w.Byte(0xD1);
-            for (int i = 0; i < cols.Count; i++) cols[i].Type.WriteValue(_w, row[i]);
+            w.Byte(0xD1);
+            for (int i = 0; i < cols.Count; i++) cols[i].Type.WriteValue(w, row[i]);
         }
-        // The row count DONE of a SELECT follows from the statement (Done).
+        _w.Bytes(w.ToArray());
     }
 
     /// <summary>A statement's DONE (DONEINPROC inside RPC); curCmd 0xC1 marks a SELECT, whose count is no rows-affected count.</summary>

@@ -18,6 +18,7 @@ public class Translator
     readonly Dictionary<int, int> _skip = new();
     readonly Stack<Scope> _scopes = new();
     readonly HashSet<TSqlFragment> _blobs = new();
+    readonly HashSet<TSqlFragment> _dateValues = new(); // values stored into / compared with datetime columns
     public readonly HashSet<string> Params = new(StringComparer.OrdinalIgnoreCase);
 
     public Translator(Engine eng, Frame frame) { _eng = eng; _frame = frame; }
@@ -31,7 +32,7 @@ public class Translator
                 || node is CastCall || node is ConvertCall || node is TryCastCall || node is TryConvertCall || node is BinaryExpression
                 || node is QuerySpecification || node is SelectSetVariable || node is SelectScalarExpression || node is ParameterlessCall
                 || node is IIfCall || node is ColumnReferenceExpression || node is UpdateSpecification || node is DeleteSpecification
-                || node is InsertSpecification || node is VariableTableReference || node is TopRowFilter || node is AssignmentSetClause || node is OffsetClause)
+                || node is InsertSpecification || node is VariableTableReference || node is TopRowFilter || node is AssignmentSetClause || node is OffsetClause || node is ExistsPredicate || node is StringLiteral || node is BooleanComparisonExpression || node is BooleanTernaryExpression)
                 Nodes.Add(node);
         }
     }
@@ -51,6 +52,16 @@ public class Translator
             {
                 foreach (var sc in up.SetClauses.OfType<AssignmentSetClause>()) if (sc.NewValue is BinaryLiteral) _blobs.Add(sc.NewValue);
             }
+        foreach (var ex in c.Nodes.OfType<ExistsPredicate>())
+        {
+            // ScriptDom leaves the EXISTS keyword outside the predicate's tokens; the rewrite writes it
+            for (int k = ex.FirstTokenIndex - 1; k >= 0; k--)
+            {
+                if (_tokens[k].TokenType == TSqlTokenType.WhiteSpace) continue;
+                if (_tokens[k].TokenType == TSqlTokenType.Exists) _skip[k] = k;
+                break;
+            }
+        }
         foreach (var b in _blobs) { if (!_nodesAt.TryGetValue(b.FirstTokenIndex, out var bl)) _nodesAt[b.FirstTokenIndex] = bl = new List<TSqlFragment>(); bl.Add(b); }
         foreach (var n in c.Nodes)
         {
@@ -181,9 +192,23 @@ public class Translator
             case TopRowFilter:
             case OffsetClause:
                 return "";
+            case StringLiteral sl when _dateValues.Contains(sl) && Values.TryDate(sl.Value, out var dt):
+                return "'" + Values.DateToText(dt) + "'";
+            case StringLiteral:
+                return null;
+            case ExistsPredicate ex:
+                return "EXISTS (" + Sql(ex.Subquery.QueryExpression) + ")";
+            case BooleanComparisonExpression bc:
+                MarkDate(bc.FirstExpression, bc.SecondExpression);
+                return null;
+            case BooleanTernaryExpression bt:
+                MarkDate(bt.FirstExpression, bt.SecondExpression);
+                MarkDate(bt.FirstExpression, bt.ThirdExpression);
+                return null;
             case AssignmentSetClause asc when asc.Column != null:
             {
                 var col = Quote(asc.Column.MultiPartIdentifier.Identifiers.Last().Value);
+                if (asc.NewValue is StringLiteral && InferType(asc.Column)?.Kind == Kind.Date) _dateValues.Add(asc.NewValue);
                 var op = asc.AssignmentKind switch { AssignmentKind.AddEquals => "+", AssignmentKind.SubtractEquals => "-", AssignmentKind.MultiplyEquals => "*", AssignmentKind.DivideEquals => "/", _ => null };
                 return col + " = " + (op == null ? Sql(asc.NewValue) : col + " " + op + " (" + Sql(asc.NewValue) + ")");
             }
@@ -225,6 +250,11 @@ public class Translator
                 {
                     var sb = new StringBuilder("INSERT INTO ").Append(Sql(ins.Target));
                     if (ins.Columns.Count > 0) sb.Append(" (").Append(string.Join(", ", ins.Columns.Select(c => Quote(c.MultiPartIdentifier.Identifiers.Last().Value)))).Append(")");
+                    if (ins.InsertSource is ValuesInsertSource dvs && !dvs.IsDefaultValues && ins.Columns.Count > 0 && ins.Target is NamedTableReference tt)
+                        foreach (var row in dvs.RowValues)
+                            for (int k = 0; k < row.ColumnValues.Count && k < ins.Columns.Count; k++)
+                                if (row.ColumnValues[k] is StringLiteral && _eng.ColumnType(_eng.TableAlias(TableName(tt.SchemaObject), _frame), ins.Columns[k].MultiPartIdentifier.Identifiers.Last().Value)?.Kind == Kind.Date)
+                                    _dateValues.Add(row.ColumnValues[k]);
                     if (ins.InsertSource is ValuesInsertSource vs && vs.IsDefaultValues) sb.Append(" DEFAULT VALUES");
                     else sb.Append(" ").Append(Sql(ins.InsertSource));
                     return sb.ToString();
@@ -270,6 +300,12 @@ public class Translator
         return null;
     }
 
+    void MarkDate(ScalarExpression a, ScalarExpression b)
+    {
+        if (b is StringLiteral && InferType(a)?.Kind == Kind.Date) _dateValues.Add(b);
+        if (a is StringLiteral && InferType(b)?.Kind == Kind.Date) _dateValues.Add(a);
+    }
+
     static readonly HashSet<string> DatePartFunctions = new(StringComparer.OrdinalIgnoreCase) { "DATEADD", "DATEDIFF", "DATEPART", "DATENAME", "DATETRUNC", "DATEDIFF_BIG" };
 
     string Function(FunctionCall f)
@@ -287,9 +323,9 @@ public class Translator
                 return "COALESCE((SELECT id FROM __sysobjects WHERE name = TSQL_OBJNAME(" + Sql(args[0]) + ") COLLATE NOCASE LIMIT 1), (SELECT rowid + 2000000 FROM sqlite_temp_master WHERE name = TSQL_OBJNAME("
                     + Sql(args[0]) + ") COLLATE NOCASE AND type = 'table' LIMIT 1))";
             case "OBJECTPROPERTY":
-                return "TSQL_OBJPROP((SELECT xtype FROM __sysobjects WHERE id = " + Sql(args[0]) + "), " + Sql(args[1]) + ")";
+                return "TSQL_OBJPROP((SELECT so.xtype FROM __sysobjects AS so WHERE so.id = " + Sql(args[0]) + "), " + Sql(args[1]) + ")";
             case "OBJECT_NAME":
-                return "(SELECT name FROM __sysobjects WHERE id = " + Sql(args[0]) + ")";
+                return "(SELECT so.name FROM __sysobjects AS so WHERE so.id = " + Sql(args[0]) + ")";
             case "DB_NAME": return "'" + _eng.Database.Replace("'", "''") + "'";
             case "ERROR_MESSAGE": return Param("@@error_message");
             case "ERROR_NUMBER": return Param("@@error");

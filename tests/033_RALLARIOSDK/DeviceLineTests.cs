@@ -36,7 +36,8 @@ namespace Enterprise.Tests.RALLARIOSDK
             var manager = new DeviceManager(log, new CommunicationLineNetwork(log, new IPEndPoint(IPAddress.Loopback, port)));
             var device = new ApsDeviceMiniPlus(log, 7, false);
             MasterSlave answered = null;
-            device.ResponseReceived += (sender, d, masterSlave) => answered = masterSlave;
+            bool online = false;
+            device.ResponseReceived += (sender, d, masterSlave) => { online = device.Online; answered = masterSlave; };
             manager.Devices.Add(device);
             manager.Start();
             SpinWait.SpinUntil(() => answered != null, 10000);
@@ -45,7 +46,7 @@ namespace Enterprise.Tests.RALLARIOSDK
             listener.Stop();
             peer.Wait(5000);
 
-            Assert.True(device.Online);
+            Assert.True(online);
             Assert.Equal(7, request[1]);
             Assert.Equal(0x0A, ((MasterSlaveAsimp)answered).RxType);
             Assert.Equal(new List<byte> { 0x01 }, ((MasterSlaveAsimp)answered).RxData);

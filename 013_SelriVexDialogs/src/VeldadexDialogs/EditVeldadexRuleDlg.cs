@@ -135,8 +135,8 @@ namespace SelriVex.Dialogs.VeldadexDialogs
                 dlg.comboBoxDestinationAreas.SelectedItem = areas.Find(x => x.Id == rule.DestinationAreaId);
 
             List<Tuple<LiftDirection, string>> lDirection = new List<Tuple<LiftDirection, string>>();
-            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.DOWN, VeldadexRule.rsDown));
-            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.UP, VeldadexRule.rsUp));
+            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.Down, VeldadexRule.rsDown));
+            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.Up, VeldadexRule.rsUp));
             dlg.comboBoxDirection.DisplayMember = "Item2";
             dlg.comboBoxDirection.DataSource = lDirection;
 
@@ -215,8 +215,8 @@ namespace SelriVex.Dialogs.VeldadexDialogs
             dlg.comboBoxSourceAreas.DisplayMember = "Name";
 
             List <Tuple<LiftDirection, string>> lDirection = new List<Tuple<LiftDirection, string>>();
-            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.DOWN, VeldadexRule.rsDown));
-            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.UP, VeldadexRule.rsUp));
+            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.Down, VeldadexRule.rsDown));
+            lDirection.Add(new Tuple<LiftDirection, string>(LiftDirection.Up, VeldadexRule.rsUp));
             dlg.comboBoxDirection.DisplayMember = "Item2";
             dlg.comboBoxDirection.DataSource = lDirection;
 

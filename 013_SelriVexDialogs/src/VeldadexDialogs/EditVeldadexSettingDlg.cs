@@ -76,7 +76,7 @@ namespace SelriVex.Dialogs.VeldadexDialogs
 
 			// If decryption throws, the exception is swallowed and id keeps its initial value. The
 			// header is still added below.
-			string cTmp= _database.ReadPromennaDescription("Veldadex_Id", string.Empty);
+			string cTmp= (string)_database.ReadPromennaDescription("Veldadex_Id", string.Empty);
 			if (string.IsNullOrEmpty(cTmp))
 				id = string.Empty;
 			else
@@ -89,7 +89,7 @@ namespace SelriVex.Dialogs.VeldadexDialogs
 				{ }
 			}
 
-			cTmp= _database.ReadPromennaDescription("Veldadex_Pass", string.Empty);
+			cTmp= (string)_database.ReadPromennaDescription("Veldadex_Pass", string.Empty);
 			if (string.IsNullOrEmpty(cTmp))
 				secret = string.Empty;
 			else

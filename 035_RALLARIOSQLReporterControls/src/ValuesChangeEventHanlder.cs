@@ -1,0 +1,4 @@
+namespace RALLARIO.SQLReporter.Controls
+{
+	public delegate void ValuesChangeEventHanlder(object sender);
+}

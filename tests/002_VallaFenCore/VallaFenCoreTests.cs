@@ -1,0 +1,58 @@
+using System.Linq;
+using VallaFen.Core;
+using Xunit;
+
+namespace Enterprise.Tests.VallaFenCore
+{
+    public class VallaFenCoreTests
+    {
+        [Fact]
+        public void EventsViewConditionBuildsWhereTextWithParameters()
+        {
+            EventsViewCondition condition = new EventsViewCondition("filter");
+            condition.IdSystem = 3;
+            condition.IdModule = -3;
+            condition.IdEvent = 45;
+
+            WhereClause where = condition.GetWhereClause(null, 2);
+
+            Assert.Equal("A.[HWRidiciModul] = @HWRidiciModul2 and A.[HWSitovyModul] > 0 and A.[HWSitovyModul] <= 64 and A.[KodUdalosti] = @KodUdalosti2", where.Clause);
+            Assert.Equal(new[] { "@HWRidiciModul2=3", "@KodUdalosti2=45" }, where.Parameters.Select(p => p.Key + "=" + p.Value));
+        }
+
+        [Fact]
+        public void ModuleDefinitionDecodesMiniPlusConfiguration()
+        {
+            IDModuleDefinition module = new IDModuleDefinition(1, 3, "reader", IDModuleDefinition.IDModuleType.Reader);
+            // system APSminiPlus, firmware 5.08, type 0x92, serial 0x12345678, byte 12 = variant 1
+            module.Configuration = new byte[] { 0x01, 5, 8, 0x92, 0x78, 0x56, 0x34, 0x12, 0, 0, 0, 0, 0x01, 0x01 };
+
+            Assert.Equal(SystemTypes.APSminiPlus, module.SystemType);
+            Assert.Equal("5.08", module.FirmwareVersionString);
+            Assert.Equal("12345678", module.SerialNumberString);
+            Assert.Equal(HardwareSubTypes.ABA46__IP, module.HardwareSubType);
+            Assert.True(IDModuleDefinition.IsWgdOrAbaV12(module.HardwareSubType));
+
+            // Sub-types are decoded only from firmware 5.08 on.
+            module.Configuration[2] = 7;
+            Assert.Equal((HardwareSubTypes)0, module.HardwareSubType);
+        }
+
+        [Fact]
+        public void SystemEventsCopiedThroughXmlKeepTheirSettings()
+        {
+            IDSystemEventCollection events = new IDSystemEventCollection();
+            events.Add(new IDSystemEvent(3, 1, 45, "Door ajar", "Check the door", 2, "Call guard", 7, IDSystemEvent.FlagConfirmationRequired));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<IDSystemEvents></IDSystemEvents>");
+            doc.DocumentElement.AppendChild(events.SaveToXml(doc));
+
+            IDSystemEventCollection pasted = new IDSystemEventCollection();
+            pasted.LoadFromXml(doc.DocumentElement.FirstChild);
+
+            IDSystemEvent copy = Assert.Single(pasted.Cast<IDSystemEvent>());
+            Assert.Equal(new object[] { 3, 1, "Door ajar", "Check the door", 2, "Call guard", 7, true },
+                new object[] { copy.HWController, copy.HWModule, copy.Description, copy.Alert, copy.AlertLevel, copy.Instruction, copy.IdAudioFile, copy.ConfirmationRequired });
+        }
+    }
+}

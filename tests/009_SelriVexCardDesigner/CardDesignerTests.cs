@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using SelriVex.CardDesigner;
+using VallaFen.Database;
+using Xunit;
+
+namespace Enterprise.Tests.CardDesigner
+{
+    public class CardDesignerTests
+    {
+        private static readonly int White = Color.White.ToArgb();
+
+        // The window's DesignerControl edits the card on its inner canvas.
+        private static DesignerCanvas Canvas(DesignerControl control) =>
+            (DesignerCanvas)typeof(DesignerControl).GetField("designerCanvas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+
+        private static void SetField(DesignerControl control, string name, object value) =>
+            typeof(DesignerControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, value);
+
+        private static Bitmap PrintToBitmap(DesignerCanvas canvas, Point topLeft)
+        {
+            Bitmap bitmap = new Bitmap(300, 200);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                canvas.Print(g, topLeft);
+            }
+            return bitmap;
+        }
+
+        [Fact]
+        public void CardBuiltFromShapesPrintsToABitmapAtActualSize()
+        {
+            using (DesignerControl control = new DesignerControl())
+            {
+                DesignerCanvas canvas = Canvas(control);
+                canvas.AddObject(new ColorRectangle(new Rectangle(10, 10, 50, 50), Color.Blue, Color.Red));
+                canvas.AddObject(new ColorCircle(new Rectangle(100, 10, 60, 60), Color.Green, Color.Green));
+                canvas.AddObject(new TextArea(new Rectangle(10, 100, 100, 20), "Card"));
+                canvas.AddObject(new DesignerBitmap(new Rectangle(200, 100, 40, 40)));
+                // The screen zoom does not reach the print.
+                canvas.ZoomScale = 2.0f;
+
+                using (Bitmap printed = PrintToBitmap(canvas, new Point(5, 5)))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), printed.GetPixel(40, 40).ToArgb());
+                    Assert.Equal(White, printed.GetPixel(12, 12).ToArgb());
+                    Assert.Equal(White, printed.GetPixel(90, 90).ToArgb());
+                    Assert.Equal(Color.Green.ToArgb(), printed.GetPixel(135, 45).ToArgb());
+                    // A circle leaves its bounding box's corners empty.
+                    Assert.Equal(White, printed.GetPixel(107, 17).ToArgb());
+                    // A picture without an image prints as a crossed placeholder.
+                    Assert.NotEqual(White, printed.GetPixel(225, 125).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportedCtxfFileImportsToTheSameCard()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ctxf");
+            try
+            {
+                using (DesignerControl exporting = new DesignerControl())
+                using (DesignerControl importing = new DesignerControl())
+                using (Bitmap photo = new Bitmap(new MemoryStream(PngOf(Color.Orange))))
+                {
+                    DesignerCanvas canvas = Canvas(exporting);
+                    canvas.AddObject(new ColorRectangle(new Rectangle(10, 10, 50, 50), Color.Blue, Color.Red));
+                    canvas.AddObject(new ColorCircle(new Rectangle(100, 10, 60, 60)));
+                    canvas.AddObject(new TextArea(new Rectangle(10, 100, 100, 20), "Jméno"));
+                    canvas.AddObject(new DesignerBitmap(new Rectangle(200, 100, 40, 40), photo));
+                    canvas.AddObject(new BindingTextArea(new Rectangle(10, 130, 100, 20)));
+                    canvas.AddObject(new BindingBitmap(new Rectangle(200, 10, 40, 50)));
+                    canvas.Locked = true;
+
+                    // Export as the toolbar does once a file name is chosen.
+                    SetField(exporting, "_exportFileName", file);
+                    exporting.SaveToFile();
+
+                    // Import reads the file into a designer logged in to a database.
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(file);
+                    SetField(importing, "_database", new IDDatabase(string.Empty, false));
+                    importing.ReadXmlDocument(doc);
+
+                    Assert.Equal(exporting.WriteXmlDocument().OuterXml, importing.WriteXmlDocument().OuterXml);
+                    Assert.True(Canvas(importing).Locked);
+                    using (Bitmap printed = PrintToBitmap(Canvas(importing), Point.Empty))
+                    {
+                        Assert.Equal(Color.Orange.ToArgb(), printed.GetPixel(220, 120).ToArgb());
+                        Assert.Equal(Color.Red.ToArgb(), printed.GetPixel(30, 30).ToArgb());
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static byte[] PngOf(Color color)
+        {
+            using (Bitmap bitmap = new Bitmap(4, 4))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    g.Clear(color);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+    }
+}
