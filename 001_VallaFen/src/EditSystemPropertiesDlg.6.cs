@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
-using CardDesigner;
 using VallaFen.Dialogs;
 using VallaFen.Core;
 using VallaFen.Utils;
@@ -36,7 +35,7 @@ namespace VallaFen
                 // cancels.
                 switch (_database.CurrentUserIsSysAdmin())
                 {
-                    case VallaFen.Core.TriState.Undefined:
+                    case VallaFen.Core.TriState.Unknown:
                         Cursor.Current = Cursors.Default;
                         if (MessageBox.Show(String.Format(rsCannotCheckIfCurrentUserIsMemberOfTheSysadminRole, username), DiaText.Dictionary[DiaText.UPOZORNENI], MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)==DialogResult.Yes)
                             if (MessageBox.Show(rsUpgradeMayCauseProblems, DiaText.Dictionary[DiaText.UPOZORNENI], MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -409,15 +408,15 @@ namespace VallaFen
                         // an update while it is shutting down.
                         if (!_stop)
                         {
-                            if (OnControllerStateReceived != null)
-                                OnControllerStateReceived(this, sc.Status.ToString());
+                            if (OnServiceStatusRead != null)
+                                OnServiceStatusRead(this, sc.Status.ToString());
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    if (OnControllerStateReceived != null)
-                        OnControllerStateReceived(this, ex.Message);
+                    if (OnServiceStatusRead != null)
+                        OnServiceStatusRead(this, ex.Message);
                 }
 
                 Thread.Sleep(50);
@@ -429,8 +428,8 @@ namespace VallaFen
             // _stopped is set before the event is raised.
             _controllerThread = null;
             _stopped = true;
-            if (OnControllerStateReceived != null)
-                OnControllerStateReceived(null, String.Empty);
+            if (OnServiceStatusRead != null)
+                OnServiceStatusRead(null, String.Empty);
         }
 
         #region Translation
@@ -675,7 +674,7 @@ namespace VallaFen
 
                     if (ids.Count > 0)
                     {
-                        IDModuleDefinition modDef = new IDModuleDefinition(ids[0], parentController.HWAddress, "APS mini Plus Reader (" + ids[0].ToString() + ")", IDModuleDefinition.IDModuleType.APSminiPlus);
+                        IDModuleDefinition modDef = new IDModuleDefinition(ids[0], parentController.HWAddress, "APS mini Plus Reader (" + ids[0].ToString() + ")", IDModuleDefinition.IDModuleType.Reader);
 
                         // The events are created with the initial address and are moved below to
                         // the address finally chosen in the dialog.

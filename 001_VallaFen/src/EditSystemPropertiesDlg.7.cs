@@ -12,10 +12,7 @@ using System.Net.Sockets;
 using System.Xml;
 using System.Xml.XPath;
 using SelriVex.Dialogs;
-using PDFHelp;
-using DBError = VallaFen.Database.IDDatabase.DatabaseError;
 using VallaFen.Utils;
-using ServiceControlLib;
 using VallaFen.Database;
 using VallaFen.Core;
 
@@ -437,7 +434,7 @@ namespace VallaFen
             try
             {
                 Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                List<IDStromItem> children = _database.GetFolders(null);
+                IDFolderCollection children = _database.LoadIDStromCollection();
                 int i = 0;
                 int j = 1;
                 progressBar1.Visible = true;
@@ -445,7 +442,7 @@ namespace VallaFen
                 // The maximum is one more than the folder count, so the bar never reaches the end
                 // before it is hidden.
                 progressBar1.Maximum = (children.Count) + 1;
-                foreach (IDStromItem child in children)
+                foreach (IDFolder child in children)
                 {
                     progressBar1.Value = progressBar1.Value + 1;
                     IDPersonCollection personCollection = _database.LoadIDPersonCollection(child);
@@ -729,7 +726,7 @@ namespace VallaFen
                 listViewCardsCount.Items.Clear();
                 // The counters read depend on the expiration checkbox, so changing it changes the
                 // counts shown.
-                List<IDDatabase.Counter> counters = _database.GetUploadCounters(checkBox1.Checked ? TriState.Set : TriState.Cleared);
+                List<IDDatabase.Counter> counters = _database.GetUploadCounters(checkBox1.Checked ? TriState.True : TriState.False);
                 List<ListViewItem> commands = new List<ListViewItem>();
                 foreach (object controller in _controllers)
                 {

@@ -12,6 +12,11 @@ using System.ServiceProcess;
 using SelriVex.Dialogs;
 
 namespace VallaFen {
+	/// <summary>
+	/// Carries a service status text from the controller thread; a null sender means the thread has ended.
+	/// </summary>
+	public delegate void ServiceStatusReadEventHadler(object sender, string statusString);
+
 	public partial class EditSystemPropertiesDlg : System.Windows.Forms.Form, ITranslatable {
 		/// <summary>
 		/// Empty until a configuration file has been used.

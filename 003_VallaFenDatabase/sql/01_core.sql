@@ -107,8 +107,22 @@ go
 create table Obrazek (IdObrazek bigint identity(1,1) primary key, Id_KameraPravidlo int null, Id_Udalost bigint null,
   DatumACas datetime not null default getdate(), Data varbinary(max) null)
 go
-create table UdalostiPotvrzeni (IdUdalostPotvrzeni int identity(1,1) primary key, Id_Udalost bigint not null, Id_Osoba int not null,
+create table UdalostiPotvrzeni (IdUdalostiPotvrzeni int identity(1,1) primary key, Id_Udalost bigint not null, Id_Osoba int not null,
   DatumACas datetime null, Popis varchar(1000) not null default '', Priznaky int not null default 0, Potvrzeno bit not null default 0)
+go
+create table Oblasti (IDOblast int identity(1,1) primary key, Nazev varchar(80) not null default '', Zkratka varchar(20) not null default '',
+  BarvaPopredi varchar(20) not null default '', BarvaPozadi varchar(20) not null default '', Priznaky int not null default 0)
+go
+create table OblastiCtecky (ID_Oblast int not null, HW_RidiciModul int not null, HW_SitovyModul int not null, Duvod int null,
+  Priznaky int not null default 0)
+go
+-- who is present in which area (the presence flags), since when
+create table OblastiOsoby (ID_Oblast int not null, ID_Osoba int not null, DatumACas datetime not null default getdate(), primary key (ID_Oblast, ID_Osoba))
+go
+create table Soubor (IdSoubor int identity(1,1) primary key, Id_TypSouboru int not null, Nazev varchar(255) not null default '',
+  Pripona varchar(20) not null default '', Data varbinary(max) null, Priznaky int not null default 0)
+go
+create table Osoba_Nastaveni (IdOsoba int not null, Modul varchar(255) not null, Hodnota varbinary(max) null, primary key (IdOsoba, Modul))
 go
 create table DatabaseControlCommands (IDCommand numeric(18,0) identity(1,1) primary key, SystemID int not null, ModuleID int not null,
   CommandID int not null, Param0 int null, Status int not null default 0, DatumACas datetime not null default getdate())
@@ -124,6 +138,68 @@ go
 create function ConfirmationsCount (@IdUdalost bigint) returns int as
 begin
   return (select count(*) from UdalostiPotvrzeni where Id_Udalost = @IdUdalost)
+end
+go
+
+-- the last person the archive shows with the card, and the last card the archive shows with the person
+create function GetLastVlastnikKarty (@IDKarta int) returns int as
+begin
+  return (select top 1 ID_Osoba from Archiv where ID_Karta = @IDKarta and ID_Osoba is not null order by DatumACas desc, IDUdalost desc)
+end
+go
+create function GetLastVlastnenaKarta (@IDOsoba int) returns int as
+begin
+  return (select top 1 ID_Karta from Archiv where ID_Osoba = @IDOsoba and ID_Karta is not null order by DatumACas desc, IDUdalost desc)
+end
+go
+-- the text with the Czech and Slovak accented letters replaced by plain ones (searches of card and person texts)
+create function RemoveDiacritics (@s nvarchar(4000)) returns nvarchar(4000) as
+begin
+  set @s = replace(@s, N'á', N'a')
+  set @s = replace(@s, N'č', N'c')
+  set @s = replace(@s, N'ď', N'd')
+  set @s = replace(@s, N'é', N'e')
+  set @s = replace(@s, N'ě', N'e')
+  set @s = replace(@s, N'í', N'i')
+  set @s = replace(@s, N'ň', N'n')
+  set @s = replace(@s, N'ó', N'o')
+  set @s = replace(@s, N'ř', N'r')
+  set @s = replace(@s, N'š', N's')
+  set @s = replace(@s, N'ť', N't')
+  set @s = replace(@s, N'ú', N'u')
+  set @s = replace(@s, N'ů', N'u')
+  set @s = replace(@s, N'ý', N'y')
+  set @s = replace(@s, N'ž', N'z')
+  set @s = replace(@s, N'ä', N'a')
+  set @s = replace(@s, N'ö', N'o')
+  set @s = replace(@s, N'ü', N'u')
+  set @s = replace(@s, N'ľ', N'l')
+  set @s = replace(@s, N'ĺ', N'l')
+  set @s = replace(@s, N'ŕ', N'r')
+  set @s = replace(@s, N'ô', N'o')
+  set @s = replace(@s, N'Á', N'A')
+  set @s = replace(@s, N'Č', N'C')
+  set @s = replace(@s, N'Ď', N'D')
+  set @s = replace(@s, N'É', N'E')
+  set @s = replace(@s, N'Ě', N'E')
+  set @s = replace(@s, N'Í', N'I')
+  set @s = replace(@s, N'Ň', N'N')
+  set @s = replace(@s, N'Ó', N'O')
+  set @s = replace(@s, N'Ř', N'R')
+  set @s = replace(@s, N'Š', N'S')
+  set @s = replace(@s, N'Ť', N'T')
+  set @s = replace(@s, N'Ú', N'U')
+  set @s = replace(@s, N'Ů', N'U')
+  set @s = replace(@s, N'Ý', N'Y')
+  set @s = replace(@s, N'Ž', N'Z')
+  set @s = replace(@s, N'Ä', N'A')
+  set @s = replace(@s, N'Ö', N'O')
+  set @s = replace(@s, N'Ü', N'U')
+  set @s = replace(@s, N'Ľ', N'L')
+  set @s = replace(@s, N'Ĺ', N'L')
+  set @s = replace(@s, N'Ŕ', N'R')
+  set @s = replace(@s, N'Ô', N'O')
+  return @s
 end
 go
 
@@ -285,6 +361,11 @@ create procedure GetOsoby_Osoba @IdOsoba int as
     Cislo1, Cislo2
   from Osoby where (Priznaky & 1) = 0 and IDOsoba > 0 order by Prijmeni, Jmeno
 go
+-- the administrators and visit operators (rights 0x01, 0x80), as the query of the older schema chose them
+create procedure LoadVisOperators as
+  select IDOsoba from Osoby where (Priznaky & 1) = 0 and ID_Uzel is not null and (Opravneni & 0x81) <> 0
+  order by Prijmeni, Jmeno, OsobniCislo
+go
 create procedure GetDeletedOsoby_Osoba @IdOsoba int as
   select IDOsoba, isnull(ID_Uzel, 0), isnull(LoginJmeno, ''), isnull(LoginHeslo, ''), Jmeno, Prijmeni, RodnePrijmeni, Titul, PIN,
     Pracoviste, Funkce, OsobniCislo, Telefon, Mobil, EMail, isnull(KlicHR1, 0), isnull(KlicHR2, 0), Priznaky, isnull(Opravneni, 0),
@@ -297,10 +378,13 @@ create procedure GetKarty_Osoba @IdOsoba int as
   from Karty where (Priznaky & 1) = 0
 go
 create procedure DeleteOsobaPresenceFlag @IDOsoba int as
-  update Osoby set Priznaky = Priznaky & ~2 where IDOsoba = @IDOsoba
+  delete from OblastiOsoby where ID_Osoba = @IDOsoba
+go
+create procedure DeleteOblastPresenceFlags @IDOblast int as
+  delete from OblastiOsoby where ID_Oblast = @IDOblast
 go
 create procedure DeleteAllPresenceFlags as
-  update Osoby set Priznaky = Priznaky & ~2 where (Priznaky & 2) = 2
+  delete from OblastiOsoby
 go
 
 -- ---------------------------------------------------------------- cards
@@ -309,6 +393,8 @@ create procedure SaveKarta @IDKarta int, @Kod varchar(16), @Cislo varchar(80), @
   @ValidityIndex int = 0, @DataWritten datetime = null, @KeyType binary(1) = null, @PlainData varbinary(max) = null as
 begin
   declare @id int, @oldID_Osoba int
+  -- the key type arrives as a number: keep its low byte
+  set @KeyType = substring(@KeyType, datalength(@KeyType), 1)
   if (@IDKarta = 0)
   begin
     insert into Karty (ID_Osoba, Kod, Cislo, Priznaky, ValidityIndex, DataWritten, KeyType, PlainData)
@@ -527,8 +613,11 @@ create procedure SaveSitovyModul @HWSitovyModul int, @HW_RidiciModul int, @Nazev
   @TrvaleUvolneniOdemykat bit = null, @Poradi int = null, @PozastavitOpravneniPocetPokusu int = 0,
   @PozastavitOpravneniInterval int = 0, @PozastavitOpravneniDoba int = 0 as
 begin
+  -- the byte values arrive as numbers: keep their low byte
   if (datalength(@DobaUvolneniZamku) = 0) set @DobaUvolneniZamku = null
+  else set @DobaUvolneniZamku = substring(@DobaUvolneniZamku, datalength(@DobaUvolneniZamku), 1)
   if (datalength(@TrvaleUvolneniPlan) = 0) set @TrvaleUvolneniPlan = null
+  else set @TrvaleUvolneniPlan = substring(@TrvaleUvolneniPlan, datalength(@TrvaleUvolneniPlan), 1)
   if exists (select * from SitoveModuly where HW_RidiciModul = @HW_RidiciModul and HWSitovyModul = @HWSitovyModul)
     update SitoveModuly set Nazev = @Nazev, Priznaky = @Priznaky, Priznaky2 = @Priznaky2, DobaUvolneniZamku = @DobaUvolneniZamku,
       PovoleniFunkceBzucaku = @PovoleniFunkceBzucaku, PovoleniFunkceKancelar = @PovoleniFunkceKancelar, SN = @SN,
@@ -625,6 +714,52 @@ go
 -- how the APS server is asked to run a user function is not shown by the code: accepted, does nothing
 create procedure ExecuteUzivatelskaFunkce_Osoba @IdOsoba int, @HW_RidiciModul int, @KodFunkce int as
   return 0
+go
+
+-- ---------------------------------------------------------------- areas and their readers
+
+create procedure SaveOblast @IDOblast int, @Nazev varchar(80), @Zkratka varchar(20), @BarvaPopredi varchar(20), @BarvaPozadi varchar(20), @Priznaky int as
+begin
+  if (@IDOblast = 0)
+  begin
+    insert into Oblasti (Nazev, Zkratka, BarvaPopredi, BarvaPozadi, Priznaky) values (@Nazev, @Zkratka, @BarvaPopredi, @BarvaPozadi, @Priznaky)
+    if (@@Error <> 0) return -2
+    return scope_identity()
+  end
+  update Oblasti set Nazev = @Nazev, Zkratka = @Zkratka, BarvaPopredi = @BarvaPopredi, BarvaPozadi = @BarvaPozadi, Priznaky = @Priznaky
+  where IDOblast = @IDOblast
+  if (@@Error <> 0) return -1
+  return @IDOblast
+end
+go
+create procedure DeleteOblast @IDOblast int as
+begin
+  delete from OblastiCtecky where ID_Oblast = @IDOblast
+  delete from OblastiOsoby where ID_Oblast = @IDOblast
+  delete from Oblasti where IDOblast = @IDOblast
+  if (@@Error <> 0) return -1
+  return 0
+end
+go
+create procedure SaveOblastiCtecky @ID_Oblast int, @HW_RidiciModul int, @HW_SitovyModul int, @Duvod int = null, @Priznaky int = 0 as
+begin
+  if exists (select * from OblastiCtecky where ID_Oblast = @ID_Oblast and HW_RidiciModul = @HW_RidiciModul and HW_SitovyModul = @HW_SitovyModul
+    and isnull(Duvod, -1) = isnull(@Duvod, -1))
+    update OblastiCtecky set Priznaky = @Priznaky where ID_Oblast = @ID_Oblast and HW_RidiciModul = @HW_RidiciModul
+      and HW_SitovyModul = @HW_SitovyModul and isnull(Duvod, -1) = isnull(@Duvod, -1)
+  else
+    insert into OblastiCtecky (ID_Oblast, HW_RidiciModul, HW_SitovyModul, Duvod, Priznaky) values (@ID_Oblast, @HW_RidiciModul, @HW_SitovyModul, @Duvod, @Priznaky)
+  if (@@Error <> 0) return -1
+  return 0
+end
+go
+create procedure DeleteOblastiCtecky @ID_Oblast int, @HW_RidiciModul int, @HW_SitovyModul int, @Duvod int = null, @Priznaky int = 0 as
+begin
+  delete from OblastiCtecky where ID_Oblast = @ID_Oblast and HW_RidiciModul = @HW_RidiciModul and HW_SitovyModul = @HW_SitovyModul
+    and isnull(Duvod, -1) = isnull(@Duvod, -1)
+  if (@@Error <> 0) return -1
+  return 0
+end
 go
 
 -- ---------------------------------------------------------------- cameras
@@ -727,9 +862,115 @@ begin
   return 0
 end
 go
+create procedure GetUdalostSPopisy @IDEvent bigint as
+  select isnull(A.ID_Osoba, 0), O.Prijmeni, O.Jmeno, O.Titul, isnull(A.ID_Karta, 0), isnull(K.Cislo, ''), isnull(A.KodKarty, ''),
+    isnull(A.HWSitovyModul, 0), isnull(S.Nazev, ''), isnull(A.KodUdalosti, 0), isnull(A.Duvod, 0), A.DatumACas, isnull(A.Poznamka, ''),
+    isnull(U.Popis, ''), isnull(U.UrovenVystrahy, 0), isnull(R.Nazev, ''), isnull(A.HWRidiciModul, 0), A.IDUdalost, O.OsobniCislo
+  from Archiv A
+    left join Udalosti U on A.KodUdalosti = U.KodUdalosti and A.HWRidiciModul = U.HW_RidiciModul and A.HWSitovyModul = U.HW_SitovyModul
+    left join SitoveModuly S on A.HWSitovyModul = S.HWSitovyModul and A.HWRidiciModul = S.HW_RidiciModul
+    left join Osoby O on A.ID_Osoba = O.IDOsoba
+    left join Karty K on A.ID_Karta = K.IDKarta
+    left join RidiciModuly R on A.HWRidiciModul = R.HWRidiciModul
+  where A.IDUdalost = @IDEvent
+go
 create procedure GetUdalostiPotvrzeni_Udalost @Id_Udalost bigint as
-  select IdUdalostPotvrzeni, Id_Udalost, Id_Osoba, DatumACas, Popis, Priznaky, Potvrzeno from UdalostiPotvrzeni
-  where Id_Udalost = @Id_Udalost order by IdUdalostPotvrzeni
+  select IdUdalostiPotvrzeni, Id_Udalost, Id_Osoba, DatumACas, Popis, Priznaky, Potvrzeno from UdalostiPotvrzeni
+  where Id_Udalost = @Id_Udalost order by IdUdalostiPotvrzeni
+go
+
+create procedure GetUdalostiPotvrzeniDetail @IdUdalostiPotvrzeni int as
+  select A.IDUdalost, isnull(A.ID_Osoba, 0), isnull(A.ID_Karta, 0), isnull(A.HWSitovyModul, -1), isnull(A.HWRidiciModul, -1),
+    isnull(A.KodUdalosti, -1), isnull(A.Duvod, 0), isnull(A.DatumACas, getdate()), isnull(A.Poznamka, ''), isnull(A.KodKarty, ''),
+    dbo.ImagesCount(A.IDUdalost), isnull(U.Popis, ''), isnull(U.Vystraha, ''), isnull(U.UrovenVystrahy, 0), isnull(U.Instrukce, ''),
+    isnull(U.Id_SouborAudio, 0), isnull(U.Priznaky, 0), isnull(R.Nazev, ''), isnull(S.Nazev, ''), isnull(K.Cislo, ''),
+    O.Prijmeni + ' ' + O.Jmeno, dbo.ConfirmationsCount(A.IDUdalost)
+  from UdalostiPotvrzeni P join Archiv A on P.Id_Udalost = A.IDUdalost
+    left join Udalosti U on A.KodUdalosti = U.KodUdalosti and A.HWRidiciModul = U.HW_RidiciModul and A.HWSitovyModul = U.HW_SitovyModul
+    left join SitoveModuly S on A.HWSitovyModul = S.HWSitovyModul and A.HWRidiciModul = S.HW_RidiciModul
+    left join Osoby O on A.ID_Osoba = O.IDOsoba
+    left join Karty K on A.ID_Karta = K.IDKarta
+    left join RidiciModuly R on A.HWRidiciModul = R.HWRidiciModul
+  where P.IdUdalostiPotvrzeni = @IdUdalostiPotvrzeni
+go
+-- an operator confirms an event that asked for it
+create procedure SaveUdalostiPotvrzeni @IdUdalostiPotvrzeni int, @Id_Osoba int, @Popis varchar(1000), @Priznak int as
+  update UdalostiPotvrzeni set Id_Osoba = @Id_Osoba, Popis = @Popis, Priznaky = @Priznak, DatumACas = getdate(), Potvrzeno = 1
+  where IdUdalostiPotvrzeni = @IdUdalostiPotvrzeni
+go
+
+-- ---------------------------------------------------------------- files (sounds of system events and the like), portraits, GDPR
+
+create procedure GetSoubory @Id_TypSouboru int, @IncludeData int = 1 as
+  select IdSoubor, Id_TypSouboru, Nazev, Pripona, case when @IncludeData = 1 then Data else null end, Priznaky
+  from Soubor where Id_TypSouboru = @Id_TypSouboru order by Nazev
+go
+create procedure GetSoubor @IdSoubor int as
+  select IdSoubor, Id_TypSouboru, Nazev, Pripona, Data, Priznaky from Soubor where IdSoubor = @IdSoubor
+go
+create procedure SaveSoubor @IdSoubor int, @Id_TypSouboru int, @Nazev varchar(255), @Pripona varchar(20), @Data varbinary(max), @Priznaky int as
+begin
+  if (@IdSoubor = 0)
+  begin
+    insert into Soubor (Id_TypSouboru, Nazev, Pripona, Data, Priznaky) values (@Id_TypSouboru, @Nazev, @Pripona, @Data, @Priznaky)
+    return scope_identity()
+  end
+  update Soubor set Id_TypSouboru = @Id_TypSouboru, Nazev = @Nazev, Pripona = @Pripona, Data = @Data, Priznaky = @Priznaky where IdSoubor = @IdSoubor
+  return @IdSoubor
+end
+go
+create procedure SaveSoubor_BezDat @IdSoubor int, @Id_TypSouboru int, @Nazev varchar(255), @Pripona varchar(20), @Priznaky int as
+begin
+  if (@IdSoubor = 0)
+  begin
+    insert into Soubor (Id_TypSouboru, Nazev, Pripona, Priznaky) values (@Id_TypSouboru, @Nazev, @Pripona, @Priznaky)
+    return scope_identity()
+  end
+  update Soubor set Id_TypSouboru = @Id_TypSouboru, Nazev = @Nazev, Pripona = @Pripona, Priznaky = @Priznaky where IdSoubor = @IdSoubor
+  return @IdSoubor
+end
+go
+create procedure DeleteSoubor @IdSoubor int as
+begin
+  update Udalosti set Id_SouborAudio = null where Id_SouborAudio = @IdSoubor
+  delete from Soubor where IdSoubor = @IdSoubor
+end
+go
+create procedure LoadFotka @IDFotka int as
+  select Foto from Fotky where IDFotka = @IDFotka
+go
+create procedure LoadIDPersonByGuid @Guid uniqueidentifier as
+  select IDOsoba from Osoby where Guid = @Guid
+go
+create procedure SaveGDPRConsent @IDLoggedUser int, @IDOsoba int as
+begin
+  update Osoby set GDPR_Souhlas = getdate() where IDOsoba = @IDOsoba
+  insert into LogProgramu (Kod, ID_Osoba, ID_Polozka, ID_Tabulka) values (2, @IDLoggedUser, @IDOsoba, 2)
+end
+go
+create procedure SaveGDPREmail @IDLoggedUser int, @IDOsoba int as
+begin
+  update Osoby set GDPR_Email = getdate() where IDOsoba = @IDOsoba
+  insert into LogProgramu (Kod, ID_Osoba, ID_Polozka, ID_Tabulka) values (2, @IDLoggedUser, @IDOsoba, 2)
+end
+go
+-- a deleted person comes back into the folder @IdFolder
+create procedure RestoreOsoba_Osoba @IdOsoba int, @IdOsobaToRestore int, @IdFolder int as
+begin
+  update Osoby set Priznaky = Priznaky & ~1, ID_Uzel = @IdFolder where IDOsoba = @IdOsobaToRestore
+  insert into LogProgramu (Kod, ID_Osoba, ID_Polozka, ID_Tabulka) values (2, @IdOsoba, @IdOsobaToRestore, 2)
+  insert into LogProgramu (Kod, ID_Osoba, ID_Polozka, ID_Tabulka) values (4, @IdOsoba, @IdFolder, 1)
+end
+go
+-- a program's settings for one person (PersonSetting)
+create procedure GetOsoba_Nastaveni @IdOsoba int, @Modul varchar(255) as
+  select Hodnota from Osoba_Nastaveni where IdOsoba = @IdOsoba and Modul = @Modul
+go
+create procedure SetOsoba_Nastaveni @IdOsoba int, @Modul varchar(255), @Hodnota varbinary(max) as
+  if exists (select * from Osoba_Nastaveni where IdOsoba = @IdOsoba and Modul = @Modul)
+    update Osoba_Nastaveni set Hodnota = @Hodnota where IdOsoba = @IdOsoba and Modul = @Modul
+  else
+    insert into Osoba_Nastaveni (IdOsoba, Modul, Hodnota) values (@IdOsoba, @Modul, @Hodnota)
 go
 
 -- ---------------------------------------------------------------- first rows

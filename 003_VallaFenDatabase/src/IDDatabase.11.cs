@@ -123,7 +123,7 @@ namespace VallaFen.Database
                             }
 
                             int rights3 = 0;
-                            Genders gender = Genders.NotSelected;
+                            Genders gender = Genders.Unknown;
                             string note = string.Empty;
                             string text1 = string.Empty;
                             string text2 = string.Empty;
@@ -134,17 +134,17 @@ namespace VallaFen.Database
                             {
                                 rights3 = dr.GetInt32(17);
                                 // Stored gender 1 maps to Man and 2 to Woman; any other value, 0
-                                // included, maps to NotSelected.
+                                // included, maps to Unknown.
                                 switch (dr.GetInt32(18))
                                 {
                                     case 1:
-                                        gender = Genders.Man;
+                                        gender = Genders.Male;
                                         break;
                                     case 2:
-                                        gender = Genders.Woman;
+                                        gender = Genders.Female;
                                         break;
                                     default:
-                                        gender = Genders.NotSelected;
+                                        gender = Genders.Unknown;
                                         break;
                                 }
                                 note = dr.GetString(19);

@@ -126,7 +126,7 @@ namespace VallaFen.Database
                         }
 
                         int rights3 = 0;
-                        Genders gender = Genders.Undefined;
+                        Genders gender = Genders.Unknown;
                         string note = string.Empty;
                         string text1 = string.Empty;
                         string text2 = string.Empty;
@@ -138,7 +138,7 @@ namespace VallaFen.Database
                             rights3 = dataReader.GetInt32(15);
 
                             // The stored gender code maps 1 to Male and 2 to Female; 0 or any
-                            // other value becomes Undefined instead of throwing.
+                            // other value becomes Unknown instead of throwing.
                             switch (dataReader.GetInt32(16))
                             {
                                 case 1:
@@ -148,7 +148,7 @@ namespace VallaFen.Database
                                     gender = Genders.Female;
                                     break;
                                 default:
-                                    gender = Genders.Undefined;
+                                    gender = Genders.Unknown;
                                     break;
                             }
 
@@ -320,7 +320,7 @@ namespace VallaFen.Database
                         }
 
                         int rights3 = 0;
-                        Genders gender = Genders.Undefined;
+                        Genders gender = Genders.Unknown;
                         string note = string.Empty;
                         string text1 = string.Empty;
                         string text2 = string.Empty;
@@ -340,7 +340,7 @@ namespace VallaFen.Database
                                     gender = Genders.Female;
                                     break;
                                 default:
-                                    gender = Genders.Undefined;
+                                    gender = Genders.Unknown;
                                     break;
                             }
 
@@ -711,7 +711,7 @@ namespace VallaFen.Database
                                     item.Gender = Genders.Female;
                                     break;
                                 default:
-                                    item.Gender = Genders.Undefined;
+                                    item.Gender = Genders.Unknown;
                                     break;
                             }
 
@@ -755,7 +755,7 @@ namespace VallaFen.Database
                         }
                         else
                         {
-                            item.Status = LoadStatus.Part;
+                            item.Status = LoadStatus.WithoutPortrait;
                         }
                     }
                     else
@@ -857,7 +857,7 @@ namespace VallaFen.Database
                                         item.Gender = Genders.Female;
                                         break;
                                     default:
-                                        item.Gender = Genders.Undefined;
+                                        item.Gender = Genders.Unknown;
                                         break;
                                 }
 
@@ -896,7 +896,7 @@ namespace VallaFen.Database
                         }
                         else
                         {
-                            item.Status = LoadStatus.Part;
+                            item.Status = LoadStatus.WithoutPortrait;
                         }
                     }
 

@@ -58,7 +58,7 @@ namespace VallaFen.Database
                         {
                             IDPerson item = new IDPerson();
 
-                            item.Status = LoadStatus.Load;
+                            item.Status = LoadStatus.Full;
                             // Deleted persons are not linked to any folder, and their rows are
                             // kept even if their folder is gone.
                             item.ParentFolder = null;
@@ -95,7 +95,7 @@ namespace VallaFen.Database
                                 item.PermissionValidFrom = reader.GetDateTime(24);
                                 item.Rights3 = reader.GetInt32(25);
                                 // Only 1 and 2 are mapped. Any other stored value, including 0,
-                                // becomes Genders.Empty.
+                                // becomes Genders.Unknown.
                                 switch (reader.GetInt32(26))
                                 {
                                     case 1:
@@ -103,7 +103,7 @@ namespace VallaFen.Database
                                     case 2:
                                         item.Gender = Genders.Female; break;
                                     default:
-                                        item.Gender = Genders.Empty; break;
+                                        item.Gender = Genders.Unknown; break;
                                 }
                                 item.Note = reader.GetString(27);
                                 item.Text1 = reader.GetString(28);
@@ -183,7 +183,7 @@ namespace VallaFen.Database
                                         case 2:
                                             item.Gender = Genders.Female; break;
                                         default:
-                                            item.Gender = Genders.Empty; break;
+                                            item.Gender = Genders.Unknown; break;
                                     }
                                     item.Note = reader.GetString(26);
                                     item.Text1 = reader.GetString(27);
@@ -410,7 +410,7 @@ namespace VallaFen.Database
                             // An empty clause is skipped together with its parameters.
                             if (whereClauses[i].Clause != string.Empty)
                             {
-                                if (whereClauses[i].ConditionType == EventsViewCondition.ConditionTypes.Positive)
+                                if (whereClauses[i].ConditionType == EventsViewCondition.ConditionTypes.Include)
                                 {
                                     if (positiveConditionClause == string.Empty)
                                         positiveConditionClause = string.Format("({0})", whereClauses[i].Clause);
@@ -635,7 +635,7 @@ namespace VallaFen.Database
                         {
                             if (whereClauses[i].Clause != string.Empty)
                             {
-                                if (whereClauses[i].ConditionType == LogViewCondition.ConditionTypes.Positive)
+                                if (whereClauses[i].ConditionType == LogViewCondition.ConditionTypes.Include)
                                 {
                                     if (positiveConditionClause == string.Empty)
                                         positiveConditionClause = string.Format("({0})", whereClauses[i].Clause);

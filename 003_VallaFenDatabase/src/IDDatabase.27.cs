@@ -47,7 +47,7 @@ namespace VallaFen.Database
                             // a clause with no text contributes no parameters.
                             if (whereClauses[i].Clause != string.Empty)
                             {
-                                if (whereClauses[i].ConditionType == CRKreditViewCondition.ConditionTypes.Operation)
+                                if (whereClauses[i].ConditionType == CRKreditViewCondition.ConditionTypes.Include)
                                 {
                                     if (operation == string.Empty)
                                         operation = string.Format("({0})", whereClauses[i].Clause);

@@ -282,7 +282,7 @@ order by
                             }
 
                             int extendedOperatorFlags = 0;
-                            var gender = Genders.Unspecified;
+                            var gender = Genders.Unknown;
                             var note = String.Empty;
                             var data1 = String.Empty;
                             var data2 = String.Empty;
@@ -307,7 +307,7 @@ order by
                                         }
                                     default:
                                         {
-                                            gender = Genders.Unspecified;
+                                            gender = Genders.Unknown;
                                             break;
                                         }
                                 }
@@ -726,7 +726,7 @@ order by
                 bool useExpiration = false;
                 switch (expiration)
                 {
-                    case TriState.Unspecified:
+                    case TriState.Unknown:
                         // Unspecified defers to the stored variable PouzivatExpiraci. The unboxing
                         // cast throws if that value is not a boxed int.
                         useExpiration = ((int)this.ReadPromennaValue("PouzivatExpiraci") > 0);

@@ -17,7 +17,7 @@ namespace VallaFen.Database
         #region metody
         public TriState CurrentUserIsSysAdmin()
         {
-            TriState result = TriState.Unspecified;
+            TriState result = TriState.Unknown;
             if (_logFile != null)
                 _logFile.Add(new LogItem(EventLevel.Debug, this, "#0132 - CurrentUserIsSysAdmin()"));
             try
@@ -171,7 +171,7 @@ where
                 foreach (ArchiveMonthStatistic statistic in statistics)
                 {
                     command.CommandText = sqlCommandEvents;
-                    if (statistic.Tag != null && (DeleteArchiveTypes)statistic.Tag == DeleteArchiveTypes.Pictures)
+                    if (statistic.Tag != null && (DeleteArchiveTypes)statistic.Tag == DeleteArchiveTypes.Images)
                         command.CommandText = sqlCommandPictures;
 
                     command.Parameters["@Month"].Value = statistic.Month;

@@ -420,13 +420,13 @@ namespace VallaFen.Database
                                 if (!reader.IsDBNull(0))
                                 {
                                     rule.Value.UserEvent = new AssignedUserEvent(
-                                        id: reader.GetInt32(0),
-                                        ID_ACUserEvent: reader.GetInt32(1),
-                                        ID_PersonIut: IDOsoba,
-                                        userEventDescription: reader.IsDBNull(2) ? string.Empty : reader.GetString(2),
-                                        userEventName: reader.IsDBNull(3) ? string.Empty : reader.GetString(3),
-                                        type: 1,
-                                        flagIUT: 0);
+                                        systemId: reader.GetInt32(0),
+                                        eventCode: reader.GetInt32(1),
+                                        idPerson: IDOsoba,
+                                        description: reader.IsDBNull(2) ? string.Empty : reader.GetString(2),
+                                        name: reader.IsDBNull(3) ? string.Empty : reader.GetString(3),
+                                        order: 1,
+                                        flags: 0);
                                     // Rule, resource and family are marked unchanged only after
                                     // loading, so filling them here does not count as an edit.
                                     rule.Value.Changed = false;

@@ -1066,7 +1066,7 @@ namespace VallaFen.Database
                                 ttr.Add(new LtrResult(sqlReader.GetInt32(0),
                                                       sqlReader.GetInt32(1),
                                                       sqlReader.IsDBNull(2) ? 0 : sqlReader.GetInt32(2),
-                                                      (Enum.IsDefined(typeof(LtrResults), sqlReader.GetInt32(3)) ? (LtrResults)sqlReader.GetInt32(3) : LtrResults.LtrUnknown),
+                                                      (Enum.IsDefined(typeof(LtrResults), sqlReader.GetInt32(3)) ? (LtrResults)sqlReader.GetInt32(3) : LtrResults.Unknown),
                                                       sqlReader.IsDBNull(4) ? DateTime.MinValue : sqlReader.GetDateTime(4), 
                                                       sqlReader.GetString(5),
                                                       sqlReader.GetInt32(6)));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -59,7 +60,8 @@ namespace SolvaTia
             }
             else
             {
-                dlg.labelDatabase.Text = string.Format(rsDatabase, database.Connection.DataSource + "." + database.Connection.Database);
+                SqlConnectionStringBuilder connection = new SqlConnectionStringBuilder(database.ConnectionString);
+                dlg.labelDatabase.Text = string.Format(rsDatabase, connection.DataSource + "." + connection.InitialCatalog);
                 dlg.labelDatabaseVersion.Text = string.Format(rsDatabaseVersion, database.Version);
             }
             dlg.ShowDialog();

@@ -6,6 +6,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using VallaFen;
 using VallaFen.Core;
 using VallaFen.Dialogs;
 using VallaFen.Utils;

@@ -247,7 +247,6 @@ namespace SolvaTia
                 this.translateStripButton});
             this.toolStrip1.Location = new System.Drawing.Point(3, 24);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(500, 25);
             this.toolStrip1.TabIndex = 1;
             // 
             // statusStrip1

@@ -16,6 +16,7 @@ using VallaFen.Database;
 using VallaFen.Dialogs;
 using VallaFen.PDFHelp;
 using VallaFen.Utils;
+using KomText = VallaFen.Utils.KomText;
 
 using RALLARIO.Winform.Utils;
 

@@ -18,6 +18,9 @@ using VallaFen.Utils;
 using VallaFen.Database;
 using VallaFen.Dialogs;
 using SelriVex.Dialogs;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
 
 namespace SelriVex.EventsOnline
 {
@@ -706,12 +709,12 @@ namespace SelriVex.EventsOnline
                     }
                     else if (existCard.Deleted)
                     {
-                        newCard.CardStatus = CollectedCard.CardStatuses.KnownDeletedCard;
+                        newCard.CardStatus = CollectedCard.CardStatuses.DeletedCard;
                         newCard.StatusDescription = String.Format(rsCardStatusDeletedCard, existCard.Text);
                     }
                     else
                     {
-                        newCard.CardStatus = CollectedCard.CardStatuses.KnownUnassignedCard;
+                        newCard.CardStatus = CollectedCard.CardStatuses.ExistingCard;
                         newCard.StatusDescription = String.Format(rsCardStatusExistingCard, existCard.Text);
                     }
                 }
@@ -1029,12 +1032,12 @@ namespace SelriVex.EventsOnline
                             }
                             else if (idCard.Deleted)
                             {
-                                card.CardStatus = CollectedCard.CardStatuses.KnownDeletedCard;
+                                card.CardStatus = CollectedCard.CardStatuses.DeletedCard;
                                 card.StatusDescription = String.Format(rsCardStatusDeletedCard, idCard.Text);
                             }
                             else
                             {
-                                card.CardStatus = CollectedCard.CardStatuses.KnownUnassignedCard;
+                                card.CardStatus = CollectedCard.CardStatuses.ExistingCard;
                                 card.StatusDescription = String.Format(rsCardStatusExistingCard, idCard.Text);
                             }
 

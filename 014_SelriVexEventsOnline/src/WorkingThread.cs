@@ -218,7 +218,7 @@ namespace SelriVex.EventsOnline
                 // Columns 0 to 16 are read by position, so the column order returned by gsMonitor
                 // must match these indexes exactly.
                 VallaFen.Core.IDCardCode code = new VallaFen.Core.IDCardCode(dr.GetString(4));
-                VallaFen.Core.ArchiveEvent ev = new VallaFen.Core.ArchiveEvent(dr.GetInt64(0), dr.GetInt32(1), dr.GetString(2), dr.GetInt32(3), code, dr.GetString(5), dr.GetInt32(6), dr.GetString(7), dr.GetInt32(8), dr.GetString(9), dr.GetInt32(10), dr.GetString(11), dr.GetInt32(12), dr.GetDateTime(13), dr.GetString(14), dr.GetInt32(15), 0);
+                VallaFen.Core.ArchiveEvent ev = new VallaFen.Core.ArchiveEvent(dr.GetInt64(0), dr.GetInt32(1), dr.GetString(2), dr.GetInt32(3), code, dr.GetString(5), dr.GetInt32(6), dr.GetString(7), dr.GetInt32(8), dr.GetString(9), dr.GetInt32(10), dr.GetString(11), dr.GetInt32(12), dr.GetDateTime(13), dr.GetString(14), dr.GetInt32(15), 0, 0);
                 ev.Tag = dr.GetString(16);
                 if (ev.Id_Person == 0)
                 {

@@ -9,6 +9,11 @@ using System.Windows.Forms;
 using VallaFen.Utils;
 using SelriVex.Dialogs;
 using RALLARIO.Winform.Translations;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
+using TranslatableAttribute = RALLARIO.Winform.Translations.TranslatableAttribute;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
 
 namespace SelriVex.EventsView
 {

@@ -310,7 +310,7 @@ public class Engine : IDisposable
         if (errors.Count > 0)
         {
             var e = errors[0];
-            o.Error(new SqlError($"Incorrect syntax near '{e.Message}'. (line {e.Line})", 102, 15), f.ProcName, e.Line);
+            o.Error(new SqlError(e.Message, 102, 15), f.ProcName, e.Line);
             return;
         }
         try
@@ -656,7 +656,8 @@ public class Engine : IDisposable
             {
                 var table = Translator.TableName(ci.OnName);
                 var cols = string.Join(", ", ci.Columns.Select(c => Translator.Quote(c.Column.MultiPartIdentifier.Identifiers.Last().Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")));
-                Raw($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX {Translator.Quote(table + "." + ci.Name.Value)} ON {Translator.Quote(table)} ({cols})");
+                var where = ci.FilterPredicate != null ? " WHERE " + new Translator(this, f).Sql(ci.FilterPredicate) : "";
+                Raw($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX {Translator.Quote(table + "." + ci.Name.Value)} ON {Translator.Quote(table)} ({cols}){where}");
                 return;
             }
             case DropIndexStatement di:

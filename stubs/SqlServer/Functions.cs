@@ -114,6 +114,7 @@ public static class Functions
             if (StyleFormats.TryGetValue(style, out var f)) return d.ToString(f.Split('|')[0], Inv);
             return d.ToString("MMM d yyyy h:mmtt", Inv).Replace(" ", "  ").Replace("  ", " ");
         });
+        F(c, "TSQL_DATENUM", a => a[0] == null ? null : (Values.ToDate(a[0]) - new DateTime(1900, 1, 1)).TotalDays);
         F(c, "YEAR", a => a[0] == null ? null : (long)Values.ToDate(a[0]).Year);
         F(c, "MONTH", a => a[0] == null ? null : (long)Values.ToDate(a[0]).Month);
         F(c, "DAY", a => a[0] == null ? null : (long)Values.ToDate(a[0]).Day);

@@ -23,22 +23,12 @@ foreach (var script in args.Skip(2))
     foreach (var batch in batches)
     {
         if (batch.Trim().Length == 0) continue;
-        var w = new TdsWriter();
-        engine.ExecuteBatch(batch, new TokenOutput(w, false));
-        // the batch's ERROR (0xAA) and INFO (0xAB) tokens, up to the first result set
-        var b = w.ToArray();
-        for (int i = 0; i < b.Length;)
+        var output = new ScriptOutput();
+        engine.ExecuteBatch(batch, output);
+        foreach (var error in output.Errors)
         {
-            if (b[i] == 0xAA || b[i] == 0xAB)
-            {
-                int len = b[i + 1] | b[i + 2] << 8, n = b[i + 9] | b[i + 10] << 8;
-                var text = System.Text.Encoding.Unicode.GetString(b, i + 11, n * 2);
-                if (b[i] == 0xAA) { failed = true; Console.Error.WriteLine($"{script}: {text}\n{batch.Trim()[..Math.Min(200, batch.Trim().Length)]}"); }
-                i += 3 + len;
-            }
-            else if (b[i] >= 0xFD) i += 13;
-            else if (b[i] == 0x79) i += 5;
-            else break;
+            failed = true;
+            Console.Error.WriteLine($"{script}: {error}\n{batch.Trim()[..Math.Min(200, batch.Trim().Length)]}");
         }
     }
 }
@@ -51,4 +41,12 @@ while (true)
     var client = listener.AcceptTcpClient();
     client.NoDelay = true;
     new Thread(() => new TdsSession(client, dataFile).Run()) { IsBackground = true }.Start();
+}
+
+/// <summary>Keeps the errors of a script's batch (run before the server listens); results are dropped.</summary>
+class ScriptOutput : TokenOutput
+{
+    public readonly List<string> Errors = new();
+    public ScriptOutput() : base(new TdsWriter(), false) { }
+    public override void Error(SqlError e, string proc, int line) { if (e.Class > 10) Errors.Add(e.Message); }
 }

@@ -544,7 +544,7 @@ public class TokenOutput
     /// <summary>A statement's DONE (DONEINPROC inside RPC); curCmd 0xC1 marks a SELECT, whose count is no rows-affected count.</summary>
     public void Done(long? count, bool select = false) => _w.Done(_rpc ? 0xFF : 0xFD, 0x01 | (count.HasValue ? 0x10 : 0), select ? 0xC1 : 0xC3, count ?? 0);
 
-    public void Error(SqlError e, string proc, int line)
+    public virtual void Error(SqlError e, string proc, int line)
     {
         _error |= e.Class > 10;
         _w.Message(e.Class > 10, e.Number, e.State, e.Class, e.Message, proc, line);

@@ -349,6 +349,8 @@ public class Translator
         var src = InferType(arg);
         string e = Sql(arg);
         string st = style == null ? "NULL" : Sql(style);
+        if (src?.Kind == Kind.Date && target.Kind is Kind.Int or Kind.Float or Kind.Decimal or Kind.Money)
+            e = "TSQL_DATENUM(" + e + ")"; // datetime as days since 1900-01-01
         switch (target.Kind)
         {
             case Kind.Int: return "CAST(" + e + " AS INTEGER)";

@@ -24,9 +24,9 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
             while (!Directory.Exists(Path.Combine(root, "stubs", "SqlServer"))) root = Path.GetDirectoryName(root);
             if (_program == null)
             {
-                string output = Path.Combine(Path.GetTempPath(), "SqlServerStandIn-" + Process.GetCurrentProcess().Id);
-                Run("build \"" + Path.Combine(root, "stubs", "SqlServer") + "\" -nodeReuse:false -o \"" + output + "\"", null).WaitForExit();
-                _program = Path.Combine(output, "SqlServerStandIn.dll");
+                string project = Path.Combine(root, "stubs", "SqlServer");
+                Run("build \"" + project + "\" -nodeReuse:false", null).WaitForExit();
+                _program = Path.Combine(project, "bin", "Debug", "net10.0", "SqlServerStandIn.dll");
             }
 
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using VallaFen.Database;
 using VallaFen.Dialogs;
 using Xunit;
 
 namespace Enterprise.Tests.VallaFenDialogs
 {
-    public class SelectSQLServerDlgTests
+    public class ProgramStartDialogsTests
     {
         private static void AnswerNext(Action<Form> answer)
         {
@@ -61,6 +62,20 @@ namespace Enterprise.Tests.VallaFenDialogs
 
             Assert.Equal(string.Empty, SelectSQLServerDlg.SelectServer1(lastServers));
             Assert.Empty(lastServers);
+        }
+
+        [Fact]
+        public void LoginCancelled_LogsNobodyIn()
+        {
+            // The programs close when the login dialog gives no person; cancelling asks no server.
+            IDDatabase database = new IDDatabase("Data Source=127.0.0.1;Initial Catalog=vallaFen", false);
+            AnswerNext(f =>
+            {
+                Find<TextBox>(f, "textBoxLoginName").Text = "admin";
+                Find<Button>(f, "buttonCancel").PerformClick();
+            });
+
+            Assert.Null(new LoginDlg(null).Login(database));
         }
     }
 }

@@ -28,12 +28,19 @@ namespace Enterprise.Tests.SolvaTia
         static readonly string[] DatabaseSections = { "Database", "Language" };
         static readonly string[] WindowSections = { "Environment", "MainWindow" };
         readonly NameValueCollection[] _saved;
+        readonly LanguageDefinition _addedLanguage;
 
         public MainWindowTests()
         {
             _saved = DatabaseSections.Select(n => "VallaFen.Database." + n).Concat(WindowSections.Select(n => "SolvaTia." + n))
                 .Select(n => new NameValueCollection(ConfigurationFile.GetSection(n))).ToArray();
             ConfigurationFile.SetSection(DatabaseKey, "Database", new NameValueCollection { { "ConnectionString", "Data Source=127.0.0.1;Initial Catalog=TA" } });
+            // The test host may run from a copy without LanguageDefinitions.xml beside it.
+            if (TranslationManager.Manager.LanguageDefinitionCollection.Count == 0)
+            {
+                _addedLanguage = new LanguageDefinition("CS-CZ", "Čeština", "CS-CZ.xml");
+                TranslationManager.Manager.LanguageDefinitionCollection.Add(_addedLanguage);
+            }
         }
 
         public void Dispose()
@@ -43,6 +50,9 @@ namespace Enterprise.Tests.SolvaTia
             for (int i = 0; i < WindowSections.Length; i++)
                 ConfigurationFile.SetSection(WindowKey, WindowSections[i], _saved[DatabaseSections.Length + i]);
             TranslationManager.Manager.TranslationEnabled = false;
+            TranslationManager.Manager._activeLanguage = null;
+            if (_addedLanguage != null)
+                TranslationManager.Manager.LanguageDefinitionCollection.Remove(_addedLanguage);
         }
 
         static T Get<T>(object owner, string field)
@@ -86,14 +96,15 @@ namespace Enterprise.Tests.SolvaTia
                 ClickAndAnswer(Get<ToolStripMenuItem>(window, "mainWindowToolStripMenuItem"), f => f is RALLARIO.Winform.Translations.TranslationDlg, dialog =>
                 {
                     offered = (DataTable)((RALLARIO.Winform.Translations.TranslationDlg)dialog).Trans.DataSource;
-                    offered.Select("Key = 'helpToolStripMenuItem'")[0][1] = "Pomoc";
+                    offered.Select("Key = '&Nápověda'")[0][1] = "Pomoc";
                     dialog.DialogResult = DialogResult.OK;
                 });
                 try
                 {
                     Assert.Equal("Pomoc", help.Text);
-                    Assert.Empty(offered.Select("Key = 'translateToolStripMenuItem' OR Key = 'mainWindowToolStripMenuItem'"));
-                    Assert.NotEmpty(offered.Select("Key = 'rsNoDatabase'"));
+                    // Rows hold the texts: the translation menu is not offered, the messages are.
+                    Assert.Empty(offered.Select("Key = 'Pře&klad' OR Key = 'Hlavní okno'"));
+                    Assert.NotEmpty(offered.Select("Key = 'Není nastaveno připojení k databázi.'"));
                 }
                 finally
                 {

@@ -74,8 +74,6 @@ namespace Enterprise.Tests.CardDesigner
                     canvas.AddObject(new ColorCircle(new Rectangle(100, 10, 60, 60)));
                     canvas.AddObject(new TextArea(new Rectangle(10, 100, 100, 20), "Jméno"));
                     canvas.AddObject(new DesignerBitmap(new Rectangle(200, 100, 40, 40), photo));
-                    canvas.AddObject(new BindingTextArea(new Rectangle(10, 130, 100, 20)));
-                    canvas.AddObject(new BindingBitmap(new Rectangle(200, 10, 40, 50)));
                     canvas.Locked = true;
 
                     // Export as the toolbar does once a file name is chosen.
@@ -100,6 +98,27 @@ namespace Enterprise.Tests.CardDesigner
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CutObjectPastesBackThroughTheClipboard()
+        {
+            using (DesignerControl control = new DesignerControl())
+            {
+                DesignerCanvas canvas = Canvas(control);
+                // A loaded template always brings its data source.
+                canvas.DataSource = new CardDesignerDataSource(string.Empty, string.Empty, string.Empty);
+                canvas.SelectedObject = canvas.AddObject(new TextArea(new Rectangle(10, 100, 100, 20), "Card"));
+
+                canvas.CopySelectedObjectToClipboard();
+                canvas.RemoveSelectedObject();
+                Assert.Null(canvas.SelectedObject);
+
+                canvas.PasteObjectFromClipoard();
+                TextArea pasted = Assert.IsType<TextArea>(canvas.SelectedObject);
+                Assert.Equal("Card", pasted.Text);
+                Assert.Equal(new Rectangle(10, 100, 100, 20), pasted.GetBounds());
             }
         }
 

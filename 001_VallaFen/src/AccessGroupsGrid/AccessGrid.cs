@@ -151,7 +151,7 @@ using VallaFen.Utils;
 				{
 					// Only reader modules with hardware address 1..64 get a column, matching the
 					// 64 rights slots of a group.
-					if (module.HWAddress > 0 && module.HWAddress < 65 && module.Flags == IDModuleDefinition.IDModuleType.IDModuleTypeReader)
+					if (module.HWAddress > 0 && module.HWAddress < 65 && module.Flags == IDModuleDefinition.IDModuleType.Reader)
 					{
 						DataGridAccessColumn dgc = new DataGridAccessColumn(_timePlans, module);
 						// The width equals the row height, which makes each reader cell square.
@@ -635,7 +635,7 @@ using VallaFen.Utils;
 			}
 			Cursor.Current = Cursors.WaitCursor;
 			int count = 0;
-			IDStromItemCollection items = new IDStromItemCollection();
+			IDFolderCollection items = new IDFolderCollection();
 			_database.LoadIDStromCollection(items);			
 			string caption = rsMembersList + " " + groupName;			
 			StringBuilder sb = new StringBuilder();
@@ -651,7 +651,7 @@ using VallaFen.Utils;
 			sb.Append(HTMLUtils.tableHeaderCell(rsStromItem));
 			sb.Append(HTMLUtils.tcTR());
 			// Persons are loaded per organisational item, so the list is grouped by item.
-			foreach(IDStromItem item in items)
+			foreach(IDFolder item in items)
             {
 				IDPersonCollection persons = _database.LoadIDPersonCollection(item, groupId);
 				foreach(IDPerson person in persons)
@@ -714,7 +714,7 @@ using VallaFen.Utils;
 					// A group lists for this reader when its rights byte there is not 0.
 					if(group.Rights[readerAddr - 1] != 0) groups2.Add(group);
 				}
-				IDStromItemCollection items = new IDStromItemCollection();
+				IDFolderCollection items = new IDFolderCollection();
 				_database.LoadIDStromCollection(items);
 				string caption = rsAccessList + " " + readerAlias;
 				StringBuilder sb = new StringBuilder();
@@ -731,7 +731,7 @@ using VallaFen.Utils;
 				sb.Append(HTMLUtils.tableHeaderCell(rsGroup1));
 				sb.Append(HTMLUtils.tableHeaderCell(rsAccess));
 				sb.Append(HTMLUtils.tcTR());
-				foreach(IDStromItem item in items)
+				foreach(IDFolder item in items)
                 {
 					foreach(IDAccessGroup group in groups2)
                     {						

@@ -1,0 +1,95 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using RALLARIO.SQLReporter;
+using RALLARIO.Winform.Configuration;
+using SelriVex.Reporter;
+using VallaFen.Database;
+using Xunit;
+
+namespace Enterprise.Tests.Reporter
+{
+    public class MainWindowTests : System.IDisposable
+    {
+        readonly IDDatabase _database = new IDDatabase("", false);
+        readonly NameValueCollection _saved;
+
+        // A stored connection keeps the window from asking for a server; nothing connects to it here.
+        public MainWindowTests()
+        {
+            _saved = ConfigurationXml.GetSection(_database, "Database");
+            ConfigurationXml.SetSection(_database, "Database", new NameValueCollection { { "ConnectionString", "Data Source=127.0.0.1,1;Connect Timeout=1" } });
+        }
+
+        public void Dispose()
+        {
+            ConfigurationXml.SetSection(_database, "Database", _saved);
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static DataTable Table(string column, params string[] rows)
+        {
+            var table = new DataTable();
+            table.Columns.Add(column);
+            foreach (string row in rows)
+                table.Rows.Add(row);
+            return table;
+        }
+
+        static MainWindow Open()
+        {
+            var window = new MainWindow("", "", false);
+            Field<RALLARIO.SQLReporter.Controls.TemplateControl>(window, "templateControl").Template = new Template("Cards & keys");
+            return window;
+        }
+
+        [Fact]
+        public void ResultTablesSaveAsHtmlInTheirOrderWithEncodedCells()
+        {
+            using (var window = Open())
+            {
+                var container = Field<Panel>(window, "panelResultContainer");
+                foreach (var table in new[] { Table("Name", "<b>A</b>", "B"), Table("Count", "2") })
+                {
+                    var panel = new Panel();
+                    panel.Controls.Add(new DataGridView { DataSource = table });
+                    container.Controls.Add(panel);
+                    panel.BringToFront();
+                }
+                // A shown window binds its grids; this one is never shown.
+                window.BindingContext = new BindingContext();
+
+                string html = (string)Call(window, "GetHtmlResult", Call(window, "GetInput"), true);
+
+                Assert.Contains("<title>Cards &amp; keys</title>", html);
+                Assert.True(html.IndexOf("<th>Name</th>") < html.IndexOf("<th>Count</th>"));
+                Assert.Contains("<tr class=\"odd\"><td>&lt;b&gt;A&lt;/b&gt;</td></tr>", html);
+                Assert.Contains("<tr><td>B</td></tr>", html);
+            }
+        }
+
+        [Fact]
+        public void FailedRunShowsTheErrorAndKeepsExportOff()
+        {
+            using (var window = Open())
+            {
+                window.GetType().GetField("_reporter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new RALLARIO.SQLReporter.Reporter("Data Source=127.0.0.1,1;Connect Timeout=1"));
+                Call(window, "MainWindow_KeyDown", window, new KeyEventArgs(Keys.F5));
+
+                Assert.NotEqual(string.Empty, Field<TextBox>(window, "textBoxErrors").Text);
+                Assert.False(Field<ToolStripButton>(window, "toolStripButtonSave").Enabled);
+                Assert.False(Field<ToolStripButton>(window, "toolStripButtonPrint").Enabled);
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using SelriVex.GT.Database;
+using VallaFen.Core;
+using Xunit;
+
+namespace Enterprise.Tests.SelriVexGTDatabase
+{
+    public class GTDatabaseTests
+    {
+        private static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "045_SelriVexGTDatabase/sql/gt.sql");
+
+        [Fact]
+        public void CardTemplatesAreSavedListedAndDeletedForTheLoggedInGuard()
+        {
+            using (SqlStandIn server = Server())
+            {
+                // As the card designer builds it for the logged-in administrator (person 1).
+                GTDatabase database = new GTDatabase(server.ConnectionString, null);
+                database.loggedInGtGuard = database.GetGuard(1);
+                Assert.Equal(1, database.loggedInGtGuard.Id);
+                Assert.Null(database.GetGuard(999));
+
+                IDFile template = new IDFile { Id_FileType = IDFile.FileTypes.CardDesignerTemplate, Name = "Visitor", Extension = "ctxf", Data = new byte[] { 60, 47, 62 } };
+                database.Save(template);
+                Assert.True(template.Id > 0);
+
+                IDFile listed = database.GetFiles(IDFile.FileTypes.CardDesignerTemplate).Single();
+                Assert.Equal("Visitor", listed.Name);
+                Assert.Equal(template.Data, listed.Data);
+                Assert.Empty(database.GetFiles(IDFile.FileTypes.ReporterTemaplate));
+
+                database.Delete(listed);
+                Assert.Empty(database.GetFiles(IDFile.FileTypes.CardDesignerTemplate));
+            }
+        }
+
+        [Fact]
+        public void PathsAndDistancesInUseAreNotDeleted()
+        {
+            using (SqlStandIn server = Server())
+            {
+                GTDatabase database = new GTDatabase(server.ConnectionString, null);
+                GTCheckpoint gate = new GTCheckpoint(0, 1, 1, "Gate", string.Empty, 0);
+                GTCheckpoint store = new GTCheckpoint(0, 1, 2, "Store", string.Empty, 0);
+                GTCheckpoint roof = new GTCheckpoint(0, 1, 3, "Roof", string.Empty, 0);
+                foreach (GTCheckpoint checkpoint in new[] { gate, store, roof })
+                    database.Save(checkpoint);
+                GTPath path = new GTPath { Name = "Night" };
+                database.Save(path);
+                database.SaveCheckpoints(path, new List<GTCheckpoint> { store, gate });
+
+                Assert.Equal(new[] { "Store", "Gate" }, database.GetCheckpoints(path).Select(c => c.Name));
+                Assert.Equal("Night", database.GetPaths(gate).Single().Name);
+                Assert.Empty(database.GetPaths(roof));
+
+                GTDistance used = new GTDistance { Id_CheckpointFrom = store.Id, Id_CheckpointTo = gate.Id };
+                GTDistance free = new GTDistance { Id_CheckpointFrom = gate.Id, Id_CheckpointTo = roof.Id };
+                database.Save(used);
+                database.Save(free);
+                Assert.Equal("Night", database.Delete(used)[path.Id]);
+                Assert.Empty(database.Delete(free));
+                Assert.Equal(new[] { used.Id }, database.GetDistances().Select(d => d.Id));
+
+                // A started tour keeps its path; the log lists it for its guard.
+                DateTime start = new DateTime(2026, 3, 1, 22, 0, 0);
+                using (SqlConnection connection = new SqlConnection(server.ConnectionString))
+                {
+                    connection.Open();
+                    SqlCommand command = new SqlCommand("insert into gtObchuzka (Id_Trasa, Zacatek, Stav) values (@IdTrasa, @Zacatek, 3); " +
+                        "insert into gtObchuzkaUzivatel (Id_Obchuzka, Id_Osoba) values (scope_identity(), 1)", connection);
+                    command.Parameters.AddWithValue("@IdTrasa", path.Id);
+                    command.Parameters.AddWithValue("@Zacatek", start);
+                    command.ExecuteNonQuery();
+                }
+                GTTour tour = database.GetTours(start.AddHours(-1), start.AddHours(1), database.GetGuards().Single()).Single();
+                Assert.Equal(path.Id, tour.Id_Path);
+                Assert.Equal(tour.Id, database.Delete(path).Single().Key);
+                Assert.Equal("Night", database.GetPath(path.Id).Name);
+                Assert.Empty(database.GetTours(start.AddHours(1), start.AddHours(2)));
+            }
+        }
+    }
+}
