@@ -18,6 +18,18 @@ namespace VallaFen
 {
 	public partial class EditSystemPropertiesDlg : System.Windows.Forms.Form, ITranslatable
 	{
+		/// <summary>
+		/// Loads the stored system properties, edits them and saves them again when the dialog ends with OK.
+		/// </summary>
+		public static bool Edit(IDDatabase database)
+		{
+			IDSystemProperties properties = database.LoadSystemProperties();
+			if (!Edit(properties, database))
+				return false;
+			database.SaveIDSystemProperties(properties);
+			return true;
+		}
+
 		public static bool Edit(IDSystemProperties properties, IDDatabase database)
 		{
 			EditSystemPropertiesDlg dlg = new EditSystemPropertiesDlg();

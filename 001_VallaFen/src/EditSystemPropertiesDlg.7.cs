@@ -864,5 +864,78 @@ namespace VallaFen
                 }
             }
         }
+
+        private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // The months chosen for deletion come as the argument; the statistics are read again
+            // afterwards.
+            List<ArchiveMonthStatistic> toDelete = e.Argument as List<ArchiveMonthStatistic>;
+            if (toDelete != null)
+                _database.DeleteEventsFormArchive(toDelete);
+            e.Result = _database.GetArchiveStatistics();
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            panelArchiveStatisticsReadingData.Visible = false;
+            listViewArchiveStatistics.Items.Clear();
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, DiaText.Dictionary[DiaText.ERROR], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            foreach (ArchiveMonthStatistic statistic in (List<ArchiveMonthStatistic>)e.Result)
+            {
+                ListViewItem lvi = new ListViewItem(statistic.Year.ToString());
+                lvi.SubItems.Add(statistic.Month.ToString());
+                lvi.SubItems.Add(statistic.EventsCount.ToString());
+                lvi.SubItems.Add(statistic.ImagesCount.ToString());
+                lvi.Tag = statistic;
+                listViewArchiveStatistics.Items.Add(lvi);
+            }
+        }
+
+        private void RefreshArchiveStatistics(List<ArchiveMonthStatistic> toDelete)
+        {
+            if (!backgroundWorker1.IsBusy)
+            {
+                panelArchiveStatisticsReadingData.Visible = true;
+                backgroundWorker1.RunWorkerAsync(toDelete);
+            }
+        }
+
+        private void DeleteArchive(DeleteArchiveTypes type, string question)
+        {
+            if (listViewArchiveStatistics.SelectedItems.Count == 0)
+                return;
+            if (MessageBox.Show(string.Format(question, listViewArchiveStatistics.SelectedItems.Count), DiaText.Dictionary[DiaText.POTVRZENI], MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                return;
+            List<ArchiveMonthStatistic> toDelete = new List<ArchiveMonthStatistic>();
+            foreach (ListViewItem lvi in listViewArchiveStatistics.SelectedItems)
+            {
+                ArchiveMonthStatistic statistic = (ArchiveMonthStatistic)lvi.Tag;
+                // The images of a month go first, so none is left behind by the events they belong to.
+                if (type == DeleteArchiveTypes.ImagesAndEvents)
+                    toDelete.Add(new ArchiveMonthStatistic(statistic.Year, statistic.Month, 0, 0) { Tag = DeleteArchiveTypes.Images });
+                statistic.Tag = type;
+                toDelete.Add(statistic);
+            }
+            RefreshArchiveStatistics(toDelete);
+        }
+
+        private void deleteImagesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DeleteArchive(DeleteArchiveTypes.Images, rsDeleteArchiveImages);
+        }
+
+        private void deleteEventsImagesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DeleteArchive(DeleteArchiveTypes.ImagesAndEvents, rsDeleteArchiveEventsImages);
+        }
+
+        private void refreshToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RefreshArchiveStatistics(null);
+        }
     }
 }

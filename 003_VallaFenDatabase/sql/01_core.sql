@@ -353,13 +353,15 @@ create procedure FindIDPersonByCardNo @CardNo varchar(80) as
   select distinct Osoby.IDOsoba from Karty join Osoby on Karty.ID_Osoba = Osoby.IDOsoba
   where (Osoby.Priznaky & 1) = 0 and (Karty.Priznaky & 1) = 0 and Karty.Cislo like '%' + @CardNo + '%'
 go
--- the persons the operator @IdOsoba lists (all of them; folder rights are checked by the programs)
+-- the persons the operator @IdOsoba administers: all for an administrator, else those of the folders assigned to the operator
 create procedure GetOsoby_Osoba @IdOsoba int as
   select IDOsoba, isnull(ID_Uzel, 0), isnull(LoginJmeno, ''), isnull(LoginHeslo, ''), Jmeno, Prijmeni, RodnePrijmeni, Titul, PIN,
     Pracoviste, Funkce, OsobniCislo, Telefon, Mobil, EMail, isnull(KlicHR1, 0), isnull(KlicHR2, 0), Priznaky, isnull(Opravneni, 0),
     isnull(Expirace, getdate()), CardByte1, CardByte2, Opravneni2, isnull(ID_Fotka, 0), Zacatek, Opravneni3, Pohlavi, Poznamka, Text1, Text2,
     Cislo1, Cislo2
-  from Osoby where (Priznaky & 1) = 0 and IDOsoba > 0 order by Prijmeni, Jmeno
+  from Osoby where (Priznaky & 1) = 0 and IDOsoba > 0
+    and ((select isnull(Opravneni, 0) & 1 from Osoby where IDOsoba = @IdOsoba) = 1 or ID_Uzel in (select ID_Uzel from Uzly_Osoby where ID_Osoba = @IdOsoba))
+  order by Prijmeni, Jmeno
 go
 -- the administrators and visit operators (rights 0x01, 0x80), as the query of the older schema chose them
 create procedure LoadVisOperators as
@@ -373,9 +375,12 @@ create procedure GetDeletedOsoby_Osoba @IdOsoba int as
     Cislo1, Cislo2
   from Osoby where (Priznaky & 1) = 1 and IDOsoba > 0 order by Prijmeni, Jmeno
 go
+-- the cards the operator @IdOsoba administers: all for an administrator, else the free ones and those of persons of the operator's folders
 create procedure GetKarty_Osoba @IdOsoba int as
   select IDKarta, isnull(ID_Osoba, 0), Kod, Cislo, Priznaky, ValidityIndex, DataWritten, KeyType, PlainData
   from Karty where (Priznaky & 1) = 0
+    and ((select isnull(Opravneni, 0) & 1 from Osoby where IDOsoba = @IdOsoba) = 1 or ID_Osoba is null
+      or ID_Osoba in (select IDOsoba from Osoby where ID_Uzel in (select ID_Uzel from Uzly_Osoby where ID_Osoba = @IdOsoba)))
 go
 create procedure DeleteOsobaPresenceFlag @IDOsoba int as
   delete from OblastiOsoby where ID_Osoba = @IDOsoba
@@ -393,8 +398,6 @@ create procedure SaveKarta @IDKarta int, @Kod varchar(16), @Cislo varchar(80), @
   @ValidityIndex int = 0, @DataWritten datetime = null, @KeyType binary(1) = null, @PlainData varbinary(max) = null as
 begin
   declare @id int, @oldID_Osoba int
-  -- the key type arrives as a number: keep its low byte
-  set @KeyType = substring(@KeyType, datalength(@KeyType), 1)
   if (@IDKarta = 0)
   begin
     insert into Karty (ID_Osoba, Kod, Cislo, Priznaky, ValidityIndex, DataWritten, KeyType, PlainData)
@@ -426,9 +429,14 @@ begin
   return 0
 end
 go
--- cards that are not deleted and belong to no person (@ID_Uzel is the folder the caller lists them for)
-create procedure NepouzivaneKarty @ID_Uzel int = 0 as
-  select IDKarta, Kod, Cislo, Priznaky from Karty where (Priznaky & 1) = 0 and ID_Osoba is null order by Cislo
+-- the cards of the folder's persons that the archive shows unused since @MinDate (columns 5 to 14: the holder)
+create procedure NepouzivaneKarty @ID_Uzel int, @MinDate datetime as
+  select K.IDKarta, K.Kod, K.Cislo, K.Priznaky, K.ID_Osoba, O.Jmeno, O.Prijmeni, O.Titul, O.OsobniCislo, O.Pracoviste, O.Funkce,
+    O.Telefon, O.Mobil, O.EMail, O.Priznaky, K.ValidityIndex, K.DataWritten, K.KeyType, K.PlainData
+  from Karty K join Osoby O on K.ID_Osoba = O.IDOsoba
+  where O.ID_Uzel = @ID_Uzel and (O.Priznaky & 1) = 0 and (K.Priznaky & 1) = 0
+    and not exists (select * from Archiv A where A.ID_Karta = K.IDKarta and A.DatumACas >= @MinDate)
+  order by O.Prijmeni, O.Jmeno, K.Cislo
 go
 
 -- ---------------------------------------------------------------- access groups, time plans, holidays, folders
@@ -613,11 +621,8 @@ create procedure SaveSitovyModul @HWSitovyModul int, @HW_RidiciModul int, @Nazev
   @TrvaleUvolneniOdemykat bit = null, @Poradi int = null, @PozastavitOpravneniPocetPokusu int = 0,
   @PozastavitOpravneniInterval int = 0, @PozastavitOpravneniDoba int = 0 as
 begin
-  -- the byte values arrive as numbers: keep their low byte
   if (datalength(@DobaUvolneniZamku) = 0) set @DobaUvolneniZamku = null
-  else set @DobaUvolneniZamku = substring(@DobaUvolneniZamku, datalength(@DobaUvolneniZamku), 1)
   if (datalength(@TrvaleUvolneniPlan) = 0) set @TrvaleUvolneniPlan = null
-  else set @TrvaleUvolneniPlan = substring(@TrvaleUvolneniPlan, datalength(@TrvaleUvolneniPlan), 1)
   if exists (select * from SitoveModuly where HW_RidiciModul = @HW_RidiciModul and HWSitovyModul = @HWSitovyModul)
     update SitoveModuly set Nazev = @Nazev, Priznaky = @Priznaky, Priznaky2 = @Priznaky2, DobaUvolneniZamku = @DobaUvolneniZamku,
       PovoleniFunkceBzucaku = @PovoleniFunkceBzucaku, PovoleniFunkceKancelar = @PovoleniFunkceKancelar, SN = @SN,

@@ -20,6 +20,7 @@ namespace VallaFen.Dialogs
         private Button buttonOK;
         private Button buttonCancel;
         private List<int> _enabledFolders;
+        private IDFolder _selectedFolder;
 
         public SelectIDStromItemDlg()
         {
@@ -108,7 +109,7 @@ namespace VallaFen.Dialogs
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    folder = (IDFolder)dlg.treeViewFolders.SelectedNode.Tag;
+                    folder = dlg._selectedFolder;
                     return true;
                 }
             }
@@ -123,6 +124,15 @@ namespace VallaFen.Dialogs
         private void treeViewFolders_AfterSelect(object sender, TreeViewEventArgs e)
         {
             buttonOK.Enabled = treeViewFolders.SelectedNode != null && IsEnabled((IDFolder)treeViewFolders.SelectedNode.Tag);
+        }
+
+        private void SelectIDStromItemDlg_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Read while the tree still holds the choice; hiding the form may move its selection.
+            if (DialogResult == DialogResult.OK)
+            {
+                _selectedFolder = (IDFolder)treeViewFolders.SelectedNode.Tag;
+            }
         }
 
         private void treeViewFolders_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -179,6 +189,7 @@ namespace VallaFen.Dialogs
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Select folder";
+            this.FormClosing += new FormClosingEventHandler(this.SelectIDStromItemDlg_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

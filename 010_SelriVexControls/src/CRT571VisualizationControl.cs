@@ -42,7 +42,7 @@ namespace SelriVex.Controls
 					{
 						case DeviceCRT571Status.CardPositions.Gate: pictureBoxCard.Image = Properties.Resources.CRT_571_CardGate; break;
 						case DeviceCRT571Status.CardPositions.Reader: pictureBoxCard.Image = Properties.Resources.CRT_571_CardReader; break;
-						case DeviceCRT571Status.CardPositions.NoCard:
+						case DeviceCRT571Status.CardPositions.Empty:
 							pictureBoxCard.Image = Properties.Resources.CRT_571_NoCard;
 							break;
 						// Any position not listed, including future enum values, falls back to the
@@ -60,15 +60,15 @@ namespace SelriVex.Controls
 						switch (value.StackerStatus)
 						{
 							case DeviceCRT571Status.StackerStatuses.Empty: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerEmpty; break;
-							case DeviceCRT571Status.StackerStatuses.Ok: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerOk; break;
-							case DeviceCRT571Status.StackerStatuses.Low: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerLow; break;
+							case DeviceCRT571Status.StackerStatuses.EnoughCards: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerOk; break;
+							case DeviceCRT571Status.StackerStatuses.FewCards: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerLow; break;
 							default: pictureBoxStacker.Image = Properties.Resources.CRT_571_StackerUnknown; break;
 						}
 					}
 
 					switch (value.BinStatus)
 					{
-						case DeviceCRT571Status.BinStatuses.OK: pictureBoxBin.Image = Properties.Resources.CRT_571_BinOK; break;
+						case DeviceCRT571Status.BinStatuses.NotFull: pictureBoxBin.Image = Properties.Resources.CRT_571_BinOK; break;
 						case DeviceCRT571Status.BinStatuses.Full: pictureBoxBin.Image = Properties.Resources.CRT_571_BinFull; break;
 						default: pictureBoxBin.Image = Properties.Resources.CRT_571_BinUnknown; break;
 					}

@@ -15,6 +15,8 @@ using System.Windows.Forms;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Sound;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 
 namespace SelriVex.Controls
 {

@@ -10,7 +10,6 @@ using RALLARIO.Winform.Translations;
 using System.Resources;
 using RALLARIO.Winform.Configuration;
 using SelriVex.Dialogs;
-using RALLARIO.Winform.Utils.Controls;
 
 namespace SelriVex.Controls
 {
@@ -416,7 +415,7 @@ namespace SelriVex.Controls
         /// Each id not found in the cache makes the condition invalid if it is positive. Ids of
         /// zero or below mean no filter and are reset to -1 with the "all" text.
         /// </summary>
-        private bool FillConditionStrings(CreditViewConditionControl control)
+        internal static bool FillConditionStrings(CreditViewConditionControl control, Dictionary<int, CRKreditOperationType> _operationTypes, Dictionary<int, IDPerson> _operators, Dictionary<int, IDPerson> _users)
         {
             bool result = true;
             CRKreditViewCondition condition = control.Condition;

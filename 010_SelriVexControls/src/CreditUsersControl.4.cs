@@ -521,7 +521,7 @@ namespace SelriVex.Controls
                                         filterConditionControl.Condition = condition;
                                         // A condition control is added only when
                                         // FillConditionStrings returns true.
-                                        if (FillConditionStrings(filterConditionControl) == true)
+                                        if (FillConditionStrings(filterConditionControl, _operationTypes, _operators, _users) == true)
                                         {
                                             filterConditionControl.Dock = DockStyle.Top;
                                             panelSummaryContainer.Controls.Add(filterConditionControl);
@@ -731,7 +731,7 @@ namespace SelriVex.Controls
             }
         }
 
-        private void ReloadDataGridTranslatableStrings()
+        internal static void ReloadDataGridTranslatableStrings(DataGridView dataGridViewCreditOperations)
         {
             foreach (DataGridViewRow area in dataGridViewCreditOperations.Rows)
             {

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
 using VallaFen.Utils;
 using VallaFen.Core;
 using VallaFen.Database;
@@ -31,7 +34,7 @@ namespace SelriVex.Controls
         /// These remember the user's last choices in the dialogs, so the next dialog opens with the
         /// same options.
         /// </summary>
-        SelectOutputRangeWithSummaryDialog.Results _lastOutputRange = SelectOutputRangeWithSummaryDialog.Results.Page;
+        SelectOutputRangeWithSummaryDialog.Results _lastOutputRange = SelectOutputRangeWithSummaryDialog.Results.ActualPage;
         SelectUserAutocompleteOptionsDialog.Options _lastUserAutocompleteOptions = SelectUserAutocompleteOptionsDialog.Options.Residents | SelectUserAutocompleteOptionsDialog.Options.Visitors;
 
         MicroreaderClient _microreaderClient;
@@ -462,7 +465,7 @@ namespace SelriVex.Controls
             // already-displayed data switches language too. Listeners are then told to update the
             // caption.
             RefreshFilterData();
-            ReloadDataGridTranslatableStrings();
+            ReloadDataGridTranslatableStrings(dataGridViewCreditOperations);
             if (RefreshCaption != null)
             {
                 RefreshCaption(this, EventArgs.Empty);

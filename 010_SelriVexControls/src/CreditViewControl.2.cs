@@ -16,6 +16,8 @@ using SelriVex.Dialogs;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Sound;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 using RALLARIO.Winform.Utils;
 
 namespace SelriVex.Controls

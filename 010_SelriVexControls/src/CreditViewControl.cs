@@ -12,7 +12,6 @@ using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Sound;
 using RALLARIO.Winform.Translations;
 using RALLARIO.Winform.Utils;
-using RALLARIO.XmlLoadSave.XmlTools;
 
 namespace SelriVex.Controls
 {
@@ -46,7 +45,7 @@ namespace SelriVex.Controls
         /// <summary>
         /// Export defaults to the current page until the user picks another range.
         /// </summary>
-        SelectOutputRangeDialog.Results _lastOutputRange = SelectOutputRangeDialog.Results.Page;
+        SelectOutputRangeDialog.Results _lastOutputRange = SelectOutputRangeDialog.Results.all;
         SelectUserAutocompleteOptionsDialog.Options _lastUserAutocompleteOptions = SelectUserAutocompleteOptionsDialog.Options.Residents | SelectUserAutocompleteOptionsDialog.Options.Visitors;
         DateTime _lastSelectedCreditOperationDateTime = DateTime.MaxValue;
         char _delimiter = ',';
@@ -318,7 +317,7 @@ namespace SelriVex.Controls
             // above.
             LoadPrevNextButtonCaptions();
             RefreshFilterData();
-            ReloadDataGridTranslatableStrings();
+            CreditUsersControl.ReloadDataGridTranslatableStrings(dataGridViewCreditOperations);
         }
 
         /// <summary>
@@ -623,7 +622,7 @@ namespace SelriVex.Controls
                     RefreshFilterData();
                     foreach (CreditViewConditionControl control in panelConditionsContainer.Controls)
                         if (control != null)
-                            FillConditionStrings(control);
+                            CreditUsersControl.FillConditionStrings(control, _operationTypes, _operators, _users);
                 }
             }
         }

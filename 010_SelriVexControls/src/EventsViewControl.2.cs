@@ -14,6 +14,8 @@ using VallaFen.Utils;
 
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 
 namespace SelriVex.Controls
 {

@@ -13,6 +13,8 @@ namespace SelriVex.Controls
     using System.Globalization;
     using System.Windows.Forms;
     using RALLARIO.Winform.Translations;
+    using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+    using DiaText = RALLARIO.Winform.Translations.DiaText;
 
     public partial class EventsViewControl : UserControl, ITranslatable, IControl
     {
@@ -122,7 +124,7 @@ namespace SelriVex.Controls
                         // operators see only the folders assigned to them.
                         if (this._database.LoggedInUser.IsAdministrator() || this._database.LoggedInUser.IsGlobalArchiveOperator)
                         {
-                            IDStromCollection stromCollection = this._database.LoadIDStromCollection();
+                            IDFolderCollection stromCollection = this._database.LoadIDStromCollection();
                             foreach (IDFolder idFolder in stromCollection)
                                 this._assignedFolders.Add(idFolder.Id, idFolder);
                         }
@@ -519,7 +521,7 @@ namespace SelriVex.Controls
                 Cursor.Current = Cursors.WaitCursor;
                 if (this._database.LoggedInUser.IsAdministrator() || this._database.LoggedInUser.IsGlobalArchiveOperator)
                 {
-                    IDStromCollection stromCollection = this._database.LoadIDStromCollection();
+                    IDFolderCollection stromCollection = this._database.LoadIDStromCollection();
                     foreach (IDFolder idFolder in stromCollection)
                         assignedFolders.Add(idFolder.Id);
                 }

@@ -462,7 +462,7 @@ namespace SelriVex.Controls
         else
         {
           EventsViewCondition condition = new EventsViewCondition(String.Format(rsQuickConditionSystem, controller.ComboBoxString));
-          condition.ConditionType = EventsViewCondition.ConditionTypes.Simple;
+          condition.ConditionType = EventsViewCondition.ConditionTypes.Include;
           condition.IdSystem = controller.HWAddress;
           condition.SystemString = controller.ComboBoxString;
           condition.Changed = false;
@@ -479,7 +479,7 @@ namespace SelriVex.Controls
         if (module != null && controller != null)
         {
           EventsViewCondition condition = new EventsViewCondition(String.Format(rsQuickConditionModule, controller.ComboBoxString, module.ComboBoxString));
-          condition.ConditionType = EventsViewCondition.ConditionTypes.Simple;
+          condition.ConditionType = EventsViewCondition.ConditionTypes.Include;
           condition.IdSystem = controller.HWAddress;
           condition.IdModule = module.HWAddress;
           condition.SystemString = controller.ComboBoxString;
@@ -502,7 +502,7 @@ namespace SelriVex.Controls
         if (module != null && controller != null && _assignedEvents.ContainsKey(controller.HWAddress * 256 + par.ModuleAddress + par.EventID * 65536))
         {
           EventsViewCondition condition = new EventsViewCondition(String.Format(rsQuickConditionEvent, controller.ComboBoxString, module.ComboBoxString, _assignedEvents[controller.HWAddress * 256 + par.ModuleAddress + par.EventID * 65536].ComboBoxString));
-          condition.ConditionType = EventsViewCondition.ConditionTypes.Simple;
+          condition.ConditionType = EventsViewCondition.ConditionTypes.Include;
           condition.IdSystem = controller.HWAddress;
           condition.IdModule = module.HWAddress;
           condition.IdEvent = par.EventID;

@@ -2,6 +2,8 @@ using VallaFen.Core;
 using VallaFen.Database;
 using SelriVex.Dialogs;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 using VallaFen.Utils;
 using System;
 using System.Collections.Generic;

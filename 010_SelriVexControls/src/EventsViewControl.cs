@@ -13,6 +13,9 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using RALLARIO.Winform.Sound;
 using RALLARIO.Winform.Translations;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
 
 namespace SelriVex.Controls
 {
@@ -289,7 +292,7 @@ namespace SelriVex.Controls
         private string _lastResultDir = string.Empty;
         private string _lastResultExtension = ".csv";
         private string _lastImageDir = string.Empty;
-        private SelectOutputRangeDialog.Results _lastOutputRange = SelectOutputRangeDialog.Results.All;
+        private SelectOutputRangeDialog.Results _lastOutputRange = SelectOutputRangeDialog.Results.all;
         private SelectUserAutocompleteOptionsDialog.Options _lastUserAutocompleteOptions = SelectUserAutocompleteOptionsDialog.Options.Residents | SelectUserAutocompleteOptionsDialog.Options.Visitors;
         private Button _button;
         private List<Button> _buttons;

@@ -132,6 +132,7 @@ namespace SelriVex.DeviceStatus
 		{
 			Entry,
 			Exit,
+			WriteOnly,
 			Unknown = 0xFF
 		}
 	}

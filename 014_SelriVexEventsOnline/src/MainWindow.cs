@@ -38,7 +38,7 @@ namespace SelriVex.EventsOnline
         private int _eventsTableLinesCount = 250;
         private bool _newEventsFirst = true;
         private bool _microreaderUse;
-        private IPAddress _microreaderServerIPAddress = IPAddress.Loopback;
+        private string _microreaderServerIPAddress = IPAddress.Loopback.ToString();
         private int _microreaderServerIPPort = 10777;
 
         private ToolStrip toolStrip;
@@ -110,6 +110,7 @@ namespace SelriVex.EventsOnline
             ClientSize = new Size(900, 500);
             KeyPreview = true;
             Load += new EventHandler(MainWindow_Load);
+            Shown += new EventHandler(MainWindow_Shown);
             FormClosing += new FormClosingEventHandler(MainWindow_FormClosing);
             KeyDown += new KeyEventHandler(MainWindow_KeyDown);
         }
@@ -126,7 +127,7 @@ namespace SelriVex.EventsOnline
             _eventsTableLinesCount = (int)ConfigurationXml.GetValue(section, "EventsTableLinesCount", _eventsTableLinesCount);
             _newEventsFirst = (bool)ConfigurationXml.GetValue(section, "NewEventsFirst", _newEventsFirst);
             _microreaderUse = (bool)ConfigurationXml.GetValue(section, "MicroreaderUse", _microreaderUse);
-            _microreaderServerIPAddress = (IPAddress)ConfigurationXml.GetValue(section, "MicroreaderServerIPAddress", _microreaderServerIPAddress);
+            _microreaderServerIPAddress = (string)ConfigurationXml.GetValue(section, "MicroreaderServerIPAddress", _microreaderServerIPAddress);
             _microreaderServerIPPort = (int)ConfigurationXml.GetValue(section, "MicroreaderServerIPPort", _microreaderServerIPPort);
             dataGridViewEvents.Font = new Font(dataGridViewEvents.Font.FontFamily, (float)ConfigurationXml.GetValue(section, "FontSize", dataGridViewEvents.Font.Size));
 
@@ -135,7 +136,10 @@ namespace SelriVex.EventsOnline
             {
                 _connectionString = sectionDatabase["ConnectionString"];
             }
+        }
 
+        private void MainWindow_Shown(object sender, EventArgs e)
+        {
             try
             {
                 _database = new IDDatabase(_connectionString, false);
@@ -269,14 +273,14 @@ namespace SelriVex.EventsOnline
             dialog.FontSize = dataGridViewEvents.Font.Size;
             dialog.NewEventsFirst = _newEventsFirst;
             dialog.MicroreaderUse = _microreaderUse;
-            dialog.MicroreaderServerIPAddress = _microreaderServerIPAddress;
+            dialog.MicroreaderServerIPAddress = IPAddress.Parse(_microreaderServerIPAddress);
             dialog.MicroreaderServerIPPort = _microreaderServerIPPort;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 _eventsTableLinesCount = dialog.EventsTableLinesCount;
                 _newEventsFirst = dialog.NewEventsFirst;
                 _microreaderUse = dialog.MicroreaderUse;
-                _microreaderServerIPAddress = dialog.MicroreaderServerIPAddress;
+                _microreaderServerIPAddress = dialog.MicroreaderServerIPAddress.ToString();
                 _microreaderServerIPPort = dialog.MicroreaderServerIPPort;
                 dataGridViewEvents.Font = new Font(dataGridViewEvents.Font.FontFamily, dialog.FontSize);
                 // The table is filled again in the new order and length.

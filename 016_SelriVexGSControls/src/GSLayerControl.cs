@@ -450,7 +450,7 @@ namespace SelriVex.GS.Controls
             // user: Hand for an allowed action or a sub-map, No otherwise.
             switch (control.OnClickFunction)
             {
-                case OnClickFunction.ActivateUserFunction:
+                case OnClickFunction.Activate400UserEventOrMiniPlusOpenDoor:
                     // Only event codes 1 to 64 count as user functions here. The same range is
                     // tested in Execute and in the context menu, so change them together.
                     if (control.MiniPlusOpenDoorEnabled || (control.EventCode > 0 && control.EventCode < 65))
@@ -465,7 +465,7 @@ namespace SelriVex.GS.Controls
                     (sender as Control).Cursor = Cursors.No;
                     break;
 
-                case OnClickFunction.OpenChildLayer:
+                case OnClickFunction.OpenLayer:
                     (sender as Control).Cursor = Cursors.Hand;
                     break;
 
@@ -505,7 +505,7 @@ namespace SelriVex.GS.Controls
             switch (control.OnClickFunction)
             {
                 // Benutzerfunktion aktivieren
-                case OnClickFunction.ActivateUserFunction:
+                case OnClickFunction.Activate400UserEventOrMiniPlusOpenDoor:
                     // Wenn kompattibler MiniPlus öffnen
                     if (control.MiniPlusOpenDoorEnabled)
                     {
@@ -597,7 +597,7 @@ namespace SelriVex.GS.Controls
                     break;
 
                 // Submap öffnen
-                case OnClickFunction.OpenChildLayer:
+                case OnClickFunction.OpenLayer:
                     // Opening a sub-map asks for no confirmation, but it still needs the activator
                     // right, a license and an online connection.
                     this.OnOpenLayer(control.Id_LayerOpen);
@@ -769,7 +769,7 @@ namespace SelriVex.GS.Controls
             IGSControl control = (IGSControl)strip.SourceControl;
             switch (control.OnClickFunction)
             {
-                case OnClickFunction.ActivateUserFunction:
+                case OnClickFunction.Activate400UserEventOrMiniPlusOpenDoor:
                     if (control.MiniPlusOpenDoorEnabled)
                     {
                         this.activateUserFunctionToolStripMenuItem.Enabled = false;
@@ -798,7 +798,7 @@ namespace SelriVex.GS.Controls
 
                     break;
 
-                case OnClickFunction.OpenChildLayer:
+                case OnClickFunction.OpenLayer:
                     this.activateUserFunctionToolStripMenuItem.Text = string.Format(rsOpenLayer, control.MapName);
                     this.activateUserFunctionToolStripMenuItem.Visible = true;
                     this.activateUserFunctionToolStripMenuItem.Enabled = this._strip.LoggedInGuard.IsEventActivator;

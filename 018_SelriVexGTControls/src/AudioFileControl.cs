@@ -274,7 +274,7 @@ namespace SelriVex.GT.Controls
                     // Assigning through the property resets the labels and the loop box without a
                     // save, because the field is null while the box changes.
                     File         = new IDFile();
-                    File.Id_FileType  = IDFile.FileTypes.Audio;
+                    File.Id_FileType  = IDFile.FileTypes.GTAudioAlertSignal;
                     // The new empty record starts as unchanged, so it does not count as an edit.
                     File.Changed = false;
                     OnIdFileChanged?.Invoke(this, EventArgs.Empty);

@@ -350,7 +350,7 @@ namespace SelriVex.GT.Controls
                             // restored before deleting. The finally block resets it even on the
                             // early return.
                             Cursor.Current = Cursors.Default;
-                            if (ExtendedMessageBox.Show(msg, DiaText.QUESTION, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, true, false, true, _owner) == DialogResult.OK)
+                            if (SelriVex.Dialogs.ExtendedMessageBox.Show(msg, DiaText.QUESTION, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, true, false, true, _owner) == DialogResult.OK)
                             {
                                 continue;
                             }

@@ -12,6 +12,10 @@ using System.Drawing;
 using System.Text;
 using System.Collections.Specialized;
 using VallaFen.Utils;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using TranslatableAttribute = RALLARIO.Winform.Translations.TranslatableAttribute;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 
 namespace SelriVex.GT.Controls
 {

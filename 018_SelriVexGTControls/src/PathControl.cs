@@ -14,6 +14,10 @@ using SelriVex.Dialogs;
 
 using VallaFen.Core;
 using VallaFen.Utils;
+using ITranslatable = RALLARIO.Winform.Translations.ITranslatable;
+using TranslatableAttribute = RALLARIO.Winform.Translations.TranslatableAttribute;
+using TranslationManager = RALLARIO.Winform.Translations.TranslationManager;
+using DiaText = RALLARIO.Winform.Translations.DiaText;
 
 using SelriVex.GT.Database;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using VallaFen.Core;
 using Mailer.Database;
 namespace SelriVex.Mailing
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Utility;
+using VallaFen.Core;
 
 namespace SelriVex.Mailing
 {

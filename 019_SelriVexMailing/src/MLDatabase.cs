@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Utility;
+using VallaFen.Core;
 
 namespace SelriVex.Mailing
 {

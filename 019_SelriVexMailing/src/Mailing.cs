@@ -8,6 +8,7 @@ namespace SelriVex.Mailing
     using System.Text;
     using Mailer.Core;
     using Mailer.Database;
+    using VallaFen.Core;
 
     /// <summary>
     /// Builds and queues notification mails for EHS contracts. Each method renders a stored HTML

@@ -179,7 +179,7 @@ namespace SelriVex.PM.Controls
         return;
       }
 
-      CheckpointManuallyDlg.Execute( _parking, _guard, _database, PMCheckpoint.CheckpointTypes.ET_ENTRY );
+      CheckpointManuallyDlg.Execute( _parking, _guard, _database, PMCheckpoint.CheckpointTypes.Entry );
     }
 
     private void buttonExit_Click ( object sender, EventArgs e )
@@ -189,7 +189,7 @@ namespace SelriVex.PM.Controls
         MessageBox.Show( rsNoExitCheckpointsDefined, DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning );
         return;
       }
-      CheckpointManuallyDlg.Execute( _parking, _guard, _database, PMCheckpoint.CheckpointTypes.ET_EXIT );
+      CheckpointManuallyDlg.Execute( _parking, _guard, _database, PMCheckpoint.CheckpointTypes.Exit );
     }
 
     private void buttonInventory_Click ( object sender, EventArgs e )

@@ -158,12 +158,12 @@ namespace SelriVex.PM.Controls
 
     private void buttonEntry_Click ( object sender, EventArgs e )
     {
-      UserManuallyDlg.Execute( _parking, _guard, _group, _database, PMCheckpoint.CheckpointTypes.ET_ENTRY );
+      UserManuallyDlg.Execute( _parking, _guard, _group, _database, PMCheckpoint.CheckpointTypes.Entry );
     }
 
     private void buttonExit_Click ( object sender, EventArgs e )
     {
-      UserManuallyDlg.Execute( _parking, _guard, _group, _database, PMCheckpoint.CheckpointTypes.ET_EXIT );
+      UserManuallyDlg.Execute( _parking, _guard, _group, _database, PMCheckpoint.CheckpointTypes.Exit );
     }
   }
 }

@@ -72,7 +72,11 @@ namespace RALLARIO.SQLReporter.Controls
 
 		public bool Selected
 		{
-			set { BackColor = value ? SystemColors.Highlight : SystemColors.Control; labelDescription.ForeColor = value ? SystemColors.HighlightText : SystemColors.ControlText; }
+			set
+			{
+				BackColor = value ? SystemColors.Highlight : SystemColors.Control;
+				labelDescription.ForeColor = value ? SystemColors.HighlightText : SystemColors.ControlText;
+			}
 		}
 
 		public VariableControl()

@@ -43,6 +43,25 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
         }
 
         [Fact]
+        public void DeletedPerson_ReleasesItsCards()
+        {
+            using (var server = new SqlStandIn("01_core.sql"))
+            {
+                IDDatabase database = OpenAsAdministrator(server);
+                var person = new IDPerson(database.LoadRootIDStromItem()) { Family = "Karta" };
+                database.SaveIDPerson(person);
+                var card = new IDCard { Code = new IDCardCode("00000000000000AB"), Text = "K1", IDPerson = person.Id };
+                database.SaveIDCard(card);
+                Assert.Contains(database.LoadAssignedIDCardCollection(person).Cast<IDCard>(), c => c.Id == card.Id);
+
+                database.DeleteIDPerson(person);
+
+                Assert.Empty(database.LoadAssignedIDCardCollection(person));
+                Assert.Contains(database.LoadAssignedIDCardCollection(null).Cast<IDCard>(), c => c.Id == card.Id);
+            }
+        }
+
+        [Fact]
         public void WrongPassword_IsRefused()
         {
             using (var server = new SqlStandIn("01_core.sql"))

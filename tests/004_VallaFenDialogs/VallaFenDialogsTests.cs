@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using VallaFen.Core;
 using VallaFen.Database;
 using VallaFen.Dialogs;
 using Xunit;
@@ -13,10 +14,15 @@ namespace Enterprise.Tests.VallaFenDialogs
     {
         private static void AnswerNext(Action<Form> answer)
         {
+            AnswerNext(f => true, answer);
+        }
+
+        private static void AnswerNext(Func<Form, bool> match, Action<Form> answer)
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && match(f));
                 if (form == null)
                     return;
                 timer.Stop();
@@ -69,13 +75,71 @@ namespace Enterprise.Tests.VallaFenDialogs
         {
             // The programs close when the login dialog gives no person; cancelling asks no server.
             IDDatabase database = new IDDatabase("Data Source=127.0.0.1;Initial Catalog=vallaFen", false);
-            AnswerNext(f =>
-            {
-                Find<TextBox>(f, "textBoxLoginName").Text = "admin";
-                Find<Button>(f, "buttonCancel").PerformClick();
-            });
+            AnswerNext(f => Find<Button>(f, "buttonCancel").PerformClick());
 
             Assert.Null(new LoginDlg(null).Login(database));
+        }
+
+        [Fact]
+        public void Login_RefusesAWrongPassword_ThenGivesThePerson()
+        {
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                AnswerNext(f =>
+                {
+                    Find<TextBox>(f, "textBoxLoginName").Text = "Administrator";
+                    Find<TextBox>(f, "textBoxPassword").Text = "wrong";
+                    // The warning comes next; after it the dialog asks again.
+                    AnswerNext(w => !(w is LoginDlg), w =>
+                    {
+                        AnswerNext(l => l is LoginDlg, l =>
+                        {
+                            Assert.Equal(string.Empty, Find<TextBox>(l, "textBoxPassword").Text);
+                            Find<TextBox>(l, "textBoxPassword").Text = "admin";
+                            Find<Button>(l, "buttonOK").PerformClick();
+                        });
+                        w.Close();
+                    });
+                    Find<Button>(f, "buttonOK").PerformClick();
+                });
+
+                IDPerson person = new LoginDlg(null).Login(database);
+
+                Assert.NotNull(person);
+                Assert.Equal("Administrator", person.LoginName);
+            }
+        }
+
+        [Fact]
+        public void FolderPicker_OffersOnlyTheEnabledFolders()
+        {
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                using (SqlConnection connection = new SqlConnection(server.ConnectionString))
+                {
+                    connection.Open();
+                    new SqlCommand("insert into Uzly (ID_Uzel, Nazev) values (1, 'Sklad')", connection).ExecuteNonQuery();
+                }
+                IDDatabase database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                bool rootEnabled = true;
+                AnswerNext(f =>
+                {
+                    TreeView tree = Find<TreeView>(f, "treeViewFolders");
+                    rootEnabled = Find<Button>(f, "buttonOK").Enabled;
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Find<Button>(f, "buttonOK").PerformClick();
+                });
+
+                IDFolder folder;
+                // As the events filter asks: it opens at the root, and only folder 2 may be taken.
+                Assert.True(SelectIDStromItemDlg.Select(database, 0, new List<int> { 2 }, out folder));
+                Assert.False(rootEnabled);
+                Assert.Equal(2, folder.Id);
+                Assert.Equal("Sklad", folder.Name);
+            }
         }
     }
 }

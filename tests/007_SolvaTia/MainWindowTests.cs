@@ -13,7 +13,7 @@ using SolvaTia;
 using SolvaTia.Core;
 using Xunit;
 
-namespace Enterprise.Tests.SolvaTia
+namespace Enterprise.Tests.SolvaTiaProgram
 {
     /// <summary>
     /// The jobs of the attendance window that need no database, run through its own menu items.

@@ -4,7 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 
-namespace Enterprise.Tests.CardDesigner
+namespace Enterprise.Tests
 {
     /// <summary>
     /// The SQL Server stand-in (stubs/SqlServer) on a free loopback port and an empty data file,

@@ -1,0 +1,131 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using VallaFen;
+using VallaFen.Core;
+using VallaFen.Utils;
+using Xunit;
+
+namespace Enterprise.Tests.VallaFenSettings
+{
+    public class SystemPropertiesTests
+    {
+        private static void AnswerNext(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        private static T Field<T>(object dlg, string name)
+        {
+            return (T)dlg.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dlg);
+        }
+
+        private static IDModuleDefinition Reader(int address)
+        {
+            IDModuleDefinition module = new IDModuleDefinition(address, 5, "Reader " + address, IDModuleDefinition.IDModuleType.Reader);
+            module.SystemEvents = EditSystemPropertiesDlg.CreateAPSminiPlusSystemEventsCollection(5, address);
+            return module;
+        }
+
+        /// <summary>
+        /// The modules tab as the dialog fills it for the selected system.
+        /// </summary>
+        private static EditSystemPropertiesDlg DialogWith(params IDModuleDefinition[] modules)
+        {
+            EditSystemPropertiesDlg dlg = new EditSystemPropertiesDlg();
+            IDController controller = new IDController(5, "System 5", 1);
+            foreach (IDModuleDefinition module in modules)
+                controller.Modules.Add(module);
+            // Shown by the program; here only the lists get their windows, which keep the selection.
+            ListView systems = Field<ListView>(dlg, "listView2");
+            IntPtr handle = systems.Handle;
+            handle = Field<ListView>(dlg, "listView1").Handle;
+            systems.Items.Add(new ListViewItem("5") { Tag = controller }).Selected = true;
+            // The dialog's refresh timer lists the modules of the selected system.
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (Field<ListView>(dlg, "listView1").Items.Count < modules.Length && DateTime.Now < end)
+                Application.DoEvents();
+            return dlg;
+        }
+
+        [Fact]
+        public void ModuleEventsCopiedAndPastedThroughClipboard()
+        {
+            IDModuleDefinition source = Reader(1);
+            IDModuleDefinition target = Reader(2);
+            source.SystemEvents.ContainsSystemEventID(8).Description = "Sabotage";
+            source.SystemEvents.ContainsSystemEventID(8).AlertLevel = 3;
+            source.SystemEvents.ContainsSystemEventID(8).Alert = "Call security";
+            source.SystemEvents.Remove(source.SystemEvents.ContainsSystemEventID(9));
+            using (EditSystemPropertiesDlg dlg = DialogWith(source, target))
+            {
+                ListView modules = Field<ListView>(dlg, "listView1");
+                modules.Items[0].Selected = true;
+                Field<ToolStripMenuItem>(dlg, "copyToolStripMenuItem").PerformClick();
+
+                XmlDocument copied = new XmlDocument();
+                copied.LoadXml(Clipboard.GetText());
+                IDSystemEventCollection events = new IDSystemEventCollection();
+                events.LoadFromXml(copied.DocumentElement.FirstChild);
+                Assert.Equal(source.SystemEvents.Count, events.Count);
+                Assert.Equal("Sabotage", events.ContainsSystemEventID(8).Description);
+
+                modules.Items[0].Selected = false;
+                modules.Items[1].Selected = true;
+                AnswerNext(f =>
+                {
+                    ((CheckBox)f.Controls.Find("checkBox1", true).Single()).Checked = true;
+                    ((CheckBox)f.Controls.Find("checkBox2", true).Single()).Checked = true;
+                    ((Button)f.Controls.Find("OKBtn", true).Single()).PerformClick();
+                });
+                Field<ToolStripMenuItem>(dlg, "pasteToolStripMenuItem").PerformClick();
+            }
+
+            IDSystemEvent pasted = target.SystemEvents.ContainsSystemEventID(8);
+            Assert.Equal("Sabotage", pasted.Description);
+            Assert.Equal(3, pasted.AlertLevel);
+            Assert.Equal("Call security", pasted.Alert);
+            // Events are matched by their ID; one the clipboard lacks keeps its own text.
+            Assert.Equal(EditSystemPropertiesDlg.rsDoorAjar, target.SystemEvents.ContainsSystemEventID(9).Description);
+            Assert.Equal(2, target.SystemEvents.ContainsSystemEventID(8).HWModule);
+        }
+
+        [Fact]
+        public void PasteOfOtherClipboardTextLeavesEventsAndReportsError()
+        {
+            IDModuleDefinition target = Reader(2);
+            Clipboard.SetText("not events");
+            string caption = null;
+            using (EditSystemPropertiesDlg dlg = DialogWith(target))
+            {
+                Field<ListView>(dlg, "listView1").Items[0].Selected = true;
+                AnswerNext(f =>
+                {
+                    ((CheckBox)f.Controls.Find("checkBox1", true).Single()).Checked = true;
+                    ((Button)f.Controls.Find("OKBtn", true).Single()).PerformClick();
+                    AnswerNext(box =>
+                    {
+                        caption = box.Text;
+                        box.Close();
+                    });
+                });
+                Field<ToolStripMenuItem>(dlg, "pasteToolStripMenuItem").PerformClick();
+            }
+
+            Assert.Equal(DiaText.Dictionary[DiaText.ERROR], caption);
+            Assert.Equal(EditSystemPropertiesDlg.rsTamper, target.SystemEvents.ContainsSystemEventID(8).Description);
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SolvaTia.Core;
+using VallaFen.Core;
+using VallaFen.Database;
+using Xunit;
+
+namespace Enterprise.Tests.AttendanceScripts
+{
+    /// <summary>
+    /// The attendance extension installed from the packed nd1-3.zs through ScriptLoader, as 007's
+    /// MainWindow_Load runs it, then the attendance jobs through IDDatabase as 007 calls them.
+    /// </summary>
+    public class AttendanceScriptsTests
+    {
+        static IDDatabase Open(SqlStandIn server)
+        {
+            var database = new IDDatabase(server.ConnectionString, false);
+            database.Open();
+            database.LoggedInUser = database.Login("Administrator", "admin");
+            return database;
+        }
+
+        static void Run(IDDatabase database, string fileName)
+        {
+            Assert.True(System.IO.File.Exists(fileName), fileName + " " + Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            var script = new ScriptLoader(fileName, ScriptLoader.ScriptFileTypes.Install, database.ConnectionString);
+            script.LoadScript();
+            script.OpenConnection();
+            for (int i = 0; i < script.Script.Count; i++)
+                script.ExecSubscript(i);
+            script.CloseConnection();
+        }
+
+        static IDDatabase Installed(SqlStandIn server)
+        {
+            IDDatabase database = Open(server);
+            Run(database, ScriptInfo.nDochazka_v1_CreateFileName);
+            Run(database, ScriptInfo.nDochazka_v2_CreateFileName);
+            Run(database, ScriptInfo.nDochazka_v3_CreateFileName);
+            return database;
+        }
+
+        static IDPerson NewPerson(IDDatabase database)
+        {
+            var person = new IDPerson(database.LoadRootIDStromItem()) { Name = "Jan", Family = "Novák" };
+            database.SaveIDPerson(person);
+            return person;
+        }
+
+        [Fact]
+        public void Extension_Installs_StepByStep_AndSetsItsVersion()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Open(server);
+                Assert.Null(database.ReadPromennaValue("DOCHAZKA_VERSION"));
+
+                Run(database, ScriptInfo.nDochazka_v1_CreateFileName);
+                Assert.Equal(1, database.ReadPromennaValue("DOCHAZKA_VERSION"));
+                Assert.Equal(new[] { 0, 255 }, database.LoadIDStatusCollection().Cast<IDStatus>().Select(s => s.Id).OrderBy(i => i));
+                Assert.Equal(480, database.LoadGeneralParams().HighlihtDailyPresenceLimit);
+
+                Run(database, ScriptInfo.nDochazka_v2_CreateFileName);
+                Assert.Equal(2, database.ReadPromennaValue("DOCHAZKA_VERSION"));
+                Run(database, ScriptInfo.nDochazka_v3_CreateFileName);
+                Assert.Equal(3, database.ReadPromennaValue("DOCHAZKA_VERSION"));
+                Assert.Empty(database.IDTimeAccountListLoad());
+            }
+        }
+
+        [Fact]
+        public void Events_SavedForAPerson_LoadBack_AndKeepTheirHistory()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                IDPerson person = NewPerson(database);
+                var entry = new IDEvent(new DateTime(2026, 3, 2, 8, 0, 0), 0, 255, 0, person.Id, 0, "", DateTime.Now);
+                var exit = new IDEvent(new DateTime(2026, 3, 2, 16, 30, 0), 0, 0, 0, person.Id, 0, "", DateTime.Now);
+                database.SaveDochazka(entry);
+                database.SaveDochazka(exit);
+                Assert.True(exit.Id > entry.Id && entry.Id > 0);
+
+                IDEventList events = database.LoadIDEventList(person.Id, 3, 2026, false);
+                Assert.Equal(new[] { (entry.Id, 255), (exit.Id, 0) }, events.Cast<IDEvent>().Select(e => (e.Id, e.IdStatus)));
+                Assert.Empty(database.LoadIDEventList(person.Id, 4, 2026, false));
+
+                exit.EventDateTime = new DateTime(2026, 3, 2, 17, 0, 0);
+                exit.ChangeDescription = "late";
+                database.SaveDochazka(exit);
+                database.DeleteIDEvent(entry);
+
+                Assert.Equal(new[] { exit.Id }, database.LoadIDEventList(person.Id, 3, 2026, false).Cast<IDEvent>().Select(e => e.Id));
+                List<IDEventHistoryItem> history = database.LoadIDEventHistory(exit);
+                Assert.Equal(2, history.Count);
+                Assert.Equal("late", history[1].Item.ChangeDescription);
+                Assert.Equal(2, database.LoadIDEventHistory(entry).Count);
+            }
+        }
+
+        [Fact]
+        public void CalculatorData_SavedAndLoaded_ComputeTheMonthSummary()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                IDPerson person = NewPerson(database);
+                database.SaveAttendancePersonalParams(new AttendancePersonalParams(person.Id, 8, 0));
+                var rule = new BreakRule(0, "Oběd", 255, 360, 0, 30, 0, 1);
+                database.SaveBreakRule(rule);
+                database.SaveAttendancePlan(new AttendancePlan(person.Id, 3, 2026, "Plán", new byte[31], 1));
+                var account = new IDTimeAccount(0, "Práce", "", "000000", "FFFFFF", 0);
+                database.IDTimeAccountSave(account);
+                database.IDStatus_AssignedTimeAccountId_Save(account.Id, 255);
+                database.SaveDochazka(new IDEvent(new DateTime(2026, 3, 2, 8, 0, 0), 0, 255, 0, person.Id, 0, "", DateTime.Now));
+                database.SaveDochazka(new IDEvent(new DateTime(2026, 3, 2, 16, 30, 0), 0, 0, 0, person.Id, 0, "", DateTime.Now));
+
+                AttendancePersonalParams personalParams = database.LoadAttendancePersonalParams(person);
+                Assert.Equal(8, personalParams.Fund);
+                BreakRuleCollection breakRules = database.LoadBreakRuleCollection();
+                Assert.Equal(("Oběd", 360), (breakRules[0].Name, breakRules[0].Length1));
+                AttendancePlan plan = database.LoadAttendancePlan(person.Id, 3, 2026);
+                Assert.Equal(("Plán", 31, 1), (plan.Name, plan.Plan.Length, plan.Flags));
+                List<IDTimeAccount> accounts = database.IDTimeAccountListLoad();
+                Assert.Equal(new[] { 255 }, database.IDTimeAccount_AssignedStatusesId_ListLoad(accounts.Single().Id));
+                Assert.Equal(-1, database.LoadPrenosIDStatus(2026, 4, person.Id));
+
+                var calculator = new AttendanceCalculator(database.LoadIDHolidayCollection(), breakRules, database.LoadIDStatusCollection(),
+                    database.LoadGeneralParams(), database.LoadIDEventList(person.Id, 3, 2026, false), 3, 2026, personalParams.Fund,
+                    -1, plan, 22, 0, 6, 0, accounts);
+                Assert.Contains("Novák", calculator.CreateSummaryHTML(false, person, 0, false).ToString());
+            }
+        }
+
+        [Fact]
+        public void Month_Locked_ShowsTheLastLockAndItsOperator()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                IDPerson person = NewPerson(database);
+                Assert.Null(database.LoadLastAttendanceLock(person.Id, 3, 2026));
+
+                var attendanceLock = new AttendanceLock(0, person.Id, 0, 2026, 3, (int)AttendanceLock.Operations.Lock, DateTime.Now, "");
+                database.SaveAttendanceLock(attendanceLock);
+
+                AttendanceLock last = database.LoadLastAttendanceLock(person.Id, 3, 2026);
+                Assert.Equal((attendanceLock.Id, AttendanceLock.Operations.Lock, database.LoggedInUser.Id), (last.Id, last.Operation, last.IDOperator));
+                Assert.Null(database.LoadLastAttendanceLock(person.Id, 4, 2026));
+                Assert.Single(database.LoadAttendanceLocks(person.Id, 3, 2026));
+            }
+        }
+
+        [Fact]
+        public void DeletedStatus_LeavesTheList_ButStillLoadsById()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                var status = new IDStatus(7, "Lékař", "", "L", 0, "FFFFFF", "000000", IDStatus.AccountFlag.Fund, 0, 0, 0, IDStatus.TermFlag.Short);
+                database.SaveIDStatus(status);
+                Assert.Contains(database.LoadIDStatusCollection().Cast<IDStatus>(), s => s.Id == 7 && s.Shortcut == "L");
+
+                database.DeleteIDStatus(status);
+
+                Assert.DoesNotContain(database.LoadIDStatusCollection().Cast<IDStatus>(), s => s.Id == 7);
+                Assert.Equal("Lékař", database.LoadIDStatus(7).Name);
+            }
+        }
+
+        [Fact]
+        public void ReaderEvent_WithABoundKey_BecomesAnAttendanceEvent()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                IDPerson person = NewPerson(database);
+                database.SaveIDCard(new IDCard { Code = new IDCardCode("00000000000000AB"), Text = "K1", IDPerson = person.Id });
+                database.SaveBindingRule(new BindingRule(1, 2, 5, 255));
+                string code = new IDCardCode("00000000000000AB").ToString();
+
+                database.SaveToArchive(1, 2, code, 1, 5, new DateTime(2026, 3, 2, 8, 0, 0));
+                database.SaveToArchive(1, 2, code, 1, 6, new DateTime(2026, 3, 2, 9, 0, 0));
+                database.SaveToArchive(1, 3, code, 1, 5, new DateTime(2026, 3, 2, 10, 0, 0));
+
+                IDEvent ev = database.LoadIDEventList(person.Id, 3, 2026, false).Cast<IDEvent>().Single();
+                Assert.Equal((new DateTime(2026, 3, 2, 8, 0, 0), 255), (ev.EventDateTime, ev.IdStatus));
+                Assert.Single(database.LoadIDEventList(person.Id, 3, 2026, true));
+            }
+        }
+    }
+}

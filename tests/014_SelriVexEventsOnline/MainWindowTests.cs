@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Specialized;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using RALLARIO.Winform.Configuration;
+using SelriVex.EventsOnline;
+using VallaFen.Database;
+using Xunit;
+
+namespace Enterprise.Tests.SelriVexEventsOnline
+{
+    /// <summary>The events program as Program.Main starts it (login from the arguments), on the SQL Server stand-in.</summary>
+    public class MainWindowTests
+    {
+        static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "/tmp/h13/gsmonitor.sql");
+
+        static MainWindow Start(SqlStandIn server)
+        {
+            ConfigurationXml.SetSection(new IDDatabase(string.Empty, false), "Database", new NameValueCollection { { "ConnectionString", server.ConnectionString } });
+            MainWindow window = new MainWindow(new[] { "Administrator", "admin" });
+            // The window keeps its settings in the same file: each test starts from the defaults.
+            ConfigurationXml.SetSection(window, window.Name, new NameValueCollection());
+            window.Show();
+            return window;
+        }
+
+        static void Execute(SqlStandIn server, string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(server.ConnectionString))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        static void AddEvent(SqlStandIn server, int module, int eventId, string cardCode, string note)
+        {
+            Execute(server, "insert into Archiv (ID_Osoba, ID_Karta, HWRidiciModul, HWSitovyModul, KodKarty, KodUdalosti, Duvod, DatumACas, Poznamka)" +
+                " values (0, 0, 1, @p0, @p1, @p2, 0, getdate(), @p3)", module, cardCode, eventId, note);
+        }
+
+        static void Pump(int milliseconds) => WaitFor(() => false, milliseconds, false);
+
+        static void WaitFor(Func<bool> condition, int milliseconds = 15000, bool assert = true)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            if (assert) Assert.True(condition());
+        }
+
+        /// <summary>Runs the action once a form of type T (and the given kind) is open: drives modal dialogs.</summary>
+        static void WhenShown<T>(Action<T> action, Func<T, bool> which = null) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null) return;
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(MainWindow window, string button) => window.Controls.OfType<ToolStrip>().Single(t => !(t is StatusStrip)).Items[button].PerformClick();
+
+        static string[] Notes(MainWindow window) =>
+            Find<DataGridView>(window, "dataGridViewEvents").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["columnNote"].Value).ToArray();
+
+        [Fact]
+        public void NewEventsComeOnTop_PauseHoldsThem_ReloadReadsThemAgain()
+        {
+            using (SqlStandIn server = Server())
+            {
+                AddEvent(server, 1, 1, string.Empty, "first");
+                MainWindow window = Start(server);
+                try
+                {
+                    WaitFor(() => Notes(window).SequenceEqual(new[] { "first" }));
+                    AddEvent(server, 1, 1, string.Empty, "second");
+                    WaitFor(() => Notes(window).SequenceEqual(new[] { "second", "first" }));
+
+                    Click(window, "toolStripButtonPause");
+                    Pump(1000);
+                    AddEvent(server, 1, 1, string.Empty, "third");
+                    Pump(1500);
+                    Assert.Equal(new[] { "second", "first" }, Notes(window));
+                    Click(window, "toolStripButtonPause");
+                    WaitFor(() => Notes(window).SequenceEqual(new[] { "third", "second", "first" }));
+
+                    Click(window, "toolStripButtonReload");
+                    Assert.Empty(Notes(window));
+                    WaitFor(() => Notes(window).Length == 3);
+                    Pump(1000);
+                    Assert.Equal(new[] { "third", "second", "first" }, Notes(window));
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Settings_CapTheLinesAndPutNewEventsAtTheBottom()
+        {
+            using (SqlStandIn server = Server())
+            {
+                foreach (string note in new[] { "a", "b", "c" }) AddEvent(server, 1, 1, string.Empty, note);
+                MainWindow window = Start(server);
+                try
+                {
+                    WaitFor(() => Notes(window).Length == 3);
+                    WhenShown<SelriVex.EventsView.EnvironmentSettingDialog>(dialog =>
+                    {
+                        Find<NumericUpDown>(dialog, "numericUpDownEventsTableLinesCount").Value = 2;
+                        Find<RadioButton>(dialog, "radioButtonBottom").Checked = true;
+                        Find<Button>(dialog, "buttonOK").PerformClick();
+                    });
+                    Click(window, "toolStripButtonSettings");
+                    WaitFor(() => Notes(window).SequenceEqual(new[] { "b", "c" }));
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void CollectIDs_TakesTheCardOfAnEventAtTheChosenModule_AndSavesIt()
+        {
+            using (SqlStandIn server = Server())
+            {
+                Execute(server, "insert into RidiciModuly (HWRidiciModul, Nazev, Priznaky) values (1, 'Reception', 1)");
+                Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (0, 1, 'Reception'), (1, 1, 'Door'), (2, 1, 'Gate')");
+                MainWindow window = Start(server);
+                try
+                {
+                    WhenShown<CollectIDsDialog>(dialog =>
+                    {
+                        Find<TabControl>(dialog, "tabControlIDsSource").SelectedIndex = 1;
+                        Find<ComboBox>(dialog, "comboBoxSystem").SelectedIndex = 0;
+                        Find<Button>(dialog, "buttonStart").PerformClick();
+                        AddEvent(server, 2, 1, "00000000000000CD", "other module");
+                        AddEvent(server, 1, 1, "00000000000000AB", "door");
+                        DataGridView collected = Find<DataGridView>(dialog, "dataGridViewCollectedIDs");
+                        WaitFor(() => collected.Rows.Count == 1);
+                        Pump(1000);
+                        Assert.Equal("00000000000000AB", collected.Rows[0].Cells[1].Value);
+                        WhenShown<Form>(summary => summary.Close(), f => f != window && f != dialog);
+                        Find<Button>(dialog, "buttonOK").PerformClick();
+                    });
+                    Click(window, "toolStripButtonCollectIDs");
+
+                    IDDatabase database = new IDDatabase(server.ConnectionString, false);
+                    database.Open();
+                    Assert.Equal("Card 0", database.FindCardCode("00000000000000AB").Text);
+                    Assert.Null(database.FindCardCode("00000000000000CD"));
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+    }
+}
