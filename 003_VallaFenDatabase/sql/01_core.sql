@@ -357,7 +357,7 @@ go
 create procedure GetOsoby_Osoba @IdOsoba int as
   select IDOsoba, isnull(ID_Uzel, 0), isnull(LoginJmeno, ''), isnull(LoginHeslo, ''), Jmeno, Prijmeni, RodnePrijmeni, Titul, PIN,
     Pracoviste, Funkce, OsobniCislo, Telefon, Mobil, EMail, isnull(KlicHR1, 0), isnull(KlicHR2, 0), Priznaky, isnull(Opravneni, 0),
-    isnull(Expirace, getdate()), CardByte1, CardByte2, Opravneni2, isnull(ID_Fotka, 0), Zacatek, Opravneni3, Pohlavi, Poznamka, Text1, Text2,
+    isnull(Expirace, getdate()), CardByte1, CardByte2, Opravneni2, Zacatek, Opravneni3, Pohlavi, Poznamka, Text1, Text2,
     Cislo1, Cislo2
   from Osoby where (Priznaky & 1) = 0 and IDOsoba > 0
     and ((select isnull(Opravneni, 0) & 1 from Osoby where IDOsoba = @IdOsoba) = 1 or ID_Uzel in (select ID_Uzel from Uzly_Osoby where ID_Osoba = @IdOsoba))
@@ -990,6 +990,9 @@ insert into Promenne (Nazev, Hodnota, Popis) values ('IPAdresa', 0, '127.0.0.1')
 insert into Promenne (Nazev, Hodnota, Popis) values ('BACKUP_PATH', 0, 'VallaFen.bak')
 insert into Promenne (Nazev, Hodnota, Popis) values ('PasswordsHashed', 1, '')
 insert into Promenne (Nazev, Hodnota, Popis) values ('Exit', 0, '')
+insert into Promenne (Nazev, Hodnota, Popis) values ('Navstevy_Slozka', 0, '')
+-- the database version the APS server last worked with (the server writes it; Llt reads it)
+insert into Promenne (Nazev, Hodnota, Popis) values ('APSServerDBVersion', 87, '')
 insert into Promenne (Nazev, Hodnota, Popis) values ('Key_SELC', 0, '')
 insert into Promenne (Nazev, Hodnota, Popis) values ('Key_ZamekKomunikace', 0, '')
 insert into Promenne (Nazev, Hodnota, Popis) values ('Key_OfficeCardTime', 0, '')

@@ -1,7 +1,8 @@
 -- VallaFen database, mailing: the mail queue that Mailer.Database.MailerDatabase (029) reads and writes,
--- its SMTP settings, the EHS contract mail templates and the EHS contract objects that the mailing jobs
--- of SelriVex.Mailing (019) call. Run after 01_core.sql. Nothing here sends mail: a sender outside this
--- repository takes tasks from the queue (GetTaskId, GetTask, GetMail, TaskSent/TaskFailed).
+-- its SMTP settings and the EHS contract mail templates of SelriVex.Mailing (019). Run after 01_core.sql;
+-- the EHS contract objects that the mailing jobs read and write come with 02_ehs_web.sql. Nothing here
+-- sends mail: a sender outside this repository takes tasks from the queue (GetTaskId, GetTask, GetMail,
+-- TaskSent/TaskFailed).
 use VallaFen
 go
 
@@ -136,106 +137,6 @@ begin
   insert into DatabaseControlCommands (SystemID, ModuleID, CommandID, Param0) values (@SystemID, @ModuleID, @CommandID, @Param0)
   return scope_identity()
 end
-go
-
--- ---------------------------------------------------------------- EHS contracts, as the mailing jobs read and write them
--- ehsNavsteva.Priznaky: 1 deleted, 2 closed, 4 expired (VallaFen.Core.EHSContract)
-
-create table ehsNavsteva (IdNavsteva int identity(1,1) primary key, Id_OdpovednaOsoba int not null default 0, Id_Uzel int null,
-  Id_Trasa int not null default 0, Id_Zadavatel int not null default 0, DatumZahajeni datetime not null default getdate(),
-  DatumUkonceni datetime not null default getdate(), Nazev varchar(255) not null default '', Misto varchar(255) not null default '',
-  Poznamka varchar(1000) not null default '', Priznaky int not null default 0, ID_MailStarted int null, ID_MailNearEnd int null,
-  ID_MailEnded int null, ID_MailExpired int null, ID_MailCreated int null)
-go
-create table ehsNavsteva_Osoba (Id_Navsteva int not null, Id_Osoba int not null, DatumOd datetime not null default getdate(),
-  DatumDo datetime not null default getdate(), Poznamka varchar(1000) not null default '', Priznaky int not null default 0,
-  primary key (Id_Navsteva, Id_Osoba))
-go
-create table ehsNavsteva_NavstevaStav (IdNavsteva_NavstevaStav int identity(1,1) primary key, Id_Navsteva int not null,
-  Id_Osoba int not null, Id_Stav int not null, DatumACas datetime not null default getdate(), Poznamka varchar(1000) not null default '',
-  Priznaky int not null default 0)
-go
-create table ehsMisto (IdMisto int identity(1,1) primary key, Nazev varchar(255) not null default '', Poznamka varchar(1000) not null default '',
-  Priznaky int not null default 0)
-go
-create table ehsMisto_Osoba (Id_Misto int not null, Id_Osoba int not null, primary key (Id_Misto, Id_Osoba))
-go
-create table ehsNavsteva_Misto (Id_Navsteva int not null, Id_Misto int not null, primary key (Id_Navsteva, Id_Misto))
-go
-create table PracovisteObsluhy (IDPracovisteObsluhy int identity(1,1) primary key, Nazev varchar(80) not null default '',
-  Poznamka varchar(255) not null default '', Priznaky int not null default 0)
-go
-create table PracovisteObsluhy_Osoby (Id_PracovisteObsluhy int not null, Id_Osoba int not null, primary key (Id_PracovisteObsluhy, Id_Osoba))
-go
-create table ehsNavsteva_PracovisteObsluhy (Id_Navsteva int not null, Id_PracovisteObsluhy int not null,
-  primary key (Id_Navsteva, Id_PracovisteObsluhy))
-go
-
-create procedure ehsLoadNavsteva @IdNavsteva int as
-  select Id_OdpovednaOsoba, Id_Uzel, Id_Trasa, Id_Zadavatel, DatumZahajeni, DatumUkonceni, Nazev, Misto, Poznamka, Priznaky,
-    ID_MailStarted, ID_MailNearEnd, ID_MailEnded, ID_MailExpired, ID_MailCreated
-  from ehsNavsteva where IdNavsteva = @IdNavsteva
-go
-create procedure ehsSaveNavsteva @IdNavsteva int, @Id_OdpovednaOsoba int, @Id_Uzel int, @Id_Trasa int, @Id_Zadavatel int,
-  @DatumZahajeni datetime, @DatumUkonceni datetime, @Nazev varchar(255), @Misto varchar(255), @Poznamka varchar(1000), @Priznaky int,
-  @ID_USR int, @ID_MailStarted int = null, @ID_MailNearEnd int = null, @ID_MailEnded int = null, @ID_MailExpired int = null,
-  @ID_MailCreated int = null as
-begin
-  if (@IdNavsteva = 0)
-  begin
-    insert into ehsNavsteva (Id_OdpovednaOsoba, Id_Uzel, Id_Trasa, Id_Zadavatel, DatumZahajeni, DatumUkonceni, Nazev, Misto, Poznamka,
-      Priznaky, ID_MailStarted, ID_MailNearEnd, ID_MailEnded, ID_MailExpired, ID_MailCreated)
-      values (@Id_OdpovednaOsoba, @Id_Uzel, @Id_Trasa, @Id_Zadavatel, @DatumZahajeni, @DatumUkonceni, @Nazev, @Misto, @Poznamka,
-      @Priznaky, @ID_MailStarted, @ID_MailNearEnd, @ID_MailEnded, @ID_MailExpired, @ID_MailCreated)
-    return scope_identity()
-  end
-  update ehsNavsteva set Id_OdpovednaOsoba = @Id_OdpovednaOsoba, Id_Uzel = @Id_Uzel, Id_Trasa = @Id_Trasa, Id_Zadavatel = @Id_Zadavatel,
-    DatumZahajeni = @DatumZahajeni, DatumUkonceni = @DatumUkonceni, Nazev = @Nazev, Misto = @Misto, Poznamka = @Poznamka,
-    Priznaky = @Priznaky, ID_MailStarted = @ID_MailStarted, ID_MailNearEnd = @ID_MailNearEnd, ID_MailEnded = @ID_MailEnded,
-    ID_MailExpired = @ID_MailExpired, ID_MailCreated = @ID_MailCreated
-  where IdNavsteva = @IdNavsteva
-  return @IdNavsteva
-end
-go
--- @Smazane 1 also lists deleted contracts, @Otevrene 1 lists only those not closed
-create procedure ehsGetListIdNavsteva @Smazane int, @Otevrene int, @ID_USR int as
-  select IdNavsteva from ehsNavsteva where (@Smazane = 1 or (Priznaky & 1) = 0) and (@Otevrene = 0 or (Priznaky & 2) = 0)
-  order by IdNavsteva
-go
-create procedure ehsGetRelaceId_Navsteva_Id_Osoba_Id_Navsteva @Smazane int, @Id_Navsteva int, @ID_USR int as
-  select Id_Navsteva, Id_Osoba from ehsNavsteva_Osoba where Id_Navsteva = @Id_Navsteva and (@Smazane = 1 or (Priznaky & 1) = 0)
-go
-create procedure ehsSaveNavsteva_NavstevaStav @IdNavsteva_NavstevaStav int, @Id_Navsteva int, @Id_Osoba int, @Id_Stav int,
-  @DatumACas datetime, @Poznamka varchar(1000), @Priznaky int, @ID_USR int as
-begin
-  if (@IdNavsteva_NavstevaStav = 0)
-  begin
-    insert into ehsNavsteva_NavstevaStav (Id_Navsteva, Id_Osoba, Id_Stav, DatumACas, Poznamka, Priznaky)
-      values (@Id_Navsteva, @Id_Osoba, @Id_Stav, @DatumACas, @Poznamka, @Priznaky)
-    return scope_identity()
-  end
-  update ehsNavsteva_NavstevaStav set Id_Navsteva = @Id_Navsteva, Id_Osoba = @Id_Osoba, Id_Stav = @Id_Stav, DatumACas = @DatumACas,
-    Poznamka = @Poznamka, Priznaky = @Priznaky where IdNavsteva_NavstevaStav = @IdNavsteva_NavstevaStav
-  return @IdNavsteva_NavstevaStav
-end
-go
-create procedure ehsLoadMisto @IdMisto int as
-  select Nazev, Poznamka, Priznaky from ehsMisto where IdMisto = @IdMisto
-go
-create procedure ehsLoadNavsteva_Misto_Misto @Id_Navsteva int as
-  select Id_Misto from ehsNavsteva_Misto where Id_Navsteva = @Id_Navsteva order by Id_Misto
-go
-create procedure ehsLoadMisto_Osoby_Osoba @Id_Misto int as
-  select Id_Osoba from ehsMisto_Osoba where Id_Misto = @Id_Misto order by Id_Osoba
-go
-create procedure ehsLoadNavsteva_PracovisteObsluhy_Navsteva @Id_Navsteva int as
-  select Id_Navsteva, Id_PracovisteObsluhy from ehsNavsteva_PracovisteObsluhy where Id_Navsteva = @Id_Navsteva
-go
-create procedure GetPracovisteObsluhy @IDPracovisteObsluhy int as
-  select IDPracovisteObsluhy, Nazev, Poznamka, Priznaky from PracovisteObsluhy where IDPracovisteObsluhy = @IDPracovisteObsluhy
-go
-create procedure LoadPracovisteObsluhy_Osoby_Osoba @Id_PracovisteObsluhy int as
-  select Id_Osoba from PracovisteObsluhy_Osoby where Id_PracovisteObsluhy = @Id_PracovisteObsluhy order by Id_Osoba
 go
 
 -- ---------------------------------------------------------------- first rows

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -126,6 +127,40 @@ namespace Enterprise.Tests.VallaFenSettings
 
             Assert.Equal(DiaText.Dictionary[DiaText.ERROR], caption);
             Assert.Equal(EditSystemPropertiesDlg.rsTamper, target.SystemEvents.ContainsSystemEventID(8).Description);
+        }
+        [Fact]
+        public void IPanelExportWritesIniBesideUnpackedPackage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ipanel" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            IDModuleDefinition reader = Reader(1);
+            reader.SystemEvents.ContainsSystemEventID(8).AlertLevel = 3;
+            reader.SystemEvents.ContainsSystemEventID(8).Alert = "Call security";
+            try
+            {
+                using (EditSystemPropertiesDlg dlg = DialogWith(reader))
+                {
+                    Field<TextBox>(dlg, "textBox2").Text = "127.0.0.1";
+                    Field<TextBox>(dlg, "textBox3").Text = "4001";
+                    // The folder of the last export is offered again.
+                    typeof(EditSystemPropertiesDlg).GetField("_lastFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dlg, Path.Combine(folder, "aps400iPanel.ini"));
+                    AnswerNext(f => ((Button)f.AcceptButton).PerformClick());
+                    Field<ToolStripMenuItem>(dlg, "iPanelToolStripMenuItem").PerformClick();
+                }
+
+                string[] ini = File.ReadAllLines(Path.Combine(folder, "aps400iPanel.ini"));
+                Assert.Contains("1=Reader 1", ini);
+                // Only events with an alert level are listed, keyed by module and event number.
+                Assert.Equal(new[] { "0000100008=3,Call security" }, ini.SkipWhile(l => l != "[Alerts]").Skip(1).TakeWhile(l => !l.StartsWith("[")));
+                Assert.Contains("ServerIPAddress=127.0.0.1", ini);
+                Assert.Contains("ServerIPPort=4001", ini);
+                Assert.Contains("HWAddress=5", ini);
+                Assert.True(File.Exists(Path.Combine(folder, "README.txt")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using SolvaTia.Core;
 using VallaFen.Core;
@@ -14,6 +15,20 @@ namespace Enterprise.Tests.AttendanceScripts
     /// </summary>
     public class AttendanceScriptsTests
     {
+        static AttendanceScriptsTests()
+        {
+            PlaceScripts();
+        }
+
+        /// <summary>xunit runs a shadow copy of the assemblies: the packed scripts go beside it, as beside the program's.</summary>
+        internal static void PlaceScripts()
+        {
+            string built = Path.GetDirectoryName(new Uri(typeof(ScriptInfo).Assembly.CodeBase).LocalPath);
+            string loaded = Path.GetDirectoryName(typeof(ScriptInfo).Assembly.Location);
+            foreach (string file in Directory.GetFiles(built, "nd?.zs"))
+                File.Copy(file, Path.Combine(loaded, Path.GetFileName(file)), true);
+        }
+
         static IDDatabase Open(SqlStandIn server)
         {
             var database = new IDDatabase(server.ConnectionString, false);
@@ -24,7 +39,6 @@ namespace Enterprise.Tests.AttendanceScripts
 
         static void Run(IDDatabase database, string fileName)
         {
-            Assert.True(System.IO.File.Exists(fileName), fileName + " " + Environment.GetEnvironmentVariable("MONO_IOMAP"));
             var script = new ScriptLoader(fileName, ScriptLoader.ScriptFileTypes.Install, database.ConnectionString);
             script.LoadScript();
             script.OpenConnection();
@@ -124,13 +138,18 @@ namespace Enterprise.Tests.AttendanceScripts
                 AttendancePlan plan = database.LoadAttendancePlan(person.Id, 3, 2026);
                 Assert.Equal(("Plán", 31, 1), (plan.Name, plan.Plan.Length, plan.Flags));
                 List<IDTimeAccount> accounts = database.IDTimeAccountListLoad();
-                Assert.Equal(new[] { 255 }, database.IDTimeAccount_AssignedStatusesId_ListLoad(accounts.Single().Id));
+                foreach (IDTimeAccount timeAccount in accounts)
+                    timeAccount.AssignedStatusesId = database.IDTimeAccount_AssignedStatusesId_ListLoad(timeAccount.Id);
+                Assert.Equal(new[] { 255 }, accounts.Single().AssignedStatusesId);
                 Assert.Equal(-1, database.LoadPrenosIDStatus(2026, 4, person.Id));
 
                 var calculator = new AttendanceCalculator(database.LoadIDHolidayCollection(), breakRules, database.LoadIDStatusCollection(),
                     database.LoadGeneralParams(), database.LoadIDEventList(person.Id, 3, 2026, false), 3, 2026, personalParams.Fund,
                     -1, plan, 22, 0, 6, 0, accounts);
-                Assert.Contains("Novák", calculator.CreateSummaryHTML(false, person, 0, false).ToString());
+                // 8:30 present, less the 30 minute break the rule takes after 6 hours
+                string summary = calculator.CreateSummaryHTML(false, person, 0, false).ToString();
+                Assert.Contains("08:00", summary);
+                Assert.DoesNotContain("08:30", summary);
             }
         }
 

@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using SelriVex.Controls;
 using VallaFen.Core;
@@ -16,52 +14,21 @@ namespace Enterprise.Tests.SelriVexControls
     /// <summary>The controls as a toolbar host shows them: in a form, given a database, read back.</summary>
     public class ControlsTests
     {
-        /// <summary>The SQL Server stand-in (stubs/SqlServer) loaded with 003's sql/01_core.sql on a free loopback port.</summary>
-        sealed class Server : IDisposable
+        static IDDatabase Administrator(SqlStandIn server)
         {
-            readonly Process _process;
-            public readonly string ConnectionString;
+            var database = new IDDatabase(server.ConnectionString, false);
+            database.Open();
+            database.LoggedInUser = database.Login("Administrator", "admin");
+            return database;
+        }
 
-            public Server()
+        static void Execute(SqlStandIn server, string sql)
+        {
+            using (var connection = new SqlConnection(server.ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
             {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(root, "stubs", "SqlServer"))) root = Path.GetDirectoryName(root);
-                string project = Path.Combine(root, "stubs", "SqlServer");
-                Process.Start(new ProcessStartInfo("dotnet", "build \"" + project + "\" -nodeReuse:false") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db");
-                _process = Process.Start(new ProcessStartInfo("dotnet", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
-                    Path.Combine(project, "bin", "Debug", "net10.0", "SqlServerStandIn.dll"), port, data, Path.Combine(root, "003_VallaFenDatabase", "sql", "01_core.sql")))
-                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-                string line;
-                while ((line = _process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-                ConnectionString = "Data Source=127.0.0.1," + port + ";Initial Catalog=VallaFen;User ID=sa;Password=x;Pooling=false";
-            }
-
-            public IDDatabase Administrator()
-            {
-                var database = new IDDatabase(ConnectionString, false);
-                database.Open();
-                database.LoggedInUser = database.Login("Administrator", "admin");
-                return database;
-            }
-
-            public void Execute(string sql)
-            {
-                using (var connection = new SqlConnection(ConnectionString))
-                using (var command = new SqlCommand(sql, connection))
-                {
-                    connection.Open();
-                    command.ExecuteNonQuery();
-                }
-            }
-
-            public void Dispose()
-            {
-                try { _process.Kill(); } catch (InvalidOperationException) { }
+                connection.Open();
+                command.ExecuteNonQuery();
             }
         }
 
@@ -73,30 +40,73 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void EventsView_ShowsTheArchiveEventsOfItsDatabase()
+        public void EventsArchive_PagesAndExportsTheEventsOfItsDatabase()
         {
-            using (var server = new Server())
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             using (var form = new Form())
             {
-                IDDatabase database = server.Administrator();
-                server.Execute("insert into RidiciModuly (HWRidiciModul, Nazev) values (1, 'Brana')");
-                server.Execute("insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (2, 1, 'Ctecka')");
-                server.Execute("insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, getdate(), 'vstup', '')");
+                IDDatabase database = Administrator(server);
+                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
+                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-02 08:00', 'second', '')");
+                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
+                var modules = new System.Collections.Generic.Dictionary<int, IDModuleDefinition> { { 1 * 256 + 2, null } };
+                DateTime from = new DateTime(2000, 1, 1), to = new DateTime(3000, 1, 1);
 
-                var control = new EventsViewControl(form) { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
+                // The paging thread the view reads: one event a page, newest first, other modules left out.
+                var thread = new ArchiveEventsThread(from, to, modules, new System.Collections.Generic.List<WhereClause>(), database, 1, true);
+                var pages = new System.Collections.Concurrent.BlockingCollection<string>();
+                thread.OnPage += (sender, page) => pages.Add(string.Join(",", page.Select(e => e.Note)));
+                thread.Open();
+                thread.GetPage(0);
+                Assert.True(pages.TryTake(out string first, 30000));
+                Pump(() => thread.PagesLoaded == 2);
+                thread.NextPage();
+                Assert.True(pages.TryTake(out string second, 30000));
+                Assert.Equal(("second", "first", 1), (first, second, thread.CurrentPage));
+
+                // The export the view starts, with the columns of its own grid.
+                var control = new EventsViewControl(form);
+                DataGridView grid = control.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
+                string file = Path.GetTempFileName();
+                var save = new SaveEventsThread(from, to, modules, new System.Collections.Generic.List<WhereClause>(), database, file, ';', false, false, false, grid.Columns);
+                bool closed = false;
+                save.OnClose += (sender, e) => closed = true;
+                save.Open();
+                Pump(() => closed);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(2, lines.Length);
+                Assert.Contains("first", lines[0]);
+                Assert.Contains("second", lines[1]);
+            }
+        }
+
+        [Fact]
+        public void CreditConditionChip_ShowsItsConditionAndFiltersByIt()
+        {
+            var chip = new CreditViewConditionControl();
+            chip.Condition = new CRKreditViewCondition { Name = "Novák", IdUser = 7, UserString = "Novák Jan" };
+
+            Assert.Equal("Novák", chip.Controls.Find("linkLabelName", true).Single().Text);
+            CRKreditWhereClause clause = chip.Condition.GetWhereClause(null, 3);
+            Assert.Equal("[ID_Osoba] = @IDOsoba3", clause.Clause);
+            Assert.Equal(7, clause.Parameters.Single().Value);
+        }
+
+        [Fact]
+        public void ImageMonitor_ShowsAnEventImageUntilItsTimeout()
+        {
+            using (var form = new Form())
+            {
+                var monitor = new ImageMonitor { Dock = DockStyle.Fill };
+                form.Controls.Add(monitor);
                 form.Show();
-                control.Database = database;
-                control.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All;
-                Assert.NotNull(control.Button);
-                Assert.NotEmpty(control.Buttons);
-                control.RefreshData();
+                monitor.ShowImage("Vstup", System.Drawing.Color.Red, null, new DateTime(2024, 1, 2, 8, 30, 0), "HH:mm", new System.Drawing.Bitmap(4, 3), 1);
 
-                DataGridView grid = form.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
-                Pump(() => grid.DataSource != null);
-                ArchiveEvent shown = grid.Rows.Cast<DataGridViewRow>().Select(r => (ArchiveEvent)r.DataBoundItem).Single();
-                Assert.Equal(("vstup", 1, 2), (shown.Note, shown.ControllerAddress, shown.ModuleAddress));
-                control.Close();
+                var picture = (PictureBox)monitor.Controls.Find("pictureBoxEventImage", true).Single();
+                Assert.Equal(("Vstup", "08:30"), (monitor.Description, monitor.Controls.Find("labelEventDateTime", true).Single().Text));
+                Assert.NotNull(picture.Image);
+                Pump(() => picture.Image == null);
+                Assert.Equal((null, string.Empty), (picture.Image, monitor.Description));
             }
         }
     }

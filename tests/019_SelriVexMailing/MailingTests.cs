@@ -11,7 +11,8 @@ namespace Enterprise.Tests.SelriVexMailing
 {
     public class MailingTests
     {
-        private static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "029_MailerDatabase/sql/mailer.sql");
+        private static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/02_ehs_web.sql",
+            "029_MailerDatabase/sql/mailer.sql");
 
         private static int Scalar(string connectionString, string sql, params object[] values)
         {
@@ -29,8 +30,8 @@ namespace Enterprise.Tests.SelriVexMailing
             Scalar(connectionString, "insert into Osoby (ID_Uzel, Prijmeni, Jmeno, KlicHR1, KlicHR2, Opravneni) values (1, @p0, @p1, 0, 0, 0) select scope_identity()", surname, name);
 
         private static int Contract(string connectionString, int folder, int responsible, string name, DateTime from, DateTime to, int flags) =>
-            Scalar(connectionString, "insert into ehsNavsteva (Id_OdpovednaOsoba, Id_Uzel, DatumZahajeni, DatumUkonceni, Nazev, Misto, Priznaky) "
-                + "values (@p0, @p1, @p2, @p3, @p4, 'Hall 3', @p5) select scope_identity()", responsible, folder, from, to, name, flags);
+            Scalar(connectionString, "insert into ehsNavsteva (Id_OdpovednaOsoba, Id_Uzel, Id_Zadavatel, DatumZahajeni, DatumUkonceni, Nazev, Misto, Priznaky) "
+                + "values (@p0, @p1, @p0, @p2, @p3, @p4, 'Hall 3', @p5) select scope_identity()", responsible, folder, from, to, name, flags);
 
         [Fact]
         public void ContractCreatedMailIsQueuedForThePeopleOfItsPlaces()
@@ -46,7 +47,8 @@ namespace Enterprise.Tests.SelriVexMailing
                 Scalar(cs, "insert into ehsMisto_Osoba (Id_Misto, Id_Osoba) values (@p0, @p1) select 0", place, guard);
                 int contract = Contract(cs, folder, responsible, "Boiler repair", new DateTime(2030, 1, 5), new DateTime(2030, 1, 9), 0);
                 Scalar(cs, "insert into ehsNavsteva_Misto (Id_Navsteva, Id_Misto) values (@p0, @p1) select 0", contract, place);
-                Scalar(cs, "insert into ehsNavsteva_Osoba (Id_Navsteva, Id_Osoba) values (@p0, @p1) select 0", contract, worker);
+                Scalar(cs, "insert into ehsNavsteva_Osoba (Id_Navsteva, Id_Osoba, DatumZahajeni, DatumUkonceni) values (@p0, @p1, @p2, @p2) select 0",
+                    contract, worker, new DateTime(2030, 1, 5));
 
                 Mailing.EHSMail_ContractCreated(cs, contract, 1);
 
