@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.Drawing;
 using System.Windows.Forms;
-using RALLARIO.Winform.Translations;
 using VallaFen.Core;
 
 namespace SelriVex.Dialogs
@@ -11,42 +8,24 @@ namespace SelriVex.Dialogs
 	/// <summary>
 	/// Edits an EHS activity: name, description, automatic assignment and the trainings it needs.
 	/// </summary>
-	public class EditEHSWorkDlg : Form, ITranslatable
+	public class EditEHSWorkDlg : OkCancelDlg
 	{
-		private Label labelName;
 		private TextBox textBoxName;
-		private Label labelDescription;
 		private TextBox textBoxDescription;
 		private CheckBox checkBoxAssignAutomatically;
-		private Label labelTrainings;
 		private CheckedListBox checkedListBoxTrainings;
-		private Button buttonOK;
-		private Button buttonCancel;
 
 		public EditEHSWorkDlg()
+			: base("Activity")
 		{
-			InitializeComponent();
-			LoadStrings();
+			textBoxName = AddRow("labelName", "Name:", new TextBox { Name = "textBoxName" });
+			textBoxName.TextChanged += new EventHandler(this.textBoxName_TextChanged);
+			textBoxDescription = AddRow("labelDescription", "Description:", new TextBox { Name = "textBoxDescription" });
+			checkBoxAssignAutomatically = AddRow(null, null, new CheckBox { Name = "checkBoxAssignAutomatically", AutoSize = true, Text = "Assign automatically" });
+			checkedListBoxTrainings = AddRow("labelTrainings", "Trainings:", new CheckedListBox { Name = "checkedListBoxTrainings", CheckOnClick = true, IntegralHeight = false, Height = 150 });
+			buttonOK.Enabled = false;
+			AddButtons();
 		}
-
-		#region ITranslatable Members
-
-		public NameValueCollection GetNames()
-		{
-			NameValueCollection names = TranslationManager.GetNames(this);
-			names.Remove(buttonOK.Name);
-			names.Remove(buttonCancel.Name);
-			return names;
-		}
-
-		public void LoadStrings()
-		{
-			TranslationManager.LoadStrings(this);
-			buttonOK.Text = DiaText.OK;
-			buttonCancel.Text = DiaText.CANCEL;
-		}
-
-		#endregion
 
 		/// <summary>
 		/// Edits work in place and returns it, or returns null on cancel. A training checked anew
@@ -103,91 +82,6 @@ namespace SelriVex.Dialogs
 		private void textBoxName_TextChanged(object sender, EventArgs e)
 		{
 			buttonOK.Enabled = textBoxName.Text.Trim().Length > 0;
-		}
-
-		private void buttonOK_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.T && e.Modifiers == Keys.Alt)
-				TranslationManager.Manager.Translate(this);
-		}
-
-		private void InitializeComponent()
-		{
-			this.labelName = new Label();
-			this.textBoxName = new TextBox();
-			this.labelDescription = new Label();
-			this.textBoxDescription = new TextBox();
-			this.checkBoxAssignAutomatically = new CheckBox();
-			this.labelTrainings = new Label();
-			this.checkedListBoxTrainings = new CheckedListBox();
-			this.buttonOK = new Button();
-			this.buttonCancel = new Button();
-			this.SuspendLayout();
-			this.labelName.AutoSize = true;
-			this.labelName.Location = new Point(12, 15);
-			this.labelName.Name = "labelName";
-			this.labelName.Text = "Name:";
-			this.textBoxName.Location = new Point(110, 12);
-			this.textBoxName.Name = "textBoxName";
-			this.textBoxName.Size = new Size(250, 23);
-			this.textBoxName.TabIndex = 0;
-			this.textBoxName.TextChanged += new EventHandler(this.textBoxName_TextChanged);
-			this.labelDescription.AutoSize = true;
-			this.labelDescription.Location = new Point(12, 44);
-			this.labelDescription.Name = "labelDescription";
-			this.labelDescription.Text = "Description:";
-			this.textBoxDescription.Location = new Point(110, 41);
-			this.textBoxDescription.Name = "textBoxDescription";
-			this.textBoxDescription.Size = new Size(250, 23);
-			this.textBoxDescription.TabIndex = 1;
-			this.checkBoxAssignAutomatically.AutoSize = true;
-			this.checkBoxAssignAutomatically.Location = new Point(110, 70);
-			this.checkBoxAssignAutomatically.Name = "checkBoxAssignAutomatically";
-			this.checkBoxAssignAutomatically.TabIndex = 2;
-			this.checkBoxAssignAutomatically.Text = "Assign automatically";
-			this.labelTrainings.AutoSize = true;
-			this.labelTrainings.Location = new Point(12, 98);
-			this.labelTrainings.Name = "labelTrainings";
-			this.labelTrainings.Text = "Trainings:";
-			this.checkedListBoxTrainings.CheckOnClick = true;
-			this.checkedListBoxTrainings.IntegralHeight = false;
-			this.checkedListBoxTrainings.Location = new Point(110, 98);
-			this.checkedListBoxTrainings.Name = "checkedListBoxTrainings";
-			this.checkedListBoxTrainings.Size = new Size(250, 150);
-			this.checkedListBoxTrainings.TabIndex = 3;
-			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Enabled = false;
-			this.buttonOK.Location = new Point(184, 260);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new Size(85, 27);
-			this.buttonOK.TabIndex = 4;
-			this.buttonOK.KeyDown += new KeyEventHandler(this.buttonOK_KeyDown);
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(275, 260);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new Size(85, 27);
-			this.buttonCancel.TabIndex = 5;
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(372, 299);
-			this.Controls.Add(this.labelName);
-			this.Controls.Add(this.textBoxName);
-			this.Controls.Add(this.labelDescription);
-			this.Controls.Add(this.textBoxDescription);
-			this.Controls.Add(this.checkBoxAssignAutomatically);
-			this.Controls.Add(this.labelTrainings);
-			this.Controls.Add(this.checkedListBoxTrainings);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "EditEHSWorkDlg";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Activity";
-			this.ResumeLayout(false);
-			this.PerformLayout();
 		}
 	}
 }

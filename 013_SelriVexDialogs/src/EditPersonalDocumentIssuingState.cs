@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.Drawing;
 using System.Windows.Forms;
 using RALLARIO.Winform.Translations;
 using VallaFen.Core;
@@ -12,43 +10,24 @@ namespace SelriVex.Dialogs
 	/// Edits an issuing state of personal documents: its code (upper case, unique in the list)
 	/// and description.
 	/// </summary>
-	public class EditPersonalDocumentIssuingState : Form, ITranslatable
+	public class EditPersonalDocumentIssuingState : OkCancelDlg
 	{
 		[Translatable] private static string rsStateCodeAlreadyUsed = "State code \"{0}\" is already used by \"{1}\".";
 
-		private Label labelStateCode;
 		private TextBox textBoxStateCode;
-		private Label labelDescription;
 		private TextBox textBoxDescription;
-		private Button buttonOK;
-		private Button buttonCancel;
 		private PersonalDocumentIssuingState _state;
 		private List<PersonalDocumentIssuingState> _states;
 
 		public EditPersonalDocumentIssuingState()
+			: base("Issuing state")
 		{
-			InitializeComponent();
-			LoadStrings();
+			textBoxStateCode = AddRow("labelStateCode", "State code:", new TextBox { Name = "textBoxStateCode", CharacterCasing = CharacterCasing.Upper, MaxLength = 3 }, 60);
+			textBoxStateCode.TextChanged += new EventHandler(this.textBoxStateCode_TextChanged);
+			textBoxDescription = AddRow("labelDescription", "Description:", new TextBox { Name = "textBoxDescription" });
+			buttonOK.Click += new EventHandler(this.buttonOK_Click);
+			AddButtons();
 		}
-
-		#region ITranslatable Members
-
-		public NameValueCollection GetNames()
-		{
-			NameValueCollection names = TranslationManager.GetNames(this);
-			names.Remove(buttonOK.Name);
-			names.Remove(buttonCancel.Name);
-			return names;
-		}
-
-		public void LoadStrings()
-		{
-			TranslationManager.LoadStrings(this);
-			buttonOK.Text = DiaText.OK;
-			buttonCancel.Text = DiaText.CANCEL;
-		}
-
-		#endregion
 
 		/// <summary>
 		/// Edits state in place; returns false on cancel, leaving it untouched.
@@ -87,72 +66,6 @@ namespace SelriVex.Dialogs
 					return;
 				}
 			}
-		}
-
-		private void buttonOK_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.T && e.Modifiers == Keys.Alt)
-				TranslationManager.Manager.Translate(this);
-		}
-
-		private void InitializeComponent()
-		{
-			this.labelStateCode = new Label();
-			this.textBoxStateCode = new TextBox();
-			this.labelDescription = new Label();
-			this.textBoxDescription = new TextBox();
-			this.buttonOK = new Button();
-			this.buttonCancel = new Button();
-			this.SuspendLayout();
-			this.labelStateCode.AutoSize = true;
-			this.labelStateCode.Location = new Point(12, 15);
-			this.labelStateCode.Name = "labelStateCode";
-			this.labelStateCode.Text = "State code:";
-			this.textBoxStateCode.CharacterCasing = CharacterCasing.Upper;
-			this.textBoxStateCode.Location = new Point(110, 12);
-			this.textBoxStateCode.MaxLength = 3;
-			this.textBoxStateCode.Name = "textBoxStateCode";
-			this.textBoxStateCode.Size = new Size(60, 23);
-			this.textBoxStateCode.TabIndex = 0;
-			this.textBoxStateCode.TextChanged += new EventHandler(this.textBoxStateCode_TextChanged);
-			this.labelDescription.AutoSize = true;
-			this.labelDescription.Location = new Point(12, 44);
-			this.labelDescription.Name = "labelDescription";
-			this.labelDescription.Text = "Description:";
-			this.textBoxDescription.Location = new Point(110, 41);
-			this.textBoxDescription.Name = "textBoxDescription";
-			this.textBoxDescription.Size = new Size(250, 23);
-			this.textBoxDescription.TabIndex = 1;
-			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Location = new Point(184, 78);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new Size(85, 27);
-			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-			this.buttonOK.KeyDown += new KeyEventHandler(this.buttonOK_KeyDown);
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(275, 78);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new Size(85, 27);
-			this.buttonCancel.TabIndex = 3;
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(372, 117);
-			this.Controls.Add(this.labelStateCode);
-			this.Controls.Add(this.textBoxStateCode);
-			this.Controls.Add(this.labelDescription);
-			this.Controls.Add(this.textBoxDescription);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "EditPersonalDocumentIssuingState";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Issuing state";
-			this.ResumeLayout(false);
-			this.PerformLayout();
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Specialized;
-using System.Drawing;
 using System.Windows.Forms;
 using RALLARIO.Winform.Translations;
 
@@ -10,7 +7,7 @@ namespace SelriVex.Dialogs
 	/// Asks which rows go to a file or printer: all rows shown, the selected rows, or the whole
 	/// filtered result (done by the caller's export).
 	/// </summary>
-	public class SelectOutputRangeDialog : Form, ITranslatable
+	public class SelectOutputRangeDialog : OkCancelDlg
 	{
 		public enum Results
 		{
@@ -27,36 +24,23 @@ namespace SelriVex.Dialogs
 		private RadioButton radioButtonAll;
 		private RadioButton radioButtonSelected;
 		private RadioButton radioButtonDone;
-		private Button buttonOK;
-		private Button buttonCancel;
 
 		public SelectOutputRangeDialog()
+			: base("Output range", 16)
 		{
-			InitializeComponent();
-			LoadStrings();
+			radioButtonAll = AddRow(null, null, new RadioButton { Name = "radioButtonAll", AutoSize = true });
+			radioButtonSelected = AddRow(null, null, new RadioButton { Name = "radioButtonSelected", AutoSize = true });
+			radioButtonDone = AddRow(null, null, new RadioButton { Name = "radioButtonDone", AutoSize = true });
+			AddButtons(280);
 		}
 
-		#region ITranslatable Members
-
-		public NameValueCollection GetNames()
+		public override void LoadStrings()
 		{
-			NameValueCollection names = TranslationManager.GetNames(this);
-			names.Remove(buttonOK.Name);
-			names.Remove(buttonCancel.Name);
-			return names;
-		}
-
-		public void LoadStrings()
-		{
-			TranslationManager.LoadStrings(this);
+			base.LoadStrings();
 			radioButtonAll.Text = rsAll;
 			radioButtonSelected.Text = rsSelected;
 			radioButtonDone.Text = rsDone;
-			buttonOK.Text = DiaText.OK;
-			buttonCancel.Text = DiaText.CANCEL;
 		}
-
-		#endregion
 
 		#region Static Methods
 
@@ -86,54 +70,5 @@ namespace SelriVex.Dialogs
 		}
 
 		#endregion
-
-		private void InitializeComponent()
-		{
-			this.radioButtonAll = new RadioButton();
-			this.radioButtonSelected = new RadioButton();
-			this.radioButtonDone = new RadioButton();
-			this.buttonOK = new Button();
-			this.buttonCancel = new Button();
-			this.SuspendLayout();
-			this.radioButtonAll.AutoSize = true;
-			this.radioButtonAll.Location = new Point(16, 14);
-			this.radioButtonAll.Name = "radioButtonAll";
-			this.radioButtonAll.TabIndex = 0;
-			this.radioButtonSelected.AutoSize = true;
-			this.radioButtonSelected.Location = new Point(16, 40);
-			this.radioButtonSelected.Name = "radioButtonSelected";
-			this.radioButtonSelected.TabIndex = 1;
-			this.radioButtonDone.AutoSize = true;
-			this.radioButtonDone.Location = new Point(16, 66);
-			this.radioButtonDone.Name = "radioButtonDone";
-			this.radioButtonDone.TabIndex = 2;
-			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Location = new Point(92, 100);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new Size(85, 27);
-			this.buttonOK.TabIndex = 3;
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(183, 100);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new Size(85, 27);
-			this.buttonCancel.TabIndex = 4;
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(280, 139);
-			this.Controls.Add(this.radioButtonAll);
-			this.Controls.Add(this.radioButtonSelected);
-			this.Controls.Add(this.radioButtonDone);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "SelectOutputRangeDialog";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Output range";
-			this.ResumeLayout(false);
-			this.PerformLayout();
-		}
 	}
 }

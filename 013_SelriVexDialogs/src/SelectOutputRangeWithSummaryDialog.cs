@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Specialized;
-using System.Drawing;
 using System.Windows.Forms;
 using RALLARIO.Winform.Translations;
 
@@ -11,7 +8,7 @@ namespace SelriVex.Dialogs
 	/// filtered data; for printing the filtered items, the items with the summary, or the summary
 	/// only.
 	/// </summary>
-	public class SelectOutputRangeWithSummaryDialog : Form, ITranslatable
+	public class SelectOutputRangeWithSummaryDialog : OkCancelDlg
 	{
 		public enum Results
 		{
@@ -32,33 +29,13 @@ namespace SelriVex.Dialogs
 		[Translatable] private static string rsSummaryOnly = "Summary only";
 
 		private FlowLayoutPanel panelChoices;
-		private Button buttonOK;
-		private Button buttonCancel;
 
 		public SelectOutputRangeWithSummaryDialog()
+			: base("Output range", 12)
 		{
-			InitializeComponent();
-			LoadStrings();
+			panelChoices = AddRow(null, null, new FlowLayoutPanel { Name = "panelChoices", FlowDirection = FlowDirection.TopDown, Height = 84 }, 256);
+			AddButtons(280);
 		}
-
-		#region ITranslatable Members
-
-		public NameValueCollection GetNames()
-		{
-			NameValueCollection names = TranslationManager.GetNames(this);
-			names.Remove(buttonOK.Name);
-			names.Remove(buttonCancel.Name);
-			return names;
-		}
-
-		public void LoadStrings()
-		{
-			TranslationManager.LoadStrings(this);
-			buttonOK.Text = DiaText.OK;
-			buttonCancel.Text = DiaText.CANCEL;
-		}
-
-		#endregion
 
 		#region Static Methods
 
@@ -112,43 +89,6 @@ namespace SelriVex.Dialogs
 			// clears the others.
 			if (result == last || panelChoices.Controls.Count == 1)
 				radioButton.Checked = true;
-		}
-
-		private void InitializeComponent()
-		{
-			this.panelChoices = new FlowLayoutPanel();
-			this.buttonOK = new Button();
-			this.buttonCancel = new Button();
-			this.SuspendLayout();
-			this.panelChoices.FlowDirection = FlowDirection.TopDown;
-			this.panelChoices.Location = new Point(12, 10);
-			this.panelChoices.Name = "panelChoices";
-			this.panelChoices.Size = new Size(256, 84);
-			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Location = new Point(92, 100);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new Size(85, 27);
-			this.buttonOK.TabIndex = 1;
-			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(183, 100);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new Size(85, 27);
-			this.buttonCancel.TabIndex = 2;
-			this.AcceptButton = this.buttonOK;
-			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(280, 139);
-			this.Controls.Add(this.panelChoices);
-			this.Controls.Add(this.buttonOK);
-			this.Controls.Add(this.buttonCancel);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "SelectOutputRangeWithSummaryDialog";
-			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Output range";
-			this.ResumeLayout(false);
-			this.PerformLayout();
 		}
 	}
 }

@@ -1,5 +1,5 @@
 -- VallaFen database, graphic supervision (GS) area: the map symbols of the layers, with the gs* procedures
--- GSDatabase calls, and gsMonitor, the events poll of the online threads. Runs after 003_VallaFenDatabase/sql/01_core.sql.
+-- GSDatabase calls. Runs after 003_VallaFenDatabase/sql/01_core.sql.
 -- Bit 0x01 of Priznaky marks a deleted row.
 use VallaFen
 go
@@ -35,32 +35,4 @@ go
 create procedure gsGetSymbol @IdSymbol int as
   select IdSymbol, Id_Vrstva, SystemId, ModulId, KodUdalosti, Nazev, Poznamka, Knihovna, Trida, Horni, Levy, Id_VrstvaOtevrit, Priznaky, Nastaveni
   from gsSymbol where IdSymbol = @IdSymbol and (Priznaky & 1) = 0
-go
-
--- ---------------------------------------------------------------- online monitor
-
--- Settings stamp (Promenne 'GSRefreshSetting'): gsRefreshSetting changes it, gsMonitor hands it out so the
--- pollers see that settings changed.
-insert into Promenne (Nazev, Hodnota, Popis) values ('GSRefreshSetting', 0, '')
-go
-create procedure gsRefreshSetting as
-  update Promenne set Hodnota = Hodnota + 1 where Nazev = 'GSRefreshSetting'
-go
--- Result sets: server time; settings stamp; archive events after @LastEventId of at least @AlertLevel
--- (17 columns, ascending id); ids of the confirmations still waiting.
-create procedure gsMonitor @LastEventId bigint, @AlertLevel int = 0 as
-begin
-  select getdate()
-  select convert(varchar(20), Hodnota) from Promenne where Nazev = 'GSRefreshSetting'
-  select A.IDUdalost, isnull(A.KodUdalosti, 0), isnull(U.Popis, ''), isnull(A.ID_Osoba, 0), isnull(A.KodKarty, ''),
-    isnull(O.Prijmeni + ' ' + O.Jmeno, ''), isnull(A.HWSitovyModul, 0), isnull(S.Nazev, ''), isnull(A.Duvod, 0), '',
-    0, '', dbo.ConfirmationsCount(A.IDUdalost), A.DatumACas, isnull(A.Poznamka, ''), isnull(U.UrovenVystrahy, 0), ''
-  from Archiv A
-    left join Udalosti U on U.HW_RidiciModul = A.HWRidiciModul and U.HW_SitovyModul = A.HWSitovyModul and U.KodUdalosti = A.KodUdalosti
-    left join Osoby O on O.IDOsoba = A.ID_Osoba
-    left join SitoveModuly S on S.HW_RidiciModul = A.HWRidiciModul and S.HWSitovyModul = A.HWSitovyModul
-  where A.IDUdalost > @LastEventId and isnull(U.UrovenVystrahy, 0) >= @AlertLevel
-  order by A.IDUdalost
-  select IdUdalostiPotvrzeni from UdalostiPotvrzeni where Potvrzeno = 0
-end
 go

@@ -133,6 +133,10 @@ namespace Enterprise.Tests.VallaFenSettings
         {
             string folder = Path.Combine(Path.GetTempPath(), "ipanel" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            // The export unpacks the package beside the assembly; the runner loads a shadow copy of it.
+            string package = Path.Combine(Path.GetDirectoryName(typeof(EditSystemPropertiesDlg).Assembly.Location), "APS400iPanel.zip");
+            if (!File.Exists(package))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "APS400iPanel.zip"), package);
             IDModuleDefinition reader = Reader(1);
             reader.SystemEvents.ContainsSystemEventID(8).AlertLevel = 3;
             reader.SystemEvents.ContainsSystemEventID(8).Alert = "Call security";

@@ -39,6 +39,23 @@ namespace Enterprise.Tests.SelriVexControls
                 Application.DoEvents();
         }
 
+        /// <summary>Closes each message box the form's controls open (a modal box would hang the run) and gives its text.</summary>
+        static Func<string> CloseMessageBoxes(Form form)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                text = box.Text + ": " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(box);
+                box.Close();
+            };
+            timer.Start();
+            form.Disposed += (sender, e) => timer.Dispose();
+            return () => text;
+        }
+
         [Fact]
         public void EventsArchive_PagesAndExportsTheEventsOfItsDatabase()
         {
@@ -77,6 +94,83 @@ namespace Enterprise.Tests.SelriVexControls
                 Assert.Equal(2, lines.Length);
                 Assert.Contains("first", lines[0]);
                 Assert.Contains("second", lines[1]);
+            }
+        }
+
+        [Fact]
+        public void EventsView_GivenItsDatabase_ShowsTheArchiveEventsOfItsModules()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            using (var form = new Form())
+            {
+                Execute(server, "insert into RidiciModuly (HWRidiciModul, Nazev, Priznaky) values (1, 'Reception', 1)");
+                Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (2, 1, 'Door')");
+                Execute(server, "insert into Udalosti (HW_RidiciModul, HW_SitovyModul, KodUdalosti, Popis) values (1, 2, 5, 'Door opened')");
+                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
+                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
+                Func<string> messageBox = CloseMessageBoxes(form);
+                var control = new EventsViewControl(form) { Dock = DockStyle.Fill, TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All };
+                var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
+                form.Controls.Add(control);
+                form.Controls.Add(toolbar);
+                IControl view = control;
+                toolbar.Controls.AddRange(view.Buttons.ToArray());
+                form.Show();
+                view.Database = Administrator(server);
+                view.RefreshData();
+                DataGridView grid = control.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
+                Pump(() => grid.DataSource != null || messageBox() != null);
+
+                Assert.Null(messageBox());
+
+                var shown = ((System.Collections.Generic.List<ArchiveEvent>)grid.DataSource).Single();
+                Assert.Equal(("first", "Door", "Door opened"), (shown.Note, shown.ModuleText, shown.EventText));
+                Assert.Equal(1, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void CreditUsers_SellsCreditToTheChosenUserAndShowsTheBalance()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var form = new Form())
+            {
+                Execute(server, "insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')");
+                Func<string> messageBox = CloseMessageBoxes(form);
+                var control = new CreditUsersControl(form) { Dock = DockStyle.Fill };
+                var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
+                form.Controls.Add(control);
+                form.Controls.Add(toolbar);
+                IControl view = control;
+                toolbar.Controls.AddRange(view.Buttons.ToArray());
+                form.Show();
+                view.Database = Administrator(server);
+
+                var user = (TextBox)control.Controls.Find("textBoxUser", true).Single();
+                user.Text = user.AutoCompleteCustomSource.Cast<string>().Single(name => name.Contains("Novák"));
+                view.RefreshData();
+                Label balance = (Label)control.Controls.Find("labelActualCreditValue", true).Single();
+                Assert.Equal("0", balance.Text);
+
+                // The sale dialog: 5 units, OK.
+                var dialogs = new Timer { Interval = 200 };
+                dialogs.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<crKreditZmenaDlg>().FirstOrDefault();
+                    if (dialog == null) return;
+                    dialogs.Stop();
+                    ((NumericUpDown)dialog.Controls.Find("numericUpDownAmount", true).Single()).Value = 5;
+                    ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+                };
+                dialogs.Start();
+                view.Buttons.Single(b => b.Name == "buttonSellCredit").PerformClick();
+                dialogs.Dispose();
+                DataGridView grid = (DataGridView)control.Controls.Find("dataGridViewCreditOperations", true).Single();
+                Pump(() => grid.DataSource != null || messageBox() != null);
+
+                Assert.Null(messageBox());
+                Assert.Equal("5", balance.Text);
+                Assert.Equal(5, ((System.Collections.Generic.List<CRKreditOperation>)grid.DataSource).Single().ZmenaKreditu);
             }
         }
 

@@ -15,7 +15,7 @@ namespace Enterprise.Tests.SelriVexEventsOnline
     /// <summary>The events program as Program.Main starts it (login from the arguments), on the SQL Server stand-in.</summary>
     public class MainWindowTests
     {
-        static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "/tmp/h13/gsmonitor.sql");
+        static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/04_monitor.sql");
 
         static MainWindow Start(SqlStandIn server)
         {

@@ -37,7 +37,7 @@ namespace Enterprise.Tests.SelriVexGSControls
         [Fact]
         public void DroppedSymbolIsSavedAndShowsItsLicence()
         {
-            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "046_SelriVexGSDatabase/sql/gs.sql"))
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/04_monitor.sql", "046_SelriVexGSDatabase/sql/gs.sql"))
             {
                 AddModules(server.ConnectionString);
                 GSDatabase database = new GSDatabase(server.ConnectionString, false);

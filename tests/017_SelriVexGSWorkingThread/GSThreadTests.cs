@@ -13,7 +13,7 @@ namespace Enterprise.Tests.SelriVexGSWorkingThread
         [Fact]
         public void PollerHandsOnNewEventsOnceAndTellsOfSettingChanges()
         {
-            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "046_SelriVexGSDatabase/sql/gs.sql"))
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/04_monitor.sql", "046_SelriVexGSDatabase/sql/gs.sql"))
             {
                 using (SqlConnection connection = new SqlConnection(server.ConnectionString))
                 {
