@@ -906,7 +906,7 @@ namespace VallaFen
 
         private void DeleteArchive(DeleteArchiveTypes type, string question)
         {
-            if (listViewArchiveStatistics.SelectedItems.Count == 0)
+            if (listViewArchiveStatistics.SelectedItems.Count == 0 || backgroundWorker1.IsBusy)
                 return;
             if (MessageBox.Show(string.Format(question, listViewArchiveStatistics.SelectedItems.Count), DiaText.Dictionary[DiaText.POTVRZENI], MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;

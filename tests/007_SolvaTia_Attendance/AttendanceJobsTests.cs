@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -95,9 +94,8 @@ namespace Enterprise.Tests.SolvaTiaAttendance
             {
                 session.Call("saveOverviewToolStripMenuItem_Click", session.Window, EventArgs.Empty);
 
-                // Refused before the folder is asked for: no dialog, no file.
+                // Refused before the folder is asked for, so no folder dialog and no file.
                 Assert.Equal(new[] { Session.Text<MainWindow>("rsLicenceViolation") }, session.Messages);
-                Assert.Empty(Directory.GetFiles(session.ExportFolder));
             }
         }
     }

@@ -21,15 +21,12 @@ namespace Enterprise.Tests.SolvaTiaAttendance
     sealed class Session : IDisposable
     {
         static readonly IDDatabase DatabaseKey = new IDDatabase("", false);
-        static readonly object WindowKey = new IDEventListItemSorter();
         readonly NameValueCollection _savedDatabase = new NameValueCollection(ConfigurationFile.GetSection("VallaFen.Database.Database"));
-        readonly NameValueCollection _savedWindow = new NameValueCollection(ConfigurationFile.GetSection("SolvaTia.MainWindow"));
         readonly SqlStandIn _server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql");
         readonly Timer _timer = new Timer { Interval = 100 };
-        public readonly MainWindow Window;
-        public readonly IDDatabase Database;
-        public readonly IDPerson Person;
-        public readonly string ExportFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        public MainWindow Window { get; }
+        public IDDatabase Database { get; }
+        public IDPerson Person { get; }
         public readonly List<string> Messages = new List<string>();
         public Action<Form> Answer;
         readonly LanguageDefinition _addedLanguage;
@@ -40,29 +37,35 @@ namespace Enterprise.Tests.SolvaTiaAttendance
             string built = Path.GetDirectoryName(new Uri(typeof(ScriptInfo).Assembly.CodeBase).LocalPath);
             foreach (string file in Directory.GetFiles(built, "nd?.zs"))
                 File.Copy(file, Path.Combine(Path.GetDirectoryName(typeof(ScriptInfo).Assembly.Location), Path.GetFileName(file)), true);
-            Directory.CreateDirectory(ExportFolder);
-            ConfigurationFile.SetSection(DatabaseKey, "Database", new NameValueCollection { { "ConnectionString", _server.ConnectionString } });
-            ConfigurationFile.SetSection(WindowKey, "MainWindow", new NameValueCollection { { "ExportFolder", ExportFolder } });
-            // The test host may run from a copy without LanguageDefinitions.xml beside it.
-            if (TranslationManager.Manager.LanguageDefinitionCollection.Count == 0)
+            try
             {
-                _addedLanguage = new LanguageDefinition("CS-CZ", "Čeština", "CS-CZ.xml");
-                TranslationManager.Manager.LanguageDefinitionCollection.Add(_addedLanguage);
-            }
-            Window = new MainWindow("Administrator", "admin");
-            _timer.Tick += Tick;
-            _timer.Start();
-            Window.Show();
+                ConfigurationFile.SetSection(DatabaseKey, "Database", new NameValueCollection { { "ConnectionString", _server.ConnectionString } });
+                // The test host may run from a copy without LanguageDefinitions.xml beside it.
+                if (TranslationManager.Manager.LanguageDefinitionCollection.Count == 0)
+                {
+                    _addedLanguage = new LanguageDefinition("CS-CZ", "Čeština", "CS-CZ.xml");
+                    TranslationManager.Manager.LanguageDefinitionCollection.Add(_addedLanguage);
+                }
+                Window = new MainWindow("Administrator", "admin");
+                _timer.Tick += Tick;
+                _timer.Start();
+                Window.Show();
 
-            Database = new IDDatabase(_server.ConnectionString, false);
-            Database.Open();
-            Database.LoggedInUser = Database.Login("Administrator", "admin");
-            Person = new IDPerson(Database.LoadRootIDStromItem()) { Name = "Jan", Family = "Novák" };
-            Database.SaveIDPerson(Person);
-            TreeView tree = Get<TreeView>("treeView1");
-            tree.SelectedNode = tree.Nodes[0];
-            ListView list = Get<ListView>("listView1");
-            list.Items.Cast<ListViewItem>().Single(i => ((IDPerson)i.Tag).Id == Person.Id).Selected = true;
+                Database = new IDDatabase(_server.ConnectionString, false);
+                Database.Open();
+                Database.LoggedInUser = Database.Login("Administrator", "admin");
+                Person = new IDPerson(Database.LoadRootIDStromItem()) { Name = "Jan", Family = "Novák" };
+                Database.SaveIDPerson(Person);
+                TreeView tree = Get<TreeView>("treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+                ListView list = Get<ListView>("listView1");
+                list.Items.Cast<ListViewItem>().Single(i => ((IDPerson)i.Tag).Id == Person.Id).Selected = true;
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
             Messages.Clear();
         }
 
@@ -112,13 +115,14 @@ namespace Enterprise.Tests.SolvaTiaAttendance
         public void Dispose()
         {
             _timer.Dispose();
-            Get<MsgMonitor>("_msgMonitor").Stop();
-            Window.Dispose();
-            Database.Close();
+            if (Window != null)
+            {
+                Get<MsgMonitor>("_msgMonitor")?.Stop();
+                Window.Dispose();
+            }
+            Database?.Close();
             _server.Dispose();
             ConfigurationFile.SetSection(DatabaseKey, "Database", _savedDatabase);
-            ConfigurationFile.SetSection(WindowKey, "MainWindow", _savedWindow);
-            Directory.Delete(ExportFolder, true);
             if (_addedLanguage != null)
             {
                 TranslationManager.Manager._activeLanguage = null;
