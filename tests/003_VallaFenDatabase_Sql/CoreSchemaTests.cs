@@ -20,7 +20,7 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
         [Fact]
         public void Administrator_LogsIn_AndSavesLoadsAndDeletesAPerson()
         {
-            using (var server = new SqlStandIn("01_core.sql"))
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
                 IDDatabase database = OpenAsAdministrator(server);
                 Assert.Equal(IDDatabase.MAXDBVERSION(), database.Version);
@@ -45,7 +45,7 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
         [Fact]
         public void DeletedPerson_ReleasesItsCards()
         {
-            using (var server = new SqlStandIn("01_core.sql"))
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
                 IDDatabase database = OpenAsAdministrator(server);
                 var person = new IDPerson(database.LoadRootIDStromItem()) { Family = "Karta" };
@@ -64,7 +64,7 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
         [Fact]
         public void WrongPassword_IsRefused()
         {
-            using (var server = new SqlStandIn("01_core.sql"))
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
                 var database = new IDDatabase(server.ConnectionString, false);
                 database.Open();
@@ -76,7 +76,7 @@ namespace Enterprise.Tests.VallaFenDatabaseSql
         [Fact]
         public void LoginNameOfAnotherPerson_IsRefused()
         {
-            using (var server = new SqlStandIn("01_core.sql"))
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
                 IDDatabase database = OpenAsAdministrator(server);
                 var person = new IDPerson(database.LoadRootIDStromItem()) { Family = "Dvojník", LoginName = "Administrator" };
