@@ -291,7 +291,10 @@ public static class Values
                 var d = ToDate(v);
                 return DateToText(t.Base == "date" ? d.Date : d);
             case Kind.Guid: return ToGuid(v).ToString().ToUpperInvariant();
-            case Kind.Binary: return ToBytes(v);
+            case Kind.Binary:
+                var bytes = ToBytes(v);
+                // A number keeps its rightmost bytes in a binary(n), as SQL Server's conversion does.
+                return v is long && t.Length > 0 && bytes.Length > t.Length ? bytes.Skip(bytes.Length - t.Length).ToArray() : bytes;
             default:
                 var text = ToText(v);
                 if (t.Length > 0 && text.Length > t.Length) text = text.Substring(0, t.Length);
