@@ -147,9 +147,7 @@ namespace VallaFen.Database
             None,
             APSKeyOnly,
             NonAPSKeyOnly,
-            Combined,
-            APS400 = NonAPSKeyOnly,
-            APS400n = Combined
+            Combined
         }
 
         /// <summary>
@@ -174,13 +172,7 @@ namespace VallaFen.Database
             LastMonth = 2,
             AllEvents = 3,
             Custom = 4,
-            Yesterday = 5,
-            Day = LastDay, Today = LastDay, today = LastDay, TPF_DAY = LastDay,
-            Week = LastWeek, Last_7_Days = LastWeek, thisWeek = LastWeek, TPF_WEEK = LastWeek,
-            Month = LastMonth, Last_Month = LastMonth, thisMonth = LastMonth, TPF_MONTH = LastMonth,
-            All = AllEvents, AllRecords = AllEvents,
-            Period = Custom, Range = Custom, custom = Custom, TPF_INTERVAL = Custom,
-            DateTimePeriodYesterday = Yesterday
+            Yesterday = 5
         }
     }
 }

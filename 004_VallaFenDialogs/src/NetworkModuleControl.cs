@@ -106,7 +106,7 @@ namespace VallaFen.Dialogs
         {
         }
 
-        private NetworkCommunicationStatus _communicationStatus = NetworkCommunicationStatus.Error;
+        private NetworkCommunicationStatus _communicationStatus = NetworkCommunicationStatus.Lost;
         /// <summary>
         /// name is shown until a module is assigned through Module, which replaces it with the
         /// module's Name. enableOutputControl gates the context menu items.
@@ -518,16 +518,16 @@ namespace VallaFen.Dialogs
                 {
                     switch (_module.ReaderStatus)
                     {
-                       case CardReaderStatus.NotConnected:
+                       case CardReaderStatus.None:
                             reader.Image = imageList1.Images[6];
                             break;
-                        case CardReaderStatus.Connected:
+                        case CardReaderStatus.Valid:
                             reader.Image = imageList1.Images[7];
                             break;
-                        case CardReaderStatus.Disabled:
+                        case CardReaderStatus.Invalid:
                             reader.Image = imageList1.Images[8];
                             break;
-                        case CardReaderStatus.Bug:
+                        case CardReaderStatus.Unknown:
                             reader.Image = imageList1.Images[9];
                             break;
                     }
@@ -570,13 +570,13 @@ namespace VallaFen.Dialogs
             }
             else
             {//comm status bad
-                // Non-OK states repaint only on the transition, so repeated Error or Timeout
+                // Non-OK states repaint only on the transition, so repeated Lost or Disconnected
                 // reports cost nothing. Any other non-OK status leaves the label colour as it was.
                 if (commStatusChanged)
                 {
-                    if (_module.CommunicationStatus == NetworkCommunicationStatus.Error)
+                    if (_module.CommunicationStatus == NetworkCommunicationStatus.Lost)
                         readerName.BackColor = System.Drawing.Color.Tomato;
-                    if (_module.CommunicationStatus == NetworkCommunicationStatus.Timeout)
+                    if (_module.CommunicationStatus == NetworkCommunicationStatus.Disconnected)
                         readerName.BackColor = System.Drawing.Color.WhiteSmoke;
 
                     // These placeholders are the same images the OK branch uses for neutral

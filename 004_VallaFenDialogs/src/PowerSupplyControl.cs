@@ -11,12 +11,12 @@ namespace VallaFen.Dialogs
 	public class PowerSupplyControl : UserControl, IDisposable
 	{
         private PowerSupply _powerSupply;
-        private NetworkCommunicationStatus _communicationStatus = NetworkCommunicationStatus.NotInitialized;
+        private NetworkCommunicationStatus _communicationStatus = NetworkCommunicationStatus.Disconnected;
         private bool _enableOutputControl;
 
         private bool _tamper;
         private bool _acInput;
-        private DCOutputStatus _dcOutput = DCOutputStatus.Disconnected;
+        private DCOutputStatus _dcOutput = DCOutputStatus.On;
         private BatteryStatus _battery;
 
         [Translatable]
@@ -362,13 +362,13 @@ namespace VallaFen.Dialogs
                     // DC output states other than these three leave the current image in place.
                     switch (this._powerSupply.DCOutput)
                     {
-                        case DCOutputStatus.Short:
+                        case DCOutputStatus.Overload:
                             this.dcOutput.Image = imageList1.Images[6];
                             break;
-                        case DCOutputStatus.Disable:
+                        case DCOutputStatus.Off:
                             this.dcOutput.Image = imageList1.Images[7];
                             break;
-                        case DCOutputStatus.Disconnected:
+                        case DCOutputStatus.On:
                             this.dcOutput.Image = imageList1.Images[5];
                             break;
                     }
@@ -379,13 +379,13 @@ namespace VallaFen.Dialogs
                 // Nastavení Baterie
                 if (this._powerSupply.BatteryStatus != _battery || change)
                 {
-                    // Any battery status other than Normal or Low falls through to the same image.
+                    // Any battery status other than OK or Discharged falls through to the same image.
                     switch (this._powerSupply.BatteryStatus)
                     {
-                        case BatteryStatus.Normal:
+                        case BatteryStatus.OK:
                             this.battery.Image = imageList1.Images[8];
                             break;
-                        case BatteryStatus.Low:
+                        case BatteryStatus.Discharged:
                             this.battery.Image = imageList1.Images[9];
                             break;
                         default:
@@ -399,14 +399,14 @@ namespace VallaFen.Dialogs
             }
             else if (change)
             {
-                // Communication statuses other than Error and NotInitialized keep the previous
+                // Communication statuses other than Lost and Disconnected keep the previous
                 // name background.
                 switch (this._powerSupply.CommunicationStatus)
                 {
-                    case NetworkCommunicationStatus.Error:
+                    case NetworkCommunicationStatus.Lost:
                         this.moduleName.BackColor = Color.Tomato;
                         break;
-                    case NetworkCommunicationStatus.NotInitialized:
+                    case NetworkCommunicationStatus.Disconnected:
                         this.moduleName.BackColor = Color.WhiteSmoke;
                         break;
                 }

@@ -8,11 +8,7 @@ namespace VallaFen.Komunikace
     {
         OK = 0,
         Lost = 1,
-        Disconnected = 2,
-        // Names the status controls (VallaFen.Dialogs) read.
-        Error = Lost,
-        Timeout = Disconnected,
-        NotInitialized = Disconnected
+        Disconnected = 2
     }
 
     /// <summary>
@@ -31,8 +27,7 @@ namespace VallaFen.Komunikace
 
     public enum CardReaderStatus : int
     {
-        None = 0, Valid = 1, Invalid = 2, Unknown = 3,
-        NotConnected = None, Connected = Valid, Disabled = Invalid, Bug = Unknown
+        None = 0, Valid = 1, Invalid = 2, Unknown = 3
     }
 
     public enum ModuleMemorySize : int
@@ -44,13 +39,11 @@ namespace VallaFen.Komunikace
 
     public enum BatteryStatus : int
     {
-        Disconnected = 0, Discharged = 1, OK = 2,
-        Low = Discharged, Normal = OK
+        Disconnected = 0, Discharged = 1, OK = 2
     }
 
     public enum DCOutputStatus  : int
     {
-        On = 0, Off =1, Overload = 2,
-        Disconnected = On, Disable = Off, Short = Overload
+        On = 0, Off =1, Overload = 2
     }
 }

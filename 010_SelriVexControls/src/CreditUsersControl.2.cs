@@ -691,7 +691,7 @@ namespace SelriVex.Controls
         /// <param name="e">e</param>
         private void linkLabelDay_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Day;
+            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastDay;
             RefreshCreditOperations();
         }
 
@@ -702,7 +702,7 @@ namespace SelriVex.Controls
         /// <param name="e">e</param>
         private void linkLabelWeek_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Week;
+            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastWeek;
             RefreshCreditOperations();
         }
 
@@ -713,7 +713,7 @@ namespace SelriVex.Controls
         /// <param name="e">e</param>
         private void linkLabelMonth_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Month;
+            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastMonth;
             RefreshCreditOperations();
         }
 
@@ -724,7 +724,7 @@ namespace SelriVex.Controls
         /// <param name="e">e</param>
         private void linkLabelAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All;
+            TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
             RefreshCreditOperations();
         }
 

@@ -82,27 +82,27 @@ namespace SelriVex.Controls
             DateTime dateTo = new DateTime(3000, 1, 1);
             switch (TimePeriodFilterSetting)
             {
-                case IDDatabase.TimePeriodFilterSettings.today:
+                case IDDatabase.TimePeriodFilterSettings.LastDay:
                     // The end is the midnight after today, so operations from the rest of today
                     // fall inside the range. For example, at 15:00 on the 10th the range runs from
                     // the 10th 00:00 to the 11th 00:00.
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.thisWeek:
+                case IDDatabase.TimePeriodFilterSettings.LastWeek:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     // The week is seven days counted back from the exclusive end. On the 10th that
                     // gives the 4th 00:00 to the 11th 00:00, which includes today and the six days
                     // before it.
                     dateFrom = dateTo.AddDays(-7);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.thisMonth:
+                case IDDatabase.TimePeriodFilterSettings.LastMonth:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     // The month counts back one calendar month from tomorrow's midnight. For the
                     // 31st of March the end is April 1st and the start is March 1st.
                     dateFrom = dateTo.AddMonths(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.custom:
+                case IDDatabase.TimePeriodFilterSettings.Custom:
                     dateFrom = dateTimePickerDateFrom.Value;
                     dateTo = dateTimePickerDateTo.Value;
                     break;
@@ -488,19 +488,19 @@ namespace SelriVex.Controls
             DateTime dateTo = new DateTime(3000, 1, 1);
             switch (TimePeriodFilterSetting)
             {
-                case IDDatabase.TimePeriodFilterSettings.today:
+                case IDDatabase.TimePeriodFilterSettings.LastDay:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.thisWeek:
+                case IDDatabase.TimePeriodFilterSettings.LastWeek:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-7);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.thisMonth:
+                case IDDatabase.TimePeriodFilterSettings.LastMonth:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddMonths(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.custom:
+                case IDDatabase.TimePeriodFilterSettings.Custom:
                     dateFrom = dateTimePickerDateFrom.Value;
                     dateTo = dateTimePickerDateTo.Value;
                     break;

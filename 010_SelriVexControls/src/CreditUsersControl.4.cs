@@ -42,20 +42,20 @@ namespace SelriVex.Controls
                 // The end is midnight at the start of tomorrow, so today is included in full.
                 // Example: at 14:00 on 15 March, DAY gives 15 Mar 00:00 to 16 Mar 00:00, WEEK
                 // gives 9 Mar to 16 Mar, and MONTH gives 16 Feb to 16 Mar.
-                case IDDatabase.TimePeriodFilterSettings.TPF_DAY:
+                case IDDatabase.TimePeriodFilterSettings.LastDay:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.TPF_WEEK:
+                case IDDatabase.TimePeriodFilterSettings.LastWeek:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-7);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.TPF_MONTH:
+                case IDDatabase.TimePeriodFilterSettings.LastMonth:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddMonths(-1);
                     break;
                 // Picker values are used as they are, including their time part.
-                case IDDatabase.TimePeriodFilterSettings.TPF_INTERVAL:
+                case IDDatabase.TimePeriodFilterSettings.Custom:
                     dateFrom = this.dateTimePickerDateFrom.Value;
                     dateTo = this.dateTimePickerDateTo.Value;
                     break;
@@ -311,19 +311,19 @@ namespace SelriVex.Controls
             // export of the same filter cover the same period.
             switch (TimePeriodFilterSetting)
             {
-                case IDDatabase.TimePeriodFilterSettings.TPF_DAY:
+                case IDDatabase.TimePeriodFilterSettings.LastDay:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.TPF_WEEK:
+                case IDDatabase.TimePeriodFilterSettings.LastWeek:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-7);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.TPF_MONTH:
+                case IDDatabase.TimePeriodFilterSettings.LastMonth:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddMonths(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.TPF_INTERVAL:
+                case IDDatabase.TimePeriodFilterSettings.Custom:
                     dateFrom = dateTimePickerDateFrom.Value;
                     dateTo = dateTimePickerDateTo.Value;
                     break;

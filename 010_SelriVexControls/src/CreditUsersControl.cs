@@ -294,7 +294,7 @@ namespace SelriVex.Controls
                 // as they were.
                 switch (_timePeriodFilterSetting)
                 {
-                    case IDDatabase.TimePeriodFilterSettings.Day:
+                    case IDDatabase.TimePeriodFilterSettings.LastDay:
                         linkLabelDay.BackColor = APSColors.LightOrange;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightBlue;
@@ -305,7 +305,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.Week:
+                    case IDDatabase.TimePeriodFilterSettings.LastWeek:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightOrange;
                         linkLabelMonth.BackColor = APSColors.LightBlue;
@@ -316,7 +316,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.Month:
+                    case IDDatabase.TimePeriodFilterSettings.LastMonth:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightOrange;
@@ -327,7 +327,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.All:
+                    case IDDatabase.TimePeriodFilterSettings.AllEvents:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightBlue;

@@ -625,27 +625,27 @@ namespace SelriVex.Controls
 
     private void linkLabelDay_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Day;
+      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastDay;
     }
 
     private void linkLabelWeek_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Week;
+      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastWeek;
     }
 
     private void linkLabelMonth_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Month;
+      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastMonth;
     }
 
     private void linkLabelAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllRecords;
+      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
     }
 
     private void linkLabelCustom_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Period;
+      TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Custom;
     }
 
 

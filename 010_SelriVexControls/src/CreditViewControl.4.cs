@@ -46,15 +46,15 @@ namespace SelriVex.Controls
             DateTime dateFrom = new DateTime(2000, 1, 1), dateTo = new DateTime(3000, 1, 1);
             switch (TimePeriodFilterSetting)
             {
-                case IDDatabase.TimePeriodFilterSettings.Day:
+                case IDDatabase.TimePeriodFilterSettings.LastDay:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-1);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.Week:
+                case IDDatabase.TimePeriodFilterSettings.LastWeek:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddDays(-7);
                     break;
-                case IDDatabase.TimePeriodFilterSettings.Month:
+                case IDDatabase.TimePeriodFilterSettings.LastMonth:
                     dateTo = DateTime.Now.Date.AddDays(1);
                     dateFrom = dateTo.AddMonths(-1);
                     break;

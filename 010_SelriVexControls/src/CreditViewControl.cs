@@ -70,7 +70,7 @@ namespace SelriVex.Controls
 
         #region Controls
         ProgressDialog _progressDialog = null;
-        IDDatabase.TimePeriodFilterSettings _timePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Day;
+        IDDatabase.TimePeriodFilterSettings _timePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastDay;
         CreditOperationsThread _thread = null;
         Button _buttonNextPage;
         Button _buttonPreviousPage;
@@ -682,7 +682,7 @@ namespace SelriVex.Controls
                 _timePeriodFilterSetting = value;
                 switch (_timePeriodFilterSetting)
                 {
-                    case IDDatabase.TimePeriodFilterSettings.Day:
+                    case IDDatabase.TimePeriodFilterSettings.LastDay:
                         linkLabelDay.BackColor = APSColors.LightOrange;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightBlue;
@@ -693,7 +693,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.Week:
+                    case IDDatabase.TimePeriodFilterSettings.LastWeek:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightOrange;
                         linkLabelMonth.BackColor = APSColors.LightBlue;
@@ -704,7 +704,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.Month:
+                    case IDDatabase.TimePeriodFilterSettings.LastMonth:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightOrange;
@@ -715,7 +715,7 @@ namespace SelriVex.Controls
                         panelDateFrom.Enabled = false;
                         panelDateTo.Enabled = false;
                         break;
-                    case IDDatabase.TimePeriodFilterSettings.All:
+                    case IDDatabase.TimePeriodFilterSettings.AllEvents:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
                         linkLabelMonth.BackColor = APSColors.LightBlue;

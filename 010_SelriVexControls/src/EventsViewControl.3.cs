@@ -359,22 +359,22 @@ namespace SelriVex.Controls
 
         private void linkLabelDay_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Day;
+            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastDay;
         }
 
         private void linkLabelWeek_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Week;
+            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastWeek;
         }
 
         private void linkLabelMonth_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Month;
+            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.LastMonth;
         }
 
         private void linkLabelAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All;
+            this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
         }
 
         private void linkLabelCustom_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

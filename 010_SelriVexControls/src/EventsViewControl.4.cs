@@ -263,7 +263,7 @@ namespace SelriVex.Controls
 			{
 				// The range runs from midnight today to midnight tomorrow, so it covers all of
 				// today.
-				case IDDatabase.TimePeriodFilterSettings.Today:
+				case IDDatabase.TimePeriodFilterSettings.LastDay:
 					dateTo = DateTime.Now.Date;
 					dateTo = dateTo.AddDays(1);
 					dateFrom = dateTo.AddDays(-1);

@@ -335,7 +335,7 @@ namespace SelriVex.Controls
       {
         // The upper bound is midnight at the start of tomorrow. At 14:00 on the 10th the range is
         // from the 10th 00:00 to the 11th 00:00.
-        case IDDatabase.TimePeriodFilterSettings.Today:
+        case IDDatabase.TimePeriodFilterSettings.LastDay:
           dtTo = DateTime.Now.Date.AddDays(1);
           dtFrom = dtTo.AddDays(-1);
           break;
@@ -349,20 +349,20 @@ namespace SelriVex.Controls
 
         // Seven days end at tomorrow's midnight. On the 10th the range is from the 4th 00:00 to
         // the 11th 00:00, so today counts as one of the seven.
-        case IDDatabase.TimePeriodFilterSettings.Last_7_Days:
+        case IDDatabase.TimePeriodFilterSettings.LastWeek:
           dtTo = DateTime.Now.Date.AddDays(1);
           dtFrom = dtTo.AddDays(-7);
           break;
 
         // One calendar month back from tomorrow's midnight. On 10 March that gives 11 February to
         // 11 March.
-        case IDDatabase.TimePeriodFilterSettings.Last_Month:
+        case IDDatabase.TimePeriodFilterSettings.LastMonth:
           dtTo = DateTime.Now.Date.AddDays(1);
           dtFrom = dtTo.AddMonths(-1);
           break;
 
         // The picker values are taken as they are, including any time part they carry.
-        case IDDatabase.TimePeriodFilterSettings.Range:
+        case IDDatabase.TimePeriodFilterSettings.Custom:
           dtFrom = dateTimePickerDateFrom.Value;
           dtTo = dateTimePickerDateTo.Value;
           break;

@@ -343,7 +343,7 @@ namespace SelriVex.Controls
 
     private void linkLabelYesterday_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.DateTimePeriodYesterday;
+      this.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.Yesterday;
     }
 
     private void dataGridViewConfirmations_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -372,7 +372,7 @@ namespace SelriVex.Controls
                 // panels as they were.
                 switch (_timePeriodFilterSetting)
                 {
-                    case IDDatabase.TimePeriodFilterSettings.Day:
+                    case IDDatabase.TimePeriodFilterSettings.LastDay:
                         linkLabelDay.BackColor = APSColors.LightOrange;
                         linkLabelYesterday.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
@@ -400,7 +400,7 @@ namespace SelriVex.Controls
                         panelDateTo.Enabled = false;
                         break;
 
-                    case IDDatabase.TimePeriodFilterSettings.Week:
+                    case IDDatabase.TimePeriodFilterSettings.LastWeek:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelYesterday.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightOrange;
@@ -414,7 +414,7 @@ namespace SelriVex.Controls
                         panelDateTo.Enabled = false;
                         break;
 
-                    case IDDatabase.TimePeriodFilterSettings.Month:
+                    case IDDatabase.TimePeriodFilterSettings.LastMonth:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelYesterday.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;
@@ -428,7 +428,7 @@ namespace SelriVex.Controls
                         panelDateTo.Enabled = false;
                         break;
 
-                    case IDDatabase.TimePeriodFilterSettings.All:
+                    case IDDatabase.TimePeriodFilterSettings.AllEvents:
                         linkLabelDay.BackColor = APSColors.LightBlue;
                         linkLabelYesterday.BackColor = APSColors.LightBlue;
                         linkLabelWeek.BackColor = APSColors.LightBlue;

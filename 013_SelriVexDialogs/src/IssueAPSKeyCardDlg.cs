@@ -850,7 +850,7 @@ namespace SelriVex.Dialogs
                                     // APS400n or APS400 system combinations.
                                     if (usedCard.Visitors)
                                     {
-                                        if (_database.GetSystemCombination() == VallaFen.Database.IDDatabase.SystemCombination.APS400n || _database.GetSystemCombination() == VallaFen.Database.IDDatabase.SystemCombination.APS400)
+                                        if (_database.GetSystemCombination() == VallaFen.Database.IDDatabase.SystemCombination.Combined || _database.GetSystemCombination() == VallaFen.Database.IDDatabase.SystemCombination.NonAPSKeyOnly)
                                         {
                                             _database.ReleaseCard(usedCard.Id);
                                         }

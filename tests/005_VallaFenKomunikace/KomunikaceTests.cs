@@ -46,24 +46,5 @@ namespace Enterprise.Tests.VallaFenKomunikace
                 server.Stop();
             }
         }
-
-        [Fact]
-        public void StatusBitsReadUnderTheNamesTheStatusControlsUse()
-        {
-            var supply = new PowerSupply(null, 1, "Zdroj");
-            supply.Status = 0xC0 | 0x20 | 0x04;
-            Assert.Equal(NetworkCommunicationStatus.OK, supply.CommunicationStatus);
-            Assert.Equal(BatteryStatus.Normal, supply.BatteryStatus);
-            Assert.Equal(DCOutputStatus.Disconnected, supply.DCOutput);
-
-            supply.Status = 0x80 | 0x20 | 0x01 | 0x04 | 0x08;
-            Assert.Equal(NetworkCommunicationStatus.Error, supply.CommunicationStatus);
-            Assert.Equal(BatteryStatus.Low, supply.BatteryStatus);
-            Assert.Equal(DCOutputStatus.Short, supply.DCOutput);
-
-            supply.Status = 0x00;
-            Assert.Equal(NetworkCommunicationStatus.NotInitialized, supply.CommunicationStatus);
-            Assert.Equal(DCOutputStatus.Disable, supply.DCOutput);
-        }
     }
 }

@@ -109,7 +109,7 @@ namespace Enterprise.Tests.SelriVexControls
                 Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
                 Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
                 Func<string> messageBox = CloseMessageBoxes(form);
-                var control = new EventsViewControl(form) { Dock = DockStyle.Fill, TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All };
+                var control = new EventsViewControl(form) { Dock = DockStyle.Fill, TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents };
                 var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
                 form.Controls.Add(control);
                 form.Controls.Add(toolbar);
