@@ -9,6 +9,8 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Data;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
+using LanguageDefinitionCollection = RALLARIO.Winform.Translations.LanguageDefinitionCollection;
 
 namespace VallaFen.Utils
 {

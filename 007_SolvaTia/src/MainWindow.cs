@@ -17,6 +17,8 @@ using VallaFen.Dialogs;
 using VallaFen.PDFHelp;
 using VallaFen.Utils;
 using KomText = VallaFen.Utils.KomText;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
+using LanguageDefinitionCollection = RALLARIO.Winform.Translations.LanguageDefinitionCollection;
 
 using RALLARIO.Winform.Utils;
 

@@ -83,7 +83,7 @@ public partial class MainWindow : System.Windows.Forms.Form, RALLARIO.Winform.Tr
 
 		TranslationManager.Manager.ActiveLanguageChanged += new System.EventHandler(Manager_ActiveLanguageChanged);
 
-		foreach (VallaFen.Utils.LanguageDefinition languageDefinition in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
+		foreach (RALLARIO.Winform.Translations.LanguageDefinition languageDefinition in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
 		{
 			if (languageDefinition.Code == "EN")
 			{
@@ -123,7 +123,7 @@ public partial class MainWindow : System.Windows.Forms.Form, RALLARIO.Winform.Tr
 	private void Manager_ActiveLanguageChanged(object sender, System.EventArgs e)
 	{
 		// Translation AP
-		foreach (VallaFen.Utils.LanguageDefinition languageDefinition in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
+		foreach (RALLARIO.Winform.Translations.LanguageDefinition languageDefinition in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
 		{
 			if (languageDefinition.Code == TranslationManager.Manager.ActiveLanguage.Code)
 			{

@@ -106,7 +106,7 @@ namespace SelriVex.Reporter
                 // The second translation manager is set to the same language code so both
                 // libraries show the same language. Manager_ActiveLanguageChanged keeps it in step
                 // later.
-                foreach (VallaFen.Utils.LanguageDefinition ld in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
+                foreach (RALLARIO.Winform.Translations.LanguageDefinition ld in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
                     if (ld.Code == languageCode)
                     {
                         VallaFen.Utils.TranslationManager.Manager.ActiveLanguage = ld;
@@ -177,7 +177,7 @@ namespace SelriVex.Reporter
 		{
 			// The second manager follows the main manager's new language. If it has no matching
 			// code, it keeps its previous language.
-			foreach (VallaFen.Utils.LanguageDefinition ld in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
+			foreach (RALLARIO.Winform.Translations.LanguageDefinition ld in VallaFen.Utils.TranslationManager.Manager.LanguageDefinitionCollection)
 				if (ld.Code == TranslationManager.Manager.ActiveLanguage.Code)
 				{
 					VallaFen.Utils.TranslationManager.Manager.ActiveLanguage = ld;

@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Windows.Forms;
 using VallaFen.Utils;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
 using Xunit;
 
 namespace Enterprise.Tests.VallaFenUtils

@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using VallaFen.Database;
 using VallaFen.Utils;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
 using SolvaTia;
 using SolvaTia.Core;
 using Xunit;

@@ -9,6 +9,7 @@ using SolvaTia;
 using VallaFen.Core;
 using VallaFen.Database;
 using VallaFen.Utils;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
 
 namespace Enterprise.Tests.SolvaTiaAttendance
 {

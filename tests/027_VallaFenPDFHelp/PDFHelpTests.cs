@@ -1,6 +1,7 @@
 using System.Collections.Specialized;
 using VallaFen.PDFHelp;
 using VallaFen.Utils;
+using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
 using Xunit;
 
 namespace Enterprise.Tests.VallaFenPDFHelp
