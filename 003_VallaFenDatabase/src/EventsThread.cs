@@ -308,9 +308,8 @@ namespace VallaFen.Database
                         // Close clears the thread reference after an abort, so a null reference
                         // ends the loop as well as Closing does.
                         if (ThreadStatus == ThreadStatuses.Closing || _thread == null) break;
-                        Thread.Sleep(250);
                     }
-                        
+                    Thread.Sleep(250);
                 }
             }
             catch (Exception ex)
