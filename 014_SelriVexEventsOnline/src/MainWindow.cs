@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Net;
@@ -93,6 +94,13 @@ namespace SelriVex.EventsOnline
             dataGridViewEvents.RowHeadersVisible = false;
             dataGridViewEvents.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewEvents.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            // Mono copies the grid font into the cell styles only when the grid is built, so each new font (load, settings) is
+            // handed on; rows keep the room that 8.25 pt has in 22 pixels, as Mono draws no text that does not fit.
+            dataGridViewEvents.FontChanged += (s, e) =>
+            {
+                dataGridViewEvents.DefaultCellStyle.Font = dataGridViewEvents.ColumnHeadersDefaultCellStyle.Font = dataGridViewEvents.Font;
+                dataGridViewEvents.RowTemplate.Height = dataGridViewEvents.Font.Height + 9;
+            };
             foreach (string column in new string[] { "Date", "Time", "Event", "Person", "Card", "Module", "System", "Note" })
             {
                 dataGridViewEvents.Columns.Add("column" + column, column);
@@ -142,8 +150,30 @@ namespace SelriVex.EventsOnline
         {
             try
             {
-                _database = new IDDatabase(_connectionString, false);
-                _database.Open();
+                // With no connection string nothing is opened, and the server is asked for below.
+                _database = _connectionString == string.Empty ? null : new IDDatabase(_connectionString, false);
+                _database?.Open();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                _database = null;
+            }
+            // As the designer (011) does: the server is asked for until one opens, and kept; an empty answer closes.
+            if (_database == null)
+            {
+                _connectionString = SelectSQLServerDlg.SelectServer1(new Dictionary<string, string>());
+                if (_connectionString == string.Empty)
+                {
+                    Close();
+                    return;
+                }
+                VallaFen.Utils.ConfigurationFile.SetSection(new IDDatabase(string.Empty, false), "Database", new NameValueCollection { { "ConnectionString", _connectionString } });
+                MainWindow_Shown(sender, e);
+                return;
+            }
+            try
+            {
                 // Command-line credentials are tried once; without them, or when they fail, the login dialog asks.
                 if (_cmdLoginName != string.Empty)
                 {
