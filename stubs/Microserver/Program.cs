@@ -2,11 +2,13 @@
 // OCR) that VallaFen.Utils.MicroreaderClient talks to. It listens on 127.0.0.1 (port from the first
 // argument, default 10777; 0 picks a free one), prints "listening on 127.0.0.1:<port>" and a line
 // "client connected" for each client. Lines typed on its input play the reader:
-//   card <uid hex, lowest byte first>   lay a card on the reader (sent to every client, kept as "present")
+//   card <uid hex, lowest byte first> [incompatible]
+//                                       lay a card on the reader (sent to every client, kept as "present"),
+//                                       an APS Key compatible chip unless "incompatible" follows
 //   remove                              take the card away
 //   mrz <line>|<line>[|<line>]          read a personal document (its machine-readable zone)
 // It answers the frames STX <uid hex> ETX <type, 2 hex chars> <data hex> EOT: Status (00) with the flags
-// reader / card present / APS Key card present, WriteAPSKey (01/05) stores the data for the UID, CheckAPSKey
+// reader / card present / APS Key compatible chip, WriteAPSKey (01/05) stores the data for the UID, CheckAPSKey
 // (02/06) compares with the stored data, ReleaseAPSKey (07/08) drops it; results carry one error code,
 // 0 done, 255 failed (no card or data differs).
 using System;
@@ -27,6 +29,7 @@ namespace Microserver
         static readonly List<NetworkStream> _clients = new List<NetworkStream>();
         static readonly Dictionary<string, string> _keyData = new Dictionary<string, string>();
         static string _card = string.Empty;
+        static bool _compatible;
 
         public static void Main(string[] args)
         {
@@ -43,7 +46,8 @@ namespace Microserver
                 switch (parts[0])
                 {
                     case "card":
-                        _card = parts[1].Trim().ToUpperInvariant();
+                        _card = parts[1].Trim().Split(' ')[0].ToUpperInvariant();
+                        _compatible = !parts[1].Contains("incompatible");
                         Broadcast(Frame(_card, "\0\0", string.Empty));
                         break;
                     case "remove":
@@ -110,7 +114,7 @@ namespace Microserver
                 {
                     case "00":
                         bool present = _card.Length > 0;
-                        return Frame(_card, type, "01" + (present ? "01" : "00") + (present && _keyData.ContainsKey(_card) ? "01" : "00"));
+                        return Frame(_card, type, "01" + (present ? "01" : "00") + (present && _compatible ? "01" : "00"));
                     case "01":
                     case "05":
                         if (uid != _card) return Frame(uid, type, "FF");

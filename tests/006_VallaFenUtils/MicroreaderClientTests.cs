@@ -144,7 +144,7 @@ namespace Enterprise.Tests.VallaFenUtils
                     client.RequestMifareStatus();
                     Assert.True(status.WaitOne(Wait));
                     Assert.True(reader && cardPresent);
-                    Assert.False(apsKey);
+                    Assert.True(apsKey);
 
                     client.UsedCard = new IDCard();
                     client.RequestWriteAPSKeyData(uid, data);
