@@ -14,7 +14,8 @@ namespace VallaFen.Utils
     /// type "\0\0" (None) with a UID is a card laid on the reader, without a UID its data is the
     /// OCR text of a personal document; Status carries three hex flags (reader, card, APS Key
     /// card); the APS Key commands carry one hex error code (0 = done). Events are raised on the
-    /// receiving thread.
+    /// receiving thread. A request while the connection is gone goes nowhere and is never
+    /// answered, as with a server that does not respond.
     /// </summary>
     public class MicroreaderClient
     {
@@ -167,7 +168,7 @@ namespace VallaFen.Utils
             TcpClient client = _client;
             if (client == null)
             {
-                throw new InvalidOperationException("ID Microserver is not connected.");
+                return;
             }
             lock (_sendLock)
             {
