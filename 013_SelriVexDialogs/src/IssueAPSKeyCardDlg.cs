@@ -603,6 +603,7 @@ namespace SelriVex.Dialogs
                                 break;
                             // Data is missing on the card, so only Write and Release make sense.
                             // Verify stays off.
+                            case VallaFen.Core.IDCard.APSKeyCardActualStatus.UpdateCardRequired:
                             case VallaFen.Core.IDCard.APSKeyCardActualStatus.MissingData:
                                 buttonVerify.Enabled = false;
                                 buttonWrite.Enabled = true;
