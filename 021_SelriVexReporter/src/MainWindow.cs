@@ -412,7 +412,7 @@ namespace SelriVex.Reporter
 				else if ((rslt == DialogResult.Yes) && (!SaveTemplate())) return;
 			}
 
-			openFileDialog.Filter = string.Format("{0} ({1})|", "XML files", "*.xml");
+			openFileDialog.Filter = string.Format("{0} ({1})|{1}", "XML files", "*.xml");
 
 			if (_lastFileName != string.Empty)
 			{
@@ -610,7 +610,7 @@ namespace SelriVex.Reporter
 
 		private bool SaveTemplateAs()
 		{
-			saveFileDialog.Filter = string.Format("{0} ({1})|", "XML file", "*.xml");
+			saveFileDialog.Filter = string.Format("{0} ({1})|{1}", "XML file", "*.xml");
 
 			string sFileName = _usedFileName == string.Empty ? _lastFileName : _usedFileName;
 

@@ -17,6 +17,7 @@ namespace RALLARIO.SQLReporter.Controls
 		private Variable _variable = null;
 		private bool _designMode = true;
 		private bool _loading = false;
+		private string _failedQuery = null;
 
 		private Label labelDescription;
 		private Control editor;
@@ -163,7 +164,22 @@ namespace RALLARIO.SQLReporter.Controls
 				{
 					ComboBox comboBox = (ComboBox)editor;
 					comboBox.Items.Clear();
-					Dictionary<int, string> items = ((VariableSelectId)_variable).Items;
+					Dictionary<int, string> items = null;
+					try
+					{
+						items = ((VariableSelectId)_variable).Items;
+						_failedQuery = null;
+					}
+					catch (Exception e)
+					{
+						// Mono refreshes every control each time a dialog enables the form again, this box
+						// too, so a failing query is shown once and not again until it changes.
+						if (_failedQuery != ((VariableSelectId)_variable).QueryString)
+						{
+							_failedQuery = ((VariableSelectId)_variable).QueryString;
+							MessageBox.Show(e.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
+					}
 					if (items != null)
 					{
 						foreach (KeyValuePair<int, string> item in items)
