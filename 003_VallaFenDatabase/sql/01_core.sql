@@ -48,7 +48,7 @@ create table Karty (IDKarta int identity(1,1) primary key, ID_Osoba int null, Ko
   Priznaky int not null default 0, ValidityIndex int not null default 0, DataWritten datetime null, KeyType binary(1) null,
   PlainData varbinary(max) null)
 go
-create index ixKod on Karty (Kod)
+create unique index ixKod on Karty (Kod)
 go
 create table Osoby_PristSkupiny (ID_Osoba int not null, ID_PristSkupina int not null, primary key (ID_Osoba, ID_PristSkupina))
 go

@@ -345,7 +345,7 @@ public class Translator
 
     string Convert(ScalarExpression arg, DataTypeReference dt, ScalarExpression style)
     {
-        var target = TypeOf(dt);
+        var target = CastType(dt);
         var src = InferType(arg);
         string e = Sql(arg);
         string st = style == null ? "NULL" : Sql(style);
@@ -368,6 +368,14 @@ public class Translator
                 int len = target.Length == 0 ? 30 : target.Length;
                 return len > 0 ? "SUBSTR(" + s + ", 1, " + len + ")" : s;
         }
+    }
+
+    /// <summary>The type CAST/CONVERT gives: (n)char/(n)varchar with no length hold 30 characters, as on SQL Server.</summary>
+    static SqlType CastType(DataTypeReference dt)
+    {
+        var t = TypeOf(dt);
+        if (t.Kind == Kind.String && t.Length == 1 && !(dt is ParameterizedDataTypeReference { Parameters.Count: > 0 })) t.Length = 30;
+        return t;
     }
 
     public static SqlType TypeOf(DataTypeReference dt)
@@ -440,10 +448,10 @@ public class Translator
             case ParenthesisExpression p: return InferType(p.Expression, scope);
             case UnaryExpression u: return InferType(u.Expression, scope);
             case ColumnReferenceExpression c: return ColumnType(c, scope);
-            case CastCall c: return TypeOf(c.DataType);
-            case ConvertCall c: return TypeOf(c.DataType);
-            case TryCastCall c: return TypeOf(c.DataType);
-            case TryConvertCall c: return TypeOf(c.DataType);
+            case CastCall c: return CastType(c.DataType);
+            case ConvertCall c: return CastType(c.DataType);
+            case TryCastCall c: return CastType(c.DataType);
+            case TryConvertCall c: return CastType(c.DataType);
             case ParameterlessCall p: return p.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? SqlType.Of("datetime") : SqlType.Of("nvarchar(128)");
             case LeftFunctionCall lf: return InferType(lf.Parameters[0], scope) ?? SqlType.Of("varchar(8000)");
             case RightFunctionCall rf: return InferType(rf.Parameters[0], scope) ?? SqlType.Of("varchar(8000)");
