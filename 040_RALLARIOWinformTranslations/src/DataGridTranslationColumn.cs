@@ -15,7 +15,7 @@ namespace RALLARIO.Winform.Translations
 
         protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
         {
-            // Forcing false lets the translation be typed although the grid itself is ReadOnly.
+            // Forcing false lets the translation be typed whatever the grid passes in.
             readOnly = false;
             base.Edit (source, rowNum, bounds, readOnly, instantText, cellIsVisible);
         }

@@ -19,7 +19,9 @@ namespace RALLARIO.Winform.Translations
             AllowSorting =false;
             
             FlatMode=false;
-            ReadOnly=true;
+            // Not ReadOnly: Mono's DataGrid drops every commit of a read-only grid. The new-row line
+            // is left out by the view instead (ViewDictionary).
+            ReadOnly=false;
             BorderStyle =BorderStyle.Fixed3D;
 
             DataGridTableStyle tableStyle =new DataGridTableStyle();
@@ -100,6 +102,7 @@ namespace RALLARIO.Winform.Translations
                     string[] arr=new string[2];arr[0]=_dictionary[i];arr[1]=_dictionary[i];
                     dt.Rows.Add(arr);
                 }
+                dt.DefaultView.AllowNew=false;
                 this.DataSource=dt;
             }
         }
