@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,10 +32,7 @@ namespace Enterprise.Tests.SolvaTiaAttendance
 
         public Session()
         {
-            // xunit runs a shadow copy of the assemblies: the packed scripts go beside it, as beside the program's.
-            string built = Path.GetDirectoryName(new Uri(typeof(ScriptInfo).Assembly.CodeBase).LocalPath);
-            foreach (string file in Directory.GetFiles(built, "nd?.zs"))
-                File.Copy(file, Path.Combine(Path.GetDirectoryName(typeof(ScriptInfo).Assembly.Location), Path.GetFileName(file)), true);
+            AttendanceScripts.AttendanceScriptsTests.PlaceScripts();
             try
             {
                 ConfigurationFile.SetSection(DatabaseKey, "Database", new NameValueCollection { { "ConnectionString", _server.ConnectionString } });

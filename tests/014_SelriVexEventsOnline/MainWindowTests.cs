@@ -57,26 +57,10 @@ namespace Enterprise.Tests.SelriVexEventsOnline
             if (assert) Assert.True(condition());
         }
 
-        /// <summary>Runs the action once a form of type T (and the given kind) is open: drives modal dialogs.</summary>
-        static void WhenShown<T>(Action<T> action, Func<T, bool> which = null) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
-                if (form == null) return;
-                timer.Dispose();
-                action(form);
-            };
-            timer.Start();
-        }
-
-        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
         static void Click(MainWindow window, string button) => window.Controls.OfType<ToolStrip>().Single(t => !(t is StatusStrip)).Items[button].PerformClick();
 
         static string[] Notes(MainWindow window) =>
-            Find<DataGridView>(window, "dataGridViewEvents").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["columnNote"].Value).ToArray();
+            Modal.Find<DataGridView>(window, "dataGridViewEvents").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["columnNote"].Value).ToArray();
 
         [Fact]
         public void NewEventsComeOnTop_PauseHoldsThem_ReloadReadsThemAgain()
@@ -122,11 +106,11 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                 try
                 {
                     WaitFor(() => Notes(window).Length == 3);
-                    WhenShown<SelriVex.EventsView.EnvironmentSettingDialog>(dialog =>
+                    Modal.Answer<SelriVex.EventsView.EnvironmentSettingDialog>(dialog =>
                     {
-                        Find<NumericUpDown>(dialog, "numericUpDownEventsTableLinesCount").Value = 2;
-                        Find<RadioButton>(dialog, "radioButtonBottom").Checked = true;
-                        Find<Button>(dialog, "buttonOK").PerformClick();
+                        Modal.Find<NumericUpDown>(dialog, "numericUpDownEventsTableLinesCount").Value = 2;
+                        Modal.Find<RadioButton>(dialog, "radioButtonBottom").Checked = true;
+                        Modal.Find<Button>(dialog, "buttonOK").PerformClick();
                     });
                     Click(window, "toolStripButtonSettings");
                     WaitFor(() => Notes(window).SequenceEqual(new[] { "b", "c" }));
@@ -148,19 +132,19 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                 MainWindow window = Start(server);
                 try
                 {
-                    WhenShown<CollectIDsDialog>(dialog =>
+                    Modal.Answer<CollectIDsDialog>(dialog =>
                     {
-                        Find<TabControl>(dialog, "tabControlIDsSource").SelectedIndex = 1;
-                        Find<ComboBox>(dialog, "comboBoxSystem").SelectedIndex = 0;
-                        Find<Button>(dialog, "buttonStart").PerformClick();
+                        Modal.Find<TabControl>(dialog, "tabControlIDsSource").SelectedIndex = 1;
+                        Modal.Find<ComboBox>(dialog, "comboBoxSystem").SelectedIndex = 0;
+                        Modal.Find<Button>(dialog, "buttonStart").PerformClick();
                         AddEvent(server, 2, 1, "00000000000000CD", "other module");
                         AddEvent(server, 1, 1, "00000000000000AB", "door");
-                        DataGridView collected = Find<DataGridView>(dialog, "dataGridViewCollectedIDs");
+                        DataGridView collected = Modal.Find<DataGridView>(dialog, "dataGridViewCollectedIDs");
                         WaitFor(() => collected.Rows.Count == 1);
                         Pump(1000);
                         Assert.Equal("00000000000000AB", collected.Rows[0].Cells[1].Value);
-                        WhenShown<Form>(summary => summary.Close(), f => f != window && f != dialog);
-                        Find<Button>(dialog, "buttonOK").PerformClick();
+                        Modal.Answer(summary => summary.Close(), f => f != dialog);
+                        Modal.Find<Button>(dialog, "buttonOK").PerformClick();
                     });
                     Click(window, "toolStripButtonCollectIDs");
 

@@ -41,17 +41,12 @@ namespace Enterprise.Tests.SelriVexGTControls
                     host.Show();
 
                     // The operator names the checkpoint and picks its module in the dialog.
-                    Timer timer = new Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
+                    Modal.Answer<EditCheckpointDlg>(dialog =>
                     {
-                        EditCheckpointDlg dialog = Application.OpenForms.OfType<EditCheckpointDlg>().FirstOrDefault();
-                        if (dialog == null) return;
-                        timer.Stop();
                         Find<TextBox>(dialog, "textBoxName").Text = "Gate";
                         Find<ComboBox>(dialog, "comboBoxModule").SelectedIndex = 0;
                         Find<Button>(dialog, "buttonOK").PerformClick();
-                    };
-                    timer.Start();
+                    });
                     Find<Button>(control, "buttonNew").PerformClick();
 
                     GTCheckpoint saved = database.GetCheckpoints(false).Single();

@@ -96,21 +96,14 @@ namespace Enterprise.Tests.WinformTranslations
             string caption = null;
             using (var form = new SampleForm())
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
+                Modal.Answer<TranslationDlg>(dlg =>
                 {
-                    var dlg = Application.OpenForms.OfType<TranslationDlg>().FirstOrDefault();
-                    if (dlg == null)
-                        return;
-                    timer.Stop();
                     caption = dlg.Text;
                     try { ((DataTable)dlg.Trans.DataSource).Select("Key = 'Name'")[0][1] = "Jméno"; }
                     finally { dlg.DialogResult = DialogResult.OK; }
-                };
-                timer.Start();
+                });
 
                 Assert.True(manager.Translate(form));
-                timer.Dispose();
                 Assert.Equal("[Test]", caption);
                 Assert.Equal("Jméno", form.labelName.Text);
             }

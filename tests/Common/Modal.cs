@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Answers the next modal dialog (of type T, and matching) from a timer of the test's message loop.</summary>
+    internal static class Modal
+    {
+        public static void Answer(Action<Form> answer, Func<Form, bool> match = null) => Answer<Form>(answer, match);
+
+        public static void Answer<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible && (match == null || match(f)));
+                if (form == null)
+                    return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next save (or open) dialog with the file.</summary>
+        public static void SaveAs(string file) => Answer(dialog =>
+        {
+            All(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            ((IButtonControl)dialog.AcceptButton).PerformClick();
+        }, f => f.GetType().DeclaringType == typeof(CommonDialog));
+
+        static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+    }
+}
