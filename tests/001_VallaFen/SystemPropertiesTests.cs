@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using VallaFen;
 using VallaFen.Core;
+using VallaFen.Database;
 using VallaFen.Utils;
 using Xunit;
 
@@ -13,21 +15,6 @@ namespace Enterprise.Tests.VallaFenSettings
 {
     public class SystemPropertiesTests
     {
-        private static void AnswerNext(Action<Form> answer)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
-                answer(form);
-            };
-            timer.Start();
-        }
-
         private static T Field<T>(object dlg, string name)
         {
             return (T)dlg.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dlg);
@@ -85,7 +72,7 @@ namespace Enterprise.Tests.VallaFenSettings
 
                 modules.Items[0].Selected = false;
                 modules.Items[1].Selected = true;
-                AnswerNext(f =>
+                Modal.Answer(f =>
                 {
                     ((CheckBox)f.Controls.Find("checkBox1", true).Single()).Checked = true;
                     ((CheckBox)f.Controls.Find("checkBox2", true).Single()).Checked = true;
@@ -112,11 +99,11 @@ namespace Enterprise.Tests.VallaFenSettings
             using (EditSystemPropertiesDlg dlg = DialogWith(target))
             {
                 Field<ListView>(dlg, "listView1").Items[0].Selected = true;
-                AnswerNext(f =>
+                Modal.Answer(f =>
                 {
                     ((CheckBox)f.Controls.Find("checkBox1", true).Single()).Checked = true;
                     ((Button)f.Controls.Find("OKBtn", true).Single()).PerformClick();
-                    AnswerNext(box =>
+                    Modal.Answer(box =>
                     {
                         caption = box.Text;
                         box.Close();
@@ -148,7 +135,7 @@ namespace Enterprise.Tests.VallaFenSettings
                     Field<TextBox>(dlg, "textBox3").Text = "4001";
                     // The folder of the last export is offered again.
                     typeof(EditSystemPropertiesDlg).GetField("_lastFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dlg, Path.Combine(folder, "aps400iPanel.ini"));
-                    AnswerNext(f => ((Button)f.AcceptButton).PerformClick());
+                    Modal.Answer(f => ((Button)f.AcceptButton).PerformClick());
                     Field<ToolStripMenuItem>(dlg, "iPanelToolStripMenuItem").PerformClick();
                 }
 
@@ -164,6 +151,40 @@ namespace Enterprise.Tests.VallaFenSettings
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void BackupIsWrittenToTheServersBackupFolder()
+        {
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                EditSystemPropertiesDlg shown = null;
+                Modal.Answer<EditSystemPropertiesDlg>(dlg =>
+                {
+                    shown = dlg;
+                    Field<TextBox>(dlg, "textBox4").Text = "nightly.bak";
+                    // The notes (the server's folder is used; the folder can't be opened here) are closed.
+                    using (Timer boxes = new Timer { Interval = 50 })
+                    {
+                        boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                        boxes.Start();
+                        Field<Button>(dlg, "button3").PerformClick();
+                    }
+                    dlg.Close();
+                });
+                EditSystemPropertiesDlg.Edit(database);
+                // Edit leaves the dialog undisposed: its status timer would go on asking the server.
+                shown.Dispose();
+
+                using (SqlConnection connection = new SqlConnection(server.ConnectionString))
+                {
+                    connection.Open();
+                    string folder = (string)new SqlCommand("select cast(serverproperty('InstanceDefaultBackupPath') as nvarchar(4000))", connection).ExecuteScalar();
+                    Assert.True(File.Exists(Path.Combine(folder, "nightly.bak")));
+                }
             }
         }
     }

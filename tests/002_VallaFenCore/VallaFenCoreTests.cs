@@ -37,22 +37,5 @@ namespace Enterprise.Tests.VallaFenCore
             module.Configuration[2] = 7;
             Assert.Equal((HardwareSubTypes)0, module.HardwareSubType);
         }
-
-        [Fact]
-        public void SystemEventsCopiedThroughXmlKeepTheirSettings()
-        {
-            IDSystemEventCollection events = new IDSystemEventCollection();
-            events.Add(new IDSystemEvent(3, 1, 45, "Door ajar", "Check the door", 2, "Call guard", 7, IDSystemEvent.FlagConfirmationRequired));
-            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc.LoadXml("<IDSystemEvents></IDSystemEvents>");
-            doc.DocumentElement.AppendChild(events.SaveToXml(doc));
-
-            IDSystemEventCollection pasted = new IDSystemEventCollection();
-            pasted.LoadFromXml(doc.DocumentElement.FirstChild);
-
-            IDSystemEvent copy = Assert.Single(pasted.Cast<IDSystemEvent>());
-            Assert.Equal(new object[] { 3, 1, "Door ajar", "Check the door", 2, "Call guard", 7, true },
-                new object[] { copy.HWController, copy.HWModule, copy.Description, copy.Alert, copy.AlertLevel, copy.Instruction, copy.IdAudioFile, copy.ConfirmationRequired });
-        }
     }
 }

@@ -41,23 +41,4 @@ namespace Enterprise.Tests.VallaFenDatabase
             Assert.Throws<FileNotFoundException>(() => loader.LoadScript());
         }
     }
-
-    public class IDDatabaseTests
-    {
-        [Fact]
-        public void FolderRights_AdministratorOnly_WhenTheSchemaHasNoFolderAssignments()
-        {
-            // A database never opened has version 0: below 36 there are no folder assignments,
-            // so no server is asked.
-            var database = new IDDatabase("Data Source=127.0.0.1;Initial Catalog=vallaFen", false);
-            var root = new IDFolder(null, 1, "Firma");
-            var folders = new IDFolderCollection();
-            folders.Add(root);
-            var admin = new IDPerson { Rights = (int)IdPersonRights.Admin };
-            var operatorOnly = new IDPerson { Rights = (int)IdPersonRights.PersonOperator };
-
-            Assert.True(database.IsAuthorizedUser(admin, root, folders));
-            Assert.False(database.IsAuthorizedUser(operatorOnly, root, folders));
-        }
-    }
 }

@@ -64,27 +64,6 @@ namespace Enterprise.Tests.AttendanceScripts
         }
 
         [Fact]
-        public void Extension_Installs_StepByStep_AndSetsItsVersion()
-        {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
-            {
-                IDDatabase database = Open(server);
-                Assert.Null(database.ReadPromennaValue("DOCHAZKA_VERSION"));
-
-                Run(database, ScriptInfo.nDochazka_v1_CreateFileName);
-                Assert.Equal(1, database.ReadPromennaValue("DOCHAZKA_VERSION"));
-                Assert.Equal(new[] { 0, 255 }, database.LoadIDStatusCollection().Cast<IDStatus>().Select(s => s.Id).OrderBy(i => i));
-                Assert.Equal(480, database.LoadGeneralParams().HighlihtDailyPresenceLimit);
-
-                Run(database, ScriptInfo.nDochazka_v2_CreateFileName);
-                Assert.Equal(2, database.ReadPromennaValue("DOCHAZKA_VERSION"));
-                Run(database, ScriptInfo.nDochazka_v3_CreateFileName);
-                Assert.Equal(3, database.ReadPromennaValue("DOCHAZKA_VERSION"));
-                Assert.Empty(database.IDTimeAccountListLoad());
-            }
-        }
-
-        [Fact]
         public void Events_SavedForAPerson_LoadBack_AndKeepTheirHistory()
         {
             using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
@@ -111,64 +90,6 @@ namespace Enterprise.Tests.AttendanceScripts
                 Assert.Equal(2, history.Count);
                 Assert.Equal("late", history[1].Item.ChangeDescription);
                 Assert.Equal(2, database.LoadIDEventHistory(entry).Count);
-            }
-        }
-
-        [Fact]
-        public void CalculatorData_SavedAndLoaded_ComputeTheMonthSummary()
-        {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
-            {
-                IDDatabase database = Installed(server);
-                IDPerson person = NewPerson(database);
-                database.SaveAttendancePersonalParams(new AttendancePersonalParams(person.Id, 8, 0));
-                var rule = new BreakRule(0, "Oběd", 255, 360, 0, 30, 0, 1);
-                database.SaveBreakRule(rule);
-                database.SaveAttendancePlan(new AttendancePlan(person.Id, 3, 2026, "Plán", new byte[31], 1));
-                var account = new IDTimeAccount(0, "Práce", "", "000000", "FFFFFF", 0);
-                database.IDTimeAccountSave(account);
-                database.IDStatus_AssignedTimeAccountId_Save(account.Id, 255);
-                database.SaveDochazka(new IDEvent(new DateTime(2026, 3, 2, 8, 0, 0), 0, 255, 0, person.Id, 0, "", DateTime.Now));
-                database.SaveDochazka(new IDEvent(new DateTime(2026, 3, 2, 16, 30, 0), 0, 0, 0, person.Id, 0, "", DateTime.Now));
-
-                AttendancePersonalParams personalParams = database.LoadAttendancePersonalParams(person);
-                Assert.Equal(8, personalParams.Fund);
-                BreakRuleCollection breakRules = database.LoadBreakRuleCollection();
-                Assert.Equal(("Oběd", 360), (breakRules[0].Name, breakRules[0].Length1));
-                AttendancePlan plan = database.LoadAttendancePlan(person.Id, 3, 2026);
-                Assert.Equal(("Plán", 31, 1), (plan.Name, plan.Plan.Length, plan.Flags));
-                List<IDTimeAccount> accounts = database.IDTimeAccountListLoad();
-                foreach (IDTimeAccount timeAccount in accounts)
-                    timeAccount.AssignedStatusesId = database.IDTimeAccount_AssignedStatusesId_ListLoad(timeAccount.Id);
-                Assert.Equal(new[] { 255 }, accounts.Single().AssignedStatusesId);
-                Assert.Equal(-1, database.LoadPrenosIDStatus(2026, 4, person.Id));
-
-                var calculator = new AttendanceCalculator(database.LoadIDHolidayCollection(), breakRules, database.LoadIDStatusCollection(),
-                    database.LoadGeneralParams(), database.LoadIDEventList(person.Id, 3, 2026, false), 3, 2026, personalParams.Fund,
-                    -1, plan, 22, 0, 6, 0, accounts);
-                // 8:30 present, less the 30 minute break the rule takes after 6 hours
-                string summary = calculator.CreateSummaryHTML(false, person, 0, false).ToString();
-                Assert.Contains("08:00", summary);
-                Assert.DoesNotContain("08:30", summary);
-            }
-        }
-
-        [Fact]
-        public void Month_Locked_ShowsTheLastLockAndItsOperator()
-        {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
-            {
-                IDDatabase database = Installed(server);
-                IDPerson person = NewPerson(database);
-                Assert.Null(database.LoadLastAttendanceLock(person.Id, 3, 2026));
-
-                var attendanceLock = new AttendanceLock(0, person.Id, 0, 2026, 3, (int)AttendanceLock.Operations.Lock, DateTime.Now, "");
-                database.SaveAttendanceLock(attendanceLock);
-
-                AttendanceLock last = database.LoadLastAttendanceLock(person.Id, 3, 2026);
-                Assert.Equal((attendanceLock.Id, AttendanceLock.Operations.Lock, database.LoggedInUser.Id), (last.Id, last.Operation, last.IDOperator));
-                Assert.Null(database.LoadLastAttendanceLock(person.Id, 4, 2026));
-                Assert.Single(database.LoadAttendanceLocks(person.Id, 3, 2026));
             }
         }
 

@@ -42,14 +42,7 @@ namespace Enterprise.Tests.AttendanceScripts
                             (yes ?? buttons[0]).PerformClick();
                         };
                         timer.Start();
-                        try
-                        {
-                            window.GetType().GetMethod("MainWindow_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { window, EventArgs.Empty });
-                        }
-                        catch (TargetInvocationException)
-                        {
-                            // What Load does after the install (folders, the licence check) is not this job's.
-                        }
+                        window.GetType().GetMethod("MainWindow_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { window, EventArgs.Empty });
                         timer.Stop();
                         ((MsgMonitor)window.GetType().GetField("_msgMonitor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Stop();
                     }

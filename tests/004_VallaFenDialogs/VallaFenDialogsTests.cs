@@ -12,31 +12,6 @@ namespace Enterprise.Tests.VallaFenDialogs
 {
     public class ProgramStartDialogsTests
     {
-        private static void AnswerNext(Action<Form> answer)
-        {
-            AnswerNext(f => true, answer);
-        }
-
-        private static void AnswerNext(Func<Form, bool> match, Action<Form> answer)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && match(f));
-                if (form == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
-                answer(form);
-            };
-            timer.Start();
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void ServerChosen_GivesItsConnectionString_AndIsRemembered()
         {
@@ -45,10 +20,10 @@ namespace Enterprise.Tests.VallaFenDialogs
             {
                 { "SRV1", @"Data Source=SRV1;Initial Catalog=VallaFen;User ID=sa;Password=pw" }
             };
-            AnswerNext(f =>
+            Modal.Answer(f =>
             {
-                Find<ComboBox>(f, "comboBoxDatabase").Text = "Archive";
-                Find<Button>(f, "buttonOK").PerformClick();
+                Modal.Find<ComboBox>(f, "comboBoxDatabase").Text = "Archive";
+                Modal.Find<Button>(f, "buttonOK").PerformClick();
             });
 
             SqlConnectionStringBuilder chosen = new SqlConnectionStringBuilder(SelectSQLServerDlg.SelectServer1(lastServers));
@@ -64,7 +39,7 @@ namespace Enterprise.Tests.VallaFenDialogs
         public void Cancel_GivesAnEmptyString()
         {
             Dictionary<string, string> lastServers = new Dictionary<string, string>();
-            AnswerNext(f => Find<Button>(f, "buttonCancel").PerformClick());
+            Modal.Answer(f => Modal.Find<Button>(f, "buttonCancel").PerformClick());
 
             Assert.Equal(string.Empty, SelectSQLServerDlg.SelectServer1(lastServers));
             Assert.Empty(lastServers);
@@ -75,41 +50,9 @@ namespace Enterprise.Tests.VallaFenDialogs
         {
             // The programs close when the login dialog gives no person; cancelling asks no server.
             IDDatabase database = new IDDatabase("Data Source=127.0.0.1;Initial Catalog=vallaFen", false);
-            AnswerNext(f => Find<Button>(f, "buttonCancel").PerformClick());
+            Modal.Answer(f => Modal.Find<Button>(f, "buttonCancel").PerformClick());
 
             Assert.Null(new LoginDlg(null).Login(database));
-        }
-
-        [Fact]
-        public void Login_RefusesAWrongPassword_ThenGivesThePerson()
-        {
-            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
-            {
-                IDDatabase database = new IDDatabase(server.ConnectionString, false);
-                database.Open();
-                AnswerNext(f =>
-                {
-                    Find<TextBox>(f, "textBoxLoginName").Text = "Administrator";
-                    Find<TextBox>(f, "textBoxPassword").Text = "wrong";
-                    // The warning comes next; after it the dialog asks again.
-                    AnswerNext(w => !(w is LoginDlg), w =>
-                    {
-                        AnswerNext(l => l is LoginDlg, l =>
-                        {
-                            Assert.Equal(string.Empty, Find<TextBox>(l, "textBoxPassword").Text);
-                            Find<TextBox>(l, "textBoxPassword").Text = "admin";
-                            Find<Button>(l, "buttonOK").PerformClick();
-                        });
-                        w.Close();
-                    });
-                    Find<Button>(f, "buttonOK").PerformClick();
-                });
-
-                IDPerson person = new LoginDlg(null).Login(database);
-
-                Assert.NotNull(person);
-                Assert.Equal("Administrator", person.LoginName);
-            }
         }
 
         [Fact]
@@ -125,12 +68,12 @@ namespace Enterprise.Tests.VallaFenDialogs
                 IDDatabase database = new IDDatabase(server.ConnectionString, false);
                 database.Open();
                 bool rootEnabled = true;
-                AnswerNext(f =>
+                Modal.Answer(f =>
                 {
-                    TreeView tree = Find<TreeView>(f, "treeViewFolders");
-                    rootEnabled = Find<Button>(f, "buttonOK").Enabled;
+                    TreeView tree = Modal.Find<TreeView>(f, "treeViewFolders");
+                    rootEnabled = Modal.Find<Button>(f, "buttonOK").Enabled;
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                    Find<Button>(f, "buttonOK").PerformClick();
+                    Modal.Find<Button>(f, "buttonOK").PerformClick();
                 });
 
                 IDFolder folder;

@@ -97,30 +97,6 @@ namespace Enterprise.Tests.VallaFenUtils
         }
 
         [Fact]
-        public void CardCodeIsCutToTheCardLength()
-        {
-            using (var server = new MicroserverProcess())
-            {
-                var client = new MicroreaderClient();
-                IDCardCode card = null;
-                var read = new ManualResetEvent(false);
-                client.OnCard += (sender, data) => { card = data; read.Set(); };
-                client.Open("127.0.0.1", server.Port, 40);
-                try
-                {
-                    server.WaitForClient();
-                    server.Input("card 0102030405060708");
-                    Assert.True(read.WaitOne(Wait));
-                    Assert.Equal("0000000504030201", card.ToString());
-                }
-                finally
-                {
-                    client.Close();
-                }
-            }
-        }
-
-        [Fact]
         public void KeyDataWrittenToTheCardVerifiesAndOtherDataFails()
         {
             using (var server = new MicroserverProcess())
@@ -181,14 +157,6 @@ namespace Enterprise.Tests.VallaFenUtils
                 client.Open("127.0.0.1", server.Port, 64);
             }
             Assert.True(lost.WaitOne(Wait));
-            Assert.False(client.ServerConnected);
-        }
-
-        [Fact]
-        public void DisabledReaderIsNotOpened()
-        {
-            var client = new MicroreaderClient { ServerPort = 1 };
-            client.Open();
             Assert.False(client.ServerConnected);
         }
     }

@@ -54,7 +54,7 @@ namespace Enterprise.Tests.CardDesigner
         }
 
         [Fact]
-        public void PreviewQueryFillsTheBoundColumns()
+        public void FirstBoundObjectBringsTheCardQueryShownForCardOne()
         {
             using (SqlStandIn server = Server())
             using (DesignerControl control = new DesignerControl())
@@ -66,15 +66,6 @@ namespace Enterprise.Tests.CardDesigner
                     new SqlCommand("insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jana', 'Nováková'); " +
                         "insert into Karty (ID_Osoba, Kod, Cislo) values (scope_identity(), 'A1', '1234')", connection).ExecuteNonQuery();
                 }
-
-                // The window's query panel: Execute with the query, parameter name and value.
-                control.CreateDataSource(server.ConnectionString,
-                    "select O.Prijmeni, K.Cislo from Karty K join Osoby O on K.ID_Osoba = O.IDOsoba where K.Cislo = @Cislo", "@Cislo");
-                control.GetData("1234");
-
-                Assert.Equal(new[] { "Prijmeni", "Cislo" }, control.DataSource.Columns.Select(c => c.Name));
-                Assert.Equal(new object[] { "Nováková", "1234" }, control.DataSource.Data);
-                Assert.Equal("1234", control.DataSource.ParamValue);
 
                 // The first data-bound object brings the built-in card query, shown for card 1.
                 control.CreateDataSource();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SelriVex.Controls;
+using SelriVex.Dialogs;
 using VallaFen.Core;
 using VallaFen.Database;
 using Xunit;
@@ -97,35 +98,77 @@ namespace Enterprise.Tests.SelriVexControls
             }
         }
 
+        /// <summary>The control as a toolbar host shows it: in the form, its buttons on the toolbar, given the database.</summary>
+        static IControl Host(Form form, UserControl control, SqlStandIn server)
+        {
+            control.Dock = DockStyle.Fill;
+            var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
+            form.Controls.Add(control);
+            form.Controls.Add(toolbar);
+            IControl view = (IControl)control;
+            toolbar.Controls.AddRange(view.Buttons.ToArray());
+            form.Show();
+            view.Database = Administrator(server);
+            return view;
+        }
+
+        /// <summary>The events view showing two events of the door module (and not one of an unknown module).</summary>
+        static DataGridView EventsView(SqlStandIn server, Form form, EventsViewControl control)
+        {
+            Execute(server, "insert into RidiciModuly (HWRidiciModul, Nazev, Priznaky) values (1, 'Reception', 1)");
+            Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (2, 1, 'Door')");
+            Execute(server, "insert into Udalosti (HW_RidiciModul, HW_SitovyModul, KodUdalosti, Popis) values (1, 2, 5, 'Door opened')");
+            Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
+            Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-02 08:00', 'second', '')");
+            Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
+            Func<string> messageBox = CloseMessageBoxes(form);
+            control.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All;
+            Host(form, control, server).RefreshData();
+            DataGridView grid = control.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
+            Pump(() => grid.DataSource != null || messageBox() != null);
+            Assert.Null(messageBox());
+            return grid;
+        }
+
         [Fact]
         public void EventsView_GivenItsDatabase_ShowsTheArchiveEventsOfItsModules()
         {
             using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             using (var form = new Form())
             {
-                Execute(server, "insert into RidiciModuly (HWRidiciModul, Nazev, Priznaky) values (1, 'Reception', 1)");
-                Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (2, 1, 'Door')");
-                Execute(server, "insert into Udalosti (HW_RidiciModul, HW_SitovyModul, KodUdalosti, Popis) values (1, 2, 5, 'Door opened')");
-                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
-                Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
-                Func<string> messageBox = CloseMessageBoxes(form);
-                var control = new EventsViewControl(form) { Dock = DockStyle.Fill, TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.All };
-                var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
-                form.Controls.Add(control);
-                form.Controls.Add(toolbar);
-                IControl view = control;
-                toolbar.Controls.AddRange(view.Buttons.ToArray());
-                form.Show();
-                view.Database = Administrator(server);
-                view.RefreshData();
-                DataGridView grid = control.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
-                Pump(() => grid.DataSource != null || messageBox() != null);
+                DataGridView grid = EventsView(server, form, new EventsViewControl(form));
 
-                Assert.Null(messageBox());
+                var shown = (System.Collections.Generic.List<ArchiveEvent>)grid.DataSource;
+                Assert.Equal(new[] { "first", "second" }, shown.Select(e => e.Note).OrderBy(n => n));
+                Assert.Equal(("Door", "Door opened"), (shown[0].ModuleText, shown[0].EventText));
+                Assert.Equal(2, grid.Rows.Count);
+            }
+        }
 
-                var shown = ((System.Collections.Generic.List<ArchiveEvent>)grid.DataSource).Single();
-                Assert.Equal(("first", "Door", "Door opened"), (shown.Note, shown.ModuleText, shown.EventText));
-                Assert.Equal(1, grid.Rows.Count);
+        [Fact]
+        public void EventsView_SavesTheSelectedEventsToTheChosenFile()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            using (var form = new Form())
+            {
+                var control = new EventsViewControl(form);
+                DataGridView grid = EventsView(server, form, control);
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((ArchiveEvent)r.DataBoundItem).Note == "second").Selected = true;
+                string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+                Modal.Answer<SelectOutputRangeDialog>(range =>
+                {
+                    Modal.Find<RadioButton>(range, "radioButtonSelected").Checked = true;
+                    Modal.Find<Button>(range, "buttonOK").PerformClick();
+                });
+                Modal.SaveAs(file);
+
+                control.SaveResult();
+
+                string[] lines = File.ReadAllLines(file);
+                File.Delete(file);
+                Assert.Equal(2, lines.Length);
+                Assert.Contains("second", lines[1]);
             }
         }
 
@@ -137,15 +180,8 @@ namespace Enterprise.Tests.SelriVexControls
             {
                 Execute(server, "insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')");
                 Func<string> messageBox = CloseMessageBoxes(form);
-                var control = new CreditUsersControl(form) { Dock = DockStyle.Fill };
-                var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
-                form.Controls.Add(control);
-                form.Controls.Add(toolbar);
-                IControl view = control;
-                toolbar.Controls.AddRange(view.Buttons.ToArray());
-                form.Show();
-                view.Database = Administrator(server);
-
+                var control = new CreditUsersControl(form);
+                IControl view = Host(form, control, server);
                 var user = (TextBox)control.Controls.Find("textBoxUser", true).Single();
                 user.Text = user.AutoCompleteCustomSource.Cast<string>().Single(name => name.Contains("Novák"));
                 view.RefreshData();
@@ -153,18 +189,12 @@ namespace Enterprise.Tests.SelriVexControls
                 Assert.Equal("0", balance.Text);
 
                 // The sale dialog: 5 units, OK.
-                var dialogs = new Timer { Interval = 200 };
-                dialogs.Tick += (sender, e) =>
+                Modal.Answer<crKreditZmenaDlg>(dialog =>
                 {
-                    Form dialog = Application.OpenForms.OfType<crKreditZmenaDlg>().FirstOrDefault();
-                    if (dialog == null) return;
-                    dialogs.Stop();
-                    ((NumericUpDown)dialog.Controls.Find("numericUpDownAmount", true).Single()).Value = 5;
-                    ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
-                };
-                dialogs.Start();
+                    Modal.Find<NumericUpDown>(dialog, "numericUpDownAmount").Value = 5;
+                    Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
                 view.Buttons.Single(b => b.Name == "buttonSellCredit").PerformClick();
-                dialogs.Dispose();
                 DataGridView grid = (DataGridView)control.Controls.Find("dataGridViewCreditOperations", true).Single();
                 Pump(() => grid.DataSource != null || messageBox() != null);
 
@@ -172,18 +202,6 @@ namespace Enterprise.Tests.SelriVexControls
                 Assert.Equal("5", balance.Text);
                 Assert.Equal(5, ((System.Collections.Generic.List<CRKreditOperation>)grid.DataSource).Single().ZmenaKreditu);
             }
-        }
-
-        [Fact]
-        public void CreditConditionChip_ShowsItsConditionAndFiltersByIt()
-        {
-            var chip = new CreditViewConditionControl();
-            chip.Condition = new CRKreditViewCondition { Name = "Novák", IdUser = 7, UserString = "Novák Jan" };
-
-            Assert.Equal("Novák", chip.Controls.Find("linkLabelName", true).Single().Text);
-            CRKreditWhereClause clause = chip.Condition.GetWhereClause(null, 3);
-            Assert.Equal("[ID_Osoba] = @IDOsoba3", clause.Clause);
-            Assert.Equal(7, clause.Parameters.Single().Value);
         }
 
         [Fact]

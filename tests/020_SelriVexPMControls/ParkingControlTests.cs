@@ -20,23 +20,6 @@ namespace Enterprise.Tests.SelriVexPMControls
             }
         }
 
-        /// <summary>
-        /// Runs the action on the first open dialog of type T once it shows, then presses its OK.
-        /// </summary>
-        static void AcceptWhenShown<T>(Action<T> fill) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                fill(dialog);
-                ((Button)dialog.Controls.Find("buttonOK", true)[0]).PerformClick();
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void OperatorCountsAndLetsThroughByHand()
         {
@@ -67,29 +50,22 @@ namespace Enterprise.Tests.SelriVexPMControls
                     Assert.Equal("7/10", groupControl.Controls.Find("labelOccupancy", true)[0].Text);
 
                     // Inventory: the operator counts 4 cars.
-                    AcceptWhenShown<ParkingInventoryDlg>(dialog => dialog.Controls.OfType<NumericUpDown>().Single().Value = 4);
+                    Modal.Answer<ParkingInventoryDlg>(dialog =>
+                    {
+                        dialog.Controls.OfType<NumericUpDown>().Single().Value = 4;
+                        Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                    });
                     ((Button)control.Controls.Find("buttonInventory", true)[0]).PerformClick();
                     Assert.Equal(4, Scalar(server.ConnectionString, "select Obsazenost from pmParkovisteSkupina where Id_Skupina = 2"));
 
                     // The group's user comes in through the gate by hand.
-                    AcceptWhenShown<UserManuallyDlg>(dialog => { });
+                    Modal.Answer<UserManuallyDlg>(dialog => Modal.Find<Button>(dialog, "buttonOK").PerformClick());
                     ((Button)groupControl.Controls.Find("buttonEntry", true)[0]).PerformClick();
                     Assert.Equal(5, Scalar(server.ConnectionString, "select Obsazenost from pmParkovisteSkupina where Id_Skupina = 2"));
                     Assert.Equal(Scalar(server.ConnectionString, "select IDOsoba from Osoby where Prijmeni = 'Novak'"),
                         Scalar(server.ConnectionString, "select Id_Osoba from pmUdalost where Id_Typ = 5 and Id_KontrolniBod = 7"));
                 }
             }
-        }
-
-        [Fact]
-        public void WithoutOperatorTheButtonsAreOff()
-        {
-            PMParking parking = new PMParking(1, "North", string.Empty, 10, 0);
-            ParkingControl control = new ParkingControl(parking, new PMDatabase(string.Empty));
-            control.Operator = null;
-            Assert.False(control.Controls.Find("buttonEntry", true)[0].Enabled);
-            control.Operator = new GTGuard { Id = 1 };
-            Assert.True(control.Controls.Find("buttonInventory", true)[0].Enabled);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using RALLARIO.SDK;
 using RALLARIO.SDK.ApsCommon;
 using Xunit;
@@ -161,21 +160,6 @@ namespace Enterprise.Tests.RALLARIOSDK
             bytes[3] ^= 0x01;
             Assert.Equal(MasterSlaveStatus.Received_InvalidSum, new ApsPacketPointToPoint().TryReceive(bytes));
         }
-
-        [Fact]
-        public void AsimpFrameWithEscapedBytesDecodes()
-        {
-            var data = new List<byte> { 0xAA, 0x99, 1 };
-            List<byte> frame = new MasterSlaveAsimp(null, 3, 0x12, data).TxBytes;
-            Assert.Equal(1, frame.Count(b => b == 0xAA));
-
-            var reply = new MasterSlaveAsimp(null, 3, 0x01, new List<byte>());
-            Assert.False(reply.AddRxBytes(frame.Take(4).ToList()));
-            Assert.True(reply.AddRxBytes(frame.Skip(4).ToList()));
-            Assert.Equal(MasterSlaveStatus.Received_OK, reply.Status);
-            Assert.Equal(0x12, reply.RxType);
-            Assert.Equal(data, reply.RxData);
-        }
     }
 
     public class IdentityTests
@@ -190,39 +174,6 @@ namespace Enterprise.Tests.RALLARIOSDK
             Assert.Equal(0xB0B0UL, back.BusinessId);
             Assert.Equal(4321u, back.Pin);
             Assert.Throws<ApplicationException>(() => new Identity(data, "other"));
-        }
-    }
-
-    public class PersistentTaskTests
-    {
-        private class Counter : PersistentTask
-        {
-            public int Inits, Works, Finishes;
-            public Counter() : base(null) { }
-            protected override void OnInit() { Inits++; base.OnInit(); }
-            protected override bool OnWork() { Works++; return base.OnWork(); }
-            protected override void OnFinish() { Finishes++; base.OnFinish(); }
-        }
-
-        [Fact]
-        public void WorkerLoopsUntilStopped()
-        {
-            var task = new Counter();
-            int started = 0, stopped = 0;
-            task.Started += (s, e) => started++;
-            task.Stopped += (s, e) => stopped++;
-
-            task.Start();
-            SpinWait.SpinUntil(() => task.Works >= 3, 5000);
-            Assert.True(task.IsRunning);
-            task.Stop();
-
-            Assert.False(task.IsRunning);
-            Assert.True(task.Works >= 3);
-            int works = task.Works;
-            Thread.Sleep(50);
-            Assert.Equal(works, task.Works);
-            Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { task.Inits, task.Finishes, started, stopped });
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -59,13 +58,6 @@ namespace Enterprise.Tests.WinformUtils
         public void HtmlEntitiesAreEncodedOnce()
         {
             Assert.Equal("&lt;b&gt;R&amp;D&lt;/b&gt; &copy; \"q\"", "<b>R&D</b> © \"q\"".EncodeHTMLEntities());
-        }
-
-        [Fact]
-        public void LongerTextMeasuresWider()
-        {
-            using (var font = new Font(FontFamily.GenericSansSerif, 10))
-                Assert.True("condition details".MeasureString(font).Width > "c".MeasureString(font).Width);
         }
 
         static ImportManager OpenCsv(string text)

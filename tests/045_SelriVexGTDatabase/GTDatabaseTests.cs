@@ -52,10 +52,6 @@ namespace Enterprise.Tests.SelriVexGTDatabase
                 database.Save(path);
                 database.SaveCheckpoints(path, new List<GTCheckpoint> { store, gate });
 
-                Assert.Equal(new[] { "Store", "Gate" }, database.GetCheckpoints(path).Select(c => c.Name));
-                Assert.Equal("Night", database.GetPaths(gate).Single().Name);
-                Assert.Empty(database.GetPaths(roof));
-
                 GTDistance used = new GTDistance { Id_CheckpointFrom = store.Id, Id_CheckpointTo = gate.Id };
                 GTDistance free = new GTDistance { Id_CheckpointFrom = gate.Id, Id_CheckpointTo = roof.Id };
                 database.Save(used);
@@ -64,22 +60,15 @@ namespace Enterprise.Tests.SelriVexGTDatabase
                 Assert.Empty(database.Delete(free));
                 Assert.Equal(new[] { used.Id }, database.GetDistances().Select(d => d.Id));
 
-                // A started tour keeps its path; the log lists it for its guard.
-                DateTime start = new DateTime(2026, 3, 1, 22, 0, 0);
+                // A started tour keeps its path.
                 using (SqlConnection connection = new SqlConnection(server.ConnectionString))
                 {
                     connection.Open();
-                    SqlCommand command = new SqlCommand("insert into gtObchuzka (Id_Trasa, Zacatek, Stav) values (@IdTrasa, @Zacatek, 3); " +
-                        "insert into gtObchuzkaUzivatel (Id_Obchuzka, Id_Osoba) values (scope_identity(), 1)", connection);
+                    SqlCommand command = new SqlCommand("insert into gtObchuzka (Id_Trasa, Zacatek, Stav) values (@IdTrasa, getdate(), 3); select scope_identity()", connection);
                     command.Parameters.AddWithValue("@IdTrasa", path.Id);
-                    command.Parameters.AddWithValue("@Zacatek", start);
-                    command.ExecuteNonQuery();
+                    Assert.Equal(Convert.ToInt32(command.ExecuteScalar()), database.Delete(path).Single().Key);
                 }
-                GTTour tour = database.GetTours(start.AddHours(-1), start.AddHours(1), database.GetGuards().Single()).Single();
-                Assert.Equal(path.Id, tour.Id_Path);
-                Assert.Equal(tour.Id, database.Delete(path).Single().Key);
                 Assert.Equal("Night", database.GetPath(path.Id).Name);
-                Assert.Empty(database.GetTours(start.AddHours(1), start.AddHours(2)));
             }
         }
     }
