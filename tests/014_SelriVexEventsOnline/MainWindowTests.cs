@@ -6,8 +6,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RALLARIO.Winform.Configuration;
+using RALLARIO.Winform.Dialogs.Sql;
 using SelriVex.EventsOnline;
 using VallaFen.Database;
+using VallaFen.Dialogs;
 using Xunit;
 
 namespace Enterprise.Tests.SelriVexEventsOnline
@@ -17,9 +19,9 @@ namespace Enterprise.Tests.SelriVexEventsOnline
     {
         static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/04_monitor.sql");
 
-        static MainWindow Start(SqlStandIn server)
+        static MainWindow Start(string connectionString)
         {
-            ConfigurationXml.SetSection(new IDDatabase(string.Empty, false), "Database", new NameValueCollection { { "ConnectionString", server.ConnectionString } });
+            ConfigurationXml.SetSection(new IDDatabase(string.Empty, false), "Database", new NameValueCollection { { "ConnectionString", connectionString } });
             MainWindow window = new MainWindow(new[] { "Administrator", "admin" });
             // The window keeps its settings in the same file: each test starts from the defaults.
             ConfigurationXml.SetSection(window, window.Name, new NameValueCollection());
@@ -68,7 +70,7 @@ namespace Enterprise.Tests.SelriVexEventsOnline
             using (SqlStandIn server = Server())
             {
                 AddEvent(server, 1, 1, string.Empty, "first");
-                MainWindow window = Start(server);
+                MainWindow window = Start(server.ConnectionString);
                 try
                 {
                     WaitFor(() => Notes(window).SequenceEqual(new[] { "first" }));
@@ -97,12 +99,48 @@ namespace Enterprise.Tests.SelriVexEventsOnline
         }
 
         [Fact]
-        public void Settings_CapTheLinesAndPutNewEventsAtTheBottom()
+        public void FirstStart_AsksForTheServer_AndKeepsIt()
+        {
+            using (SqlStandIn server = Server())
+            {
+                SqlConnectionStringBuilder given = new SqlConnectionStringBuilder(server.ConnectionString);
+                // The server dialog is answered; any other box (an error before it) is closed, so the test fails rather than hangs.
+                Modal.Answer(form =>
+                {
+                    if (!(form is SelectSQLServerDlg dialog))
+                    {
+                        form.Close();
+                        return;
+                    }
+                    SQLServerConnectionStringControl control = Modal.Find<SQLServerConnectionStringControl>(dialog, "connectionStringControl");
+                    control.ServerName = given.DataSource;
+                    control.TrustedConnection = false;
+                    control.UserId = given.UserID;
+                    control.Password = given.Password;
+                    Modal.Find<ComboBox>(dialog, "comboBoxDatabase").Text = given.InitialCatalog;
+                    Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+                MainWindow window = Start(string.Empty);
+                try
+                {
+                    ToolStripItem serverTime = window.Controls.OfType<StatusStrip>().Single().Items[0];
+                    WaitFor(() => serverTime.Text.StartsWith("Server time"));
+                    Assert.Equal(given.DataSource, new SqlConnectionStringBuilder(ConfigurationXml.GetSection(new IDDatabase(string.Empty, false), "Database")["ConnectionString"]).DataSource);
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Settings_CapTheLines_PutNewEventsAtTheBottom_AndSizeTheGridFont()
         {
             using (SqlStandIn server = Server())
             {
                 foreach (string note in new[] { "a", "b", "c" }) AddEvent(server, 1, 1, string.Empty, note);
-                MainWindow window = Start(server);
+                MainWindow window = Start(server.ConnectionString);
                 try
                 {
                     WaitFor(() => Notes(window).Length == 3);
@@ -110,10 +148,15 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                     {
                         Modal.Find<NumericUpDown>(dialog, "numericUpDownEventsTableLinesCount").Value = 2;
                         Modal.Find<RadioButton>(dialog, "radioButtonBottom").Checked = true;
+                        Modal.Find<NumericUpDown>(dialog, "numericUpDownFontSize").Value = 12;
                         Modal.Find<Button>(dialog, "buttonOK").PerformClick();
                     });
                     Click(window, "toolStripButtonSettings");
                     WaitFor(() => Notes(window).SequenceEqual(new[] { "b", "c" }));
+                    DataGridView grid = Modal.Find<DataGridView>(window, "dataGridViewEvents");
+                    Assert.Equal((12f, 12f), (grid.DefaultCellStyle.Font.Size, grid.ColumnHeadersDefaultCellStyle.Font.Size));
+                    // Mono draws no text in a row less than 4 pixels taller than the font.
+                    Assert.True(grid.RowTemplate.Height >= grid.Font.Height + 4);
                 }
                 finally
                 {
@@ -129,7 +172,7 @@ namespace Enterprise.Tests.SelriVexEventsOnline
             {
                 Execute(server, "insert into RidiciModuly (HWRidiciModul, Nazev, Priznaky) values (1, 'Reception', 1)");
                 Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (0, 1, 'Reception'), (1, 1, 'Door'), (2, 1, 'Gate')");
-                MainWindow window = Start(server);
+                MainWindow window = Start(server.ConnectionString);
                 try
                 {
                     Modal.Answer<CollectIDsDialog>(dialog =>
