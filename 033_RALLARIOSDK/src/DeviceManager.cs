@@ -204,9 +204,9 @@ namespace RALLARIO.SDK
 
         private void _communicationLine_Connected(object sender, EventArgs e)
         {
-            // Starts the polling chain. After this, every response, timeout or error calls
-            // NextRequest again, so the line's events drive polling.
-            NextRequest();
+            // The line itself asks for the first request (NextRequestRequired) once it is free, and
+            // every response, timeout or error asks for the next; asking here too would put a second
+            // request on the line while the first still waits for its reply.
         }
 
         private void _devices_ItemRemoved(object sender, ApsEventArgs<Device> e)

@@ -135,9 +135,7 @@ namespace RALLARIO.SDK
                                 Status = MasterSlaveStatus.Received_OK;
                                 RxType = tmpBytes[1];
                                 RxData = new List<byte>();
-                                // Bytes after the checksum also end up in RxData, since the copy
-                                // runs to the end of the buffer and not to the declared length.
-                                for (int i = 4; i < tmpBytes.Count - 2; i++)
+                                for (int i = 4; i < tmpBytes[3] + 4; i++)
                                 {
                                     RxData.Add(tmpBytes[i]);
                                 }

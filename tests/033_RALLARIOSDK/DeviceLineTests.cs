@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -11,45 +12,81 @@ namespace Enterprise.Tests.RALLARIOSDK
 {
     public class DeviceLineTests
     {
-        [Fact]
-        public void DeviceOnTcpLineGoesOnlineWhenAnswered()
+        /// <summary>
+        /// Adds the device once the TCP line to a loopback peer is up; the peer answers each request,
+        /// after 100 ms, with a frame of the request's type and data from address 7. Returns the
+        /// requests it read.
+        /// </summary>
+        private static List<List<byte>> RunAgainstPeer(LogFile log, Device device, Func<bool> done)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            List<byte> request = null;
-            Task peer = Task.Run(() =>
+            var requests = new List<List<byte>>();
+            Task.Run(() =>
             {
                 using (TcpClient client = listener.AcceptTcpClient())
                 {
                     NetworkStream stream = client.GetStream();
                     var buffer = new byte[512];
-                    int count = stream.Read(buffer, 0, buffer.Length);
-                    request = buffer.Take(count).ToList();
-                    List<byte> reply = new MasterSlaveAsimp(null, 7, 0x0A, new List<byte> { 0x01 }).TxBytes;
-                    stream.Write(reply.ToArray(), 0, reply.Count);
-                    Thread.Sleep(300);
+                    int count;
+                    while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        var request = new MasterSlaveAsimp(null, 0, 0, new List<byte>());
+                        request.AddRxBytes(buffer.Take(count).ToList());
+                        requests.Add(buffer.Take(count).ToList());
+                        List<byte> reply = new MasterSlaveAsimp(null, 7, request.RxType, request.RxData).TxBytes;
+                        Thread.Sleep(100);
+                        stream.Write(reply.ToArray(), 0, reply.Count);
+                    }
                 }
             });
 
-            var log = new LogFile(false, false, false, false, false, 0, string.Empty);
             var manager = new DeviceManager(log, new CommunicationLineNetwork(log, new IPEndPoint(IPAddress.Loopback, port)));
+            manager.Start();
+            SpinWait.SpinUntil(() => manager.CommunicationLine.Status == CommunicationLineStatus.Connected, 10000);
+            manager.Devices.Add(device);
+            SpinWait.SpinUntil(done, 10000);
+            manager.Stop();
+            log.Stop();
+            listener.Stop();
+            return requests;
+        }
+
+        [Fact]
+        public void DeviceOnTcpLineGoesOnlineWhenAnswered()
+        {
+            var log = new LogFile(false, false, false, false, false, 0, string.Empty);
             var device = new ApsDeviceMiniPlus(log, 7, false);
             MasterSlave answered = null;
             bool online = false;
             device.ResponseReceived += (sender, d, masterSlave) => { online = device.Online; answered = masterSlave; };
-            manager.Devices.Add(device);
-            manager.Start();
-            SpinWait.SpinUntil(() => answered != null, 10000);
-            manager.Stop();
-            log.Stop();
-            listener.Stop();
-            peer.Wait(5000);
+            List<List<byte>> requests = RunAgainstPeer(log, device, () => answered != null);
 
             Assert.True(online);
-            Assert.Equal(7, request[1]);
+            Assert.Equal(7, requests[0][1]);
             Assert.Equal(0x0A, ((MasterSlaveAsimp)answered).RxType);
-            Assert.Equal(new List<byte> { 0x01 }, ((MasterSlaveAsimp)answered).RxData);
+            Assert.Empty(((MasterSlaveAsimp)answered).RxData);
+        }
+
+        [Fact]
+        public void QueuedCommandsEachGetTheirOwnReply()
+        {
+            var log = new LogFile(false, false, false, false, false, 0, string.Empty);
+            var device = new ApsDeviceMiniPlus(log, 7, false);
+            device.WritePlusCard(0x1122334455667788);
+            device.WriteMinusCard(0xA1);
+            device.WritePlusCard(0x42);
+            var replies = new List<string>();
+            device.ResponseReceived += (sender, d, masterSlave) =>
+            {
+                var asimp = (MasterSlaveAsimp)masterSlave;
+                if (asimp.TxType != 0x0A)
+                    replies.Add(asimp.TxType.ToString("X2") + ": " + asimp.RxType.ToString("X2") + " " + BitConverter.ToString(asimp.RxData.ToArray()));
+            };
+            RunAgainstPeer(log, device, () => replies.Count >= 3);
+
+            Assert.Equal(new[] { "20: 20 88-77-66-55-44-33-22-11", "21: 21 A1-00-00-00-00-00-00-00", "20: 20 42-00-00-00-00-00-00-00" }, replies);
         }
     }
 }
