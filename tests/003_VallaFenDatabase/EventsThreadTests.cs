@@ -1,4 +1,4 @@
-using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using VallaFen.Database;
 using Xunit;
@@ -14,10 +14,15 @@ namespace Enterprise.Tests.VallaFenDatabase
             events.Open();
             try
             {
-                double before = Process.GetCurrentProcess().TotalProcessorTime.TotalMilliseconds;
-                Thread.Sleep(1000);
-                // A paused loop that spins takes a whole core for the second.
-                Assert.InRange(Process.GetCurrentProcess().TotalProcessorTime.TotalMilliseconds - before, 0, 500);
+                Thread loop = (Thread)typeof(EventsThread).GetField("_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events);
+                int sleeping = 0;
+                for (int i = 0; i < 20; i++)
+                {
+                    Thread.Sleep(10);
+                    if ((loop.ThreadState & ThreadState.WaitSleepJoin) != 0) sleeping++;
+                }
+                // A paused loop that spins is found running; one that waits, asleep.
+                Assert.InRange(sleeping, 15, 20);
             }
             finally
             {
