@@ -94,6 +94,7 @@ namespace VallaFen
                 // changes the SelectedItems collection.
                 while (listView1.SelectedItems.Count > 0)
                 {
+                    ctl.Modules.Remove(listView1.SelectedItems[0].Tag as IDModuleDefinition);
                     listView1.Items.Remove(listView1.SelectedItems[0]);
                 }
             }
