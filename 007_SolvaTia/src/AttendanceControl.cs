@@ -2016,7 +2016,7 @@ namespace SolvaTia
     {
       bool ret = false;
       IDataObject iData = Clipboard.GetDataObject();
-      if (iData.GetDataPresent(DataFormats.Text))
+      if (iData != null && iData.GetDataPresent(DataFormats.Text))
       {
         XmlDocument xd = new XmlDocument();
         try

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using VallaFen.Core;
 using VallaFen.Database;
@@ -9,7 +11,10 @@ namespace SolvaTia
 {
     /// <summary>
     /// Person search of the main window. The choice is made in SelectPersonDlg (folder tree and
-    /// person list); the first person chosen is returned, null when nothing was chosen.
+    /// person list); the first person chosen is returned, null when nothing was chosen. While it is
+    /// open, a card laid on the enabled micro reader picks the person holding it and closes the
+    /// choice; a card nobody holds picks nobody. SelectPersonDlg takes no folder, so the choice
+    /// offers every folder the operator may see.
     /// </summary>
     public class FindPersonDlg
     {
@@ -20,12 +25,35 @@ namespace SolvaTia
 
         public static IDPerson Find(IDDatabase database, MicroreaderClient microReader, IDFolder folder)
         {
+            IDPerson holder = null;
+            SynchronizationContext context = SynchronizationContext.Current;
+            MicroreaderClient.OnCardEventHandler onCard = (sender, code) => context.Post(delegate
+            {
+                IDCardCollection cards = database.FindIDCardsByCode(code.ToString());
+                if (cards.Count > 0 && cards[0].IDPerson > 0)
+                {
+                    holder = database.GetIDPerson(cards[0].IDPerson, false);
+                    foreach (Form form in Application.OpenForms)
+                        if (form is SelectPersonDlg)
+                            form.Close();
+                }
+            }, null);
+            microReader.OnCard += onCard;
+            try
+            {
+                microReader.Open();
+            }
+            catch (SocketException)
+            {
+            }
             List<IDPerson> persons = SelectPersonDlg.Select(Form.ActiveForm, database);
+            microReader.OnCard -= onCard;
+            microReader.Close();
             if (persons.Count > 0)
             {
                 return persons[0];
             }
-            return null;
+            return holder;
         }
     }
 }

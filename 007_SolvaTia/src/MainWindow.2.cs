@@ -677,7 +677,7 @@ namespace SolvaTia
         {
             bool result = false;
             IDataObject data = Clipboard.GetDataObject();
-            if (data.GetDataPresent(DataFormats.Text))
+            if (data != null && data.GetDataPresent(DataFormats.Text))
             {
                 XmlDocument document = new XmlDocument();
                 document.XmlResolver = null;
