@@ -32,6 +32,7 @@ namespace Enterprise.Tests.VallaFenSettings
                 database.SaveIDController(controller);
                 database.SaveIDModuleDefinition(new IDModuleDefinition(1, 5, "Reader 1", IDModuleDefinition.IDModuleType.Reader));
                 bool deleted = false;
+                Form shown = null;
                 var messages = new List<string>();
                 using (var timer = new Timer { Interval = 50, Enabled = true })
                 {
@@ -45,6 +46,7 @@ namespace Enterprise.Tests.VallaFenSettings
                         }
                         if (!(form is EditSystemPropertiesDlg))
                             return;
+                        shown = form;
                         ListView systems = Field<ListView>(form, "listView2"), modules = Field<ListView>(form, "listView1");
                         if (deleted)
                             Field<Button>(form, "OKBtn").PerformClick();
@@ -61,6 +63,8 @@ namespace Enterprise.Tests.VallaFenSettings
                     };
                     EditSystemPropertiesDlg.Edit(database);
                 }
+                // Edit leaves its dialog undisposed: its status timer would go on asking the stopped server.
+                shown.Dispose();
 
                 Assert.Equal(new[] { string.Format(EditSystemPropertiesDlg.rsDeleteSelectedModules, 1) }, messages);
                 Assert.Empty(database.LoadIDModuleDefinitionCollection(controller));
