@@ -63,14 +63,15 @@ namespace Enterprise.Tests.CardDesigner
                 using (SqlConnection connection = new SqlConnection(server.ConnectionString))
                 {
                     connection.Open();
-                    new SqlCommand("insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jana', 'Nováková'); " +
+                    new SqlCommand("insert into Osoby (ID_Uzel, Titul, Jmeno, Prijmeni) values (1, 'Ing.', 'Jana', 'Nováková'); " +
                         "insert into Karty (ID_Osoba, Kod, Cislo) values (scope_identity(), 'A1', '1234')", connection).ExecuteNonQuery();
                 }
 
                 // The first data-bound object brings the built-in card query, shown for card 1.
                 control.CreateDataSource();
                 int surname = control.DataSource.Columns.FindIndex(c => c.Name == "Příjmení");
-                Assert.Equal("Nováková", control.DataSource.Data[surname]);
+                int name = control.DataSource.Columns.FindIndex(c => c.Name == "Titul Jméno Příjmení");
+                Assert.Equal(("Nováková", "Ing. Jana Nováková"), (control.DataSource.Data[surname], control.DataSource.Data[name]));
             }
         }
     }
