@@ -274,11 +274,9 @@ namespace SelriVex.GS.WorkingThread
                             {
                                 // nema za nasledek skonceni cyklu
                             }
-                            // The pause between polls sits inside the not-paused branch, so while
-                            // paused the loop spins without sleeping.
-                            Thread.Sleep(250);
                         }
                     }
+                    Thread.Sleep(250);
                 }
             }
             catch (ThreadAbortException)

@@ -162,7 +162,7 @@ create procedure gtGetStrazni as
 go
 create procedure gtGetObchuzky @Od datetime, @Do datetime, @IdOsoba int = null as
   select IdObchuzka, Id_Trasa, Typ, MaxCas, Vyhlaseni, Zacatek, Stav, Poznamka, Priznaky from gtObchuzka
-  where Zacatek >= @Od and Zacatek <= @Do
+  where Zacatek >= @Od and Zacatek < dateadd(day, 1, cast(@Do as date))
     and (@IdOsoba is null or IdObchuzka in (select Id_Obchuzka from gtObchuzkaUzivatel where Id_Osoba = @IdOsoba))
   order by Zacatek
 go

@@ -7,6 +7,7 @@ namespace APS400.Net.TCPConnector
     public class SystemController
     {
         private readonly SystemConnector _connector;
+        private bool _read;
 
         public byte[] Registers { get; private set; } = new byte[250];
 
@@ -27,8 +28,10 @@ namespace APS400.Net.TCPConnector
 
         internal void Update(byte[] registers)
         {
-            if (!registers.SequenceEqual(Registers))
+            // The first read is a change from "not read yet", even when all registers are 0.
+            if (!_read || !registers.SequenceEqual(Registers))
             {
+                _read = true;
                 Registers = registers;
                 RegistersChanged?.Invoke(this, EventArgs.Empty);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using SelriVex.GS.WorkingThread;
 using VallaFen.Core;
@@ -56,6 +57,29 @@ namespace Enterprise.Tests.SelriVexGSWorkingThread
                     thread.Close();
                 }
                 Assert.Equal(GSThread.ThreadStatuses.Closed, thread.ThreadStatus);
+            }
+        }
+
+        [Fact]
+        public void PausedLoop_Sleeps()
+        {
+            GSThread thread = new GSThread(string.Empty) { Paused = true };
+            thread.Open();
+            try
+            {
+                Thread loop = (Thread)typeof(GSThread).GetField("_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(thread);
+                int sleeping = 0;
+                for (int i = 0; i < 20; i++)
+                {
+                    Thread.Sleep(10);
+                    if ((loop.ThreadState & ThreadState.WaitSleepJoin) != 0) sleeping++;
+                }
+                // A paused loop that spins is found running; one that waits, asleep.
+                Assert.InRange(sleeping, 15, 20);
+            }
+            finally
+            {
+                thread.Close();
             }
         }
     }

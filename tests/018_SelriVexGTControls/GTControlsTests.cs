@@ -103,8 +103,9 @@ namespace Enterprise.Tests.SelriVexGTControls
                     LogControl control = new LogControl(database);
                     host.Controls.Add(control);
                     host.Show();
-                    // A direct tour of a path since deleted, walked by the administrator (person 1).
-                    DateTime start = Find<DateTimePicker>(control, "dateTimePickerLogFrom").Value.Date;
+                    // A direct tour of a path since deleted, walked by the administrator (person 1) today:
+                    // the default dates end with today's whole day.
+                    DateTime start = DateTime.Today.AddHours(12);
                     using (SqlConnection connection = new SqlConnection(server.ConnectionString))
                     {
                         connection.Open();

@@ -38,12 +38,12 @@ namespace Enterprise.Tests.WinformControls
             using (ControllerStandIn controller = new ControllerStandIn())
             using (RegisterControl register = new RegisterControl { Index = 5 })
             {
-                controller.Registers[4] = 7;
                 register.ValueSettings.Add(new RegisterValueSetting(9, "Open", null));
                 SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
 
                 register.Connector = connector;
-                Assert.Equal((byte?)7, register.Value);
+                // The first read shows the register's 0, all registers being 0 as before any read.
+                Assert.Equal((byte?)0, register.Value);
 
                 controller.Registers[4] = 9;
                 connector.RefreshControllerRegisters();
