@@ -777,8 +777,8 @@ namespace VallaFen.Core
     public static string ToHtmlTableHeaderRow(System.Windows.Forms.DataGridViewColumnCollection columns)
     {
       List<System.Windows.Forms.DataGridViewColumn> resultkata = columns.Cast<System.Windows.Forms.DataGridViewColumn>().ToList();
-      // All columns are sorted first; hidden columns and ColumnImages are filtered out inside the
-      // loop.
+      // All columns are sorted first; hidden columns, ColumnImages and ColumnConfirmations are
+      // filtered out inside the loop.
       resultkata = resultkata.OrderBy(c => c.DisplayIndex).ToList();
       string result = string.Empty;
       string tableHeaderRowcssClass = string.Empty;
@@ -789,7 +789,7 @@ namespace VallaFen.Core
       {
         if (dgvc.Visible)
         {
-          if (dgvc.Name != "ColumnImages")
+          if (dgvc.Name != "ColumnImages" && dgvc.Name != "ColumnConfirmations")
           {
             result += string.Format("<th>{0}</th>", dgvc.HeaderText);
           }
@@ -802,8 +802,8 @@ namespace VallaFen.Core
     
 
     /// <summary>
-    /// Header line in display order, skipping hidden columns and ColumnImages, with the trailing
-    /// delimiter removed. For example, headers Date and Time with ';' give "Date;Time".
+    /// Header line in display order, skipping hidden columns, ColumnImages and ColumnConfirmations,
+    /// with the trailing delimiter removed. For example, headers Date and Time with ';' give "Date;Time".
     /// </summary>
     public static string HeaderToCSVString(char delimiter, bool quoteStrings, System.Windows.Forms.DataGridViewColumnCollection columns)
     {
@@ -816,7 +816,7 @@ namespace VallaFen.Core
       {
         if (dgvc.Visible)
         {
-          if (dgvc.Name != "ColumnImages")
+          if (dgvc.Name != "ColumnImages" && dgvc.Name != "ColumnConfirmations")
           {
             result += string.Format("{0}{1}", dgvc.HeaderText, delimiter);
           }

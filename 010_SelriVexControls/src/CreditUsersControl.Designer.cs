@@ -117,6 +117,7 @@ namespace SelriVex.Controls
             this.panelFilter.AutoScroll = true;
             this.splitContainerMainVertical.Name = "splitContainerMainVertical";
             this.splitContainerMainVertical.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainerMainVertical.Size = new System.Drawing.Size(900, 600);
             this.splitContainerMainVertical.SplitterDistance = 300;
             this.dataGridViewCreditOperations.Name = "dataGridViewCreditOperations";
             this.dataGridViewCreditOperations.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -211,7 +212,7 @@ namespace SelriVex.Controls
             this.linkLabelAll.Text = "All";
             this.linkLabelAll.AutoSize = false;
             this.labelSummaryHeader.Name = "labelSummaryHeader";
-            this.labelSummaryHeader.Text = "Summary Header";
+            this.labelSummaryHeader.Text = "Summary";
             this.labelSummaryHeader.AutoSize = false;
             this.labelSummaryHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelNoCreditOperationsFound.Name = "panelNoCreditOperationsFound";
@@ -290,7 +291,7 @@ namespace SelriVex.Controls
             this.panelSelectedUserHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelSelectedUserHeader.Height = 20;
             this.labelSelectedUserHeader.Name = "labelSelectedUserHeader";
-            this.labelSelectedUserHeader.Text = "Selected User Header";
+            this.labelSelectedUserHeader.Text = "User";
             this.labelSelectedUserHeader.AutoSize = false;
             this.labelSelectedUserHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelSelectedUserValue.Name = "panelSelectedUserValue";
@@ -305,7 +306,7 @@ namespace SelriVex.Controls
             this.labelEndingCreditValue.AutoSize = false;
             this.labelEndingCreditValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelEndingCreditHeader.Name = "labelEndingCreditHeader";
-            this.labelEndingCreditHeader.Text = "Ending Credit Header";
+            this.labelEndingCreditHeader.Text = "Ending Credit";
             this.labelEndingCreditHeader.AutoSize = false;
             this.labelEndingCreditHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelPassageValue.Name = "labelPassageValue";
@@ -313,7 +314,7 @@ namespace SelriVex.Controls
             this.labelPassageValue.AutoSize = false;
             this.labelPassageValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelPassageHeader.Name = "labelPassageHeader";
-            this.labelPassageHeader.Text = "Passage Header";
+            this.labelPassageHeader.Text = "Used Credit";
             this.labelPassageHeader.AutoSize = false;
             this.labelPassageHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelPurchasedCreditValue.Name = "labelPurchasedCreditValue";
@@ -321,7 +322,7 @@ namespace SelriVex.Controls
             this.labelPurchasedCreditValue.AutoSize = false;
             this.labelPurchasedCreditValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelPurchasedCreditHeader.Name = "labelPurchasedCreditHeader";
-            this.labelPurchasedCreditHeader.Text = "Purchased Credit Header";
+            this.labelPurchasedCreditHeader.Text = "Purchased Credit";
             this.labelPurchasedCreditHeader.AutoSize = false;
             this.labelPurchasedCreditHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelStartingCreditValue.Name = "labelStartingCreditValue";
@@ -329,14 +330,14 @@ namespace SelriVex.Controls
             this.labelStartingCreditValue.AutoSize = false;
             this.labelStartingCreditValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelStartingCreditHeader.Name = "labelStartingCreditHeader";
-            this.labelStartingCreditHeader.Text = "Starting Credit Header";
+            this.labelStartingCreditHeader.Text = "Starting Credit";
             this.labelStartingCreditHeader.AutoSize = false;
             this.labelStartingCreditHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelIntervalEndHeader.Name = "panelIntervalEndHeader";
             this.panelIntervalEndHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelIntervalEndHeader.Height = 20;
             this.labelIntervaEndHeader.Name = "labelIntervaEndHeader";
-            this.labelIntervaEndHeader.Text = "Interva End Header";
+            this.labelIntervaEndHeader.Text = "Interval End";
             this.labelIntervaEndHeader.AutoSize = false;
             this.labelIntervaEndHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelIntervalEndValue.Name = "panelIntervalEndValue";
@@ -357,14 +358,14 @@ namespace SelriVex.Controls
             this.panelIntervalStartHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelIntervalStartHeader.Height = 20;
             this.labelIntervalStartHeader.Name = "labelIntervalStartHeader";
-            this.labelIntervalStartHeader.Text = "Interval Start Header";
+            this.labelIntervalStartHeader.Text = "Interval Start";
             this.labelIntervalStartHeader.AutoSize = false;
             this.labelIntervalStartHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelActualCreditHeader.Name = "panelActualCreditHeader";
             this.panelActualCreditHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelActualCreditHeader.Height = 20;
             this.labelActualCreditHeader.Name = "labelActualCreditHeader";
-            this.labelActualCreditHeader.Text = "Actual Credit Header";
+            this.labelActualCreditHeader.Text = "Actual Credit";
             this.labelActualCreditHeader.AutoSize = false;
             this.labelActualCreditHeader.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelActualCreditValue.Name = "panelActualCreditValue";

@@ -525,13 +525,13 @@ namespace SelriVex.Controls
         // the tuple's first item.
         if (_assignedPersons.ContainsKey(par.Id_Person))
         {
-          EventsViewCondition condition = new EventsViewCondition(String.Format(rsQuickConditionUser, _assignedPersons[par.Id_Person]));
+          EventsViewCondition condition = new EventsViewCondition(String.Format(rsQuickConditionUser, _assignedPersons[par.Id_Person].Item1));
           condition.IdUser = par.Id_Person;
           condition.UserString = _assignedPersons[par.Id_Person].Item1;
           condition.Changed = false;
           userToolStripMenuItem.Enabled = true;
           userToolStripMenuItem.Tag = condition;
-          userToolStripMenuItem.Text = String.Format(rsFollowUser_Enabled, _assignedPersons[par.Id_Person]);
+          userToolStripMenuItem.Text = String.Format(rsFollowUser_Enabled, _assignedPersons[par.Id_Person].Item1);
         }
         else
         {

@@ -129,6 +129,7 @@ namespace SelriVex.Controls
             this.panelFilter.AutoScroll = true;
             this.splitContainerMainVertical.Name = "splitContainerMainVertical";
             this.splitContainerMainVertical.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainerMainVertical.Size = new System.Drawing.Size(900, 600);
             this.splitContainerMainVertical.SplitterDistance = 220;
             this.dataGridViewSystemEvents.Name = "dataGridViewSystemEvents";
             this.dataGridViewSystemEvents.Dock = System.Windows.Forms.DockStyle.Fill;

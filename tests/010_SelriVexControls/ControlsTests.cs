@@ -119,7 +119,8 @@ namespace Enterprise.Tests.SelriVexControls
             Execute(server, "insert into SitoveModuly (HWSitovyModul, HW_RidiciModul, Nazev) values (2, 1, 'Door')");
             Execute(server, "insert into Udalosti (HW_RidiciModul, HW_SitovyModul, KodUdalosti, Popis) values (1, 2, 5, 'Door opened')");
             Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-01 08:00', 'first', '')");
-            Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (1, 2, 5, 0, '2024-01-02 08:00', 'second', '')");
+            Execute(server, "insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')");
+            Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty, ID_Osoba) values (1, 2, 5, 0, '2024-01-02 08:00', 'second', '', 2)");
             Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
             Func<string> messageBox = CloseMessageBoxes(form);
             control.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
@@ -168,8 +169,43 @@ namespace Enterprise.Tests.SelriVexControls
                 string[] lines = File.ReadAllLines(file);
                 File.Delete(file);
                 Assert.Equal(2, lines.Length);
-                Assert.Contains("second", lines[1]);
+                Assert.Equal("second", lines[1].Split(',')[Array.IndexOf(lines[0].Split(','), "Note")]);
             }
+        }
+
+        [Fact]
+        public void EventsView_OffersToFollowTheUserOfTheSelectedEventByName()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            using (var form = new Form())
+            {
+                DataGridView grid = EventsView(server, form, new EventsViewControl(form));
+                grid.ClearSelection();
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ArchiveEvent)r.DataBoundItem).Note == "second");
+                row.Selected = true;
+                grid.ContextMenuStrip.Show(grid, System.Drawing.Point.Empty);
+                ToolStripItem follow = grid.ContextMenuStrip.Items["userToolStripMenuItem"];
+                grid.ContextMenuStrip.Close();
+
+                string name = ((ArchiveEvent)row.DataBoundItem).PersonText;
+                Assert.Contains("Novák", name);
+                Assert.Equal(("Follow user (" + name + ")", "User: " + name), (follow.Text, ((EventsViewCondition)follow.Tag).Name));
+            }
+        }
+
+        [Fact]
+        public void EventsAndCreditUsersViews_GiveTheGridTheFreeWidthOfALargeHost()
+        {
+            foreach (Func<Form, UserControl> view in new Func<Form, UserControl>[] { f => new EventsViewControl(f), f => new CreditUsersControl(f) })
+                using (var form = new Form { ClientSize = new System.Drawing.Size(1492, 800) })
+                {
+                    UserControl control = view(form);
+                    control.Dock = DockStyle.Fill;
+                    form.Controls.Add(control);
+                    form.Show();
+                    Control grid = control.Controls.Find(control is EventsViewControl ? "dataGridViewSystemEvents" : "dataGridViewCreditOperations", true).Single();
+                    Assert.True(grid.Width > form.ClientSize.Width / 2, control.Name + " grid " + grid.Width);
+                }
         }
 
         [Fact]
