@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 using VallaFen.Core;
 using VallaFen.Database;
+using SelriVex.Dialogs;
 using RALLARIO.Winform.Translations;
 
 namespace SelriVex.Controls
 {
     /// <summary>
     /// The paging and condition members CreditUsersControl holds as well, here on the enabled
-    /// conditions of the condition list instead of one selected user.
+    /// conditions of the condition list instead of one selected user, and the condition Save and
+    /// grid menu handlers as EventsViewControl and CreditUsersControl have them.
     /// </summary>
     public partial class CreditViewControl
     {
@@ -141,6 +144,142 @@ namespace SelriVex.Controls
             if (panelConditionsContainer.Tag is CRKreditViewCondition)
                 return condition.CompareTo((CRKreditViewCondition)panelConditionsContainer.Tag) == 1;
             return !condition.Empty;
+        }
+
+        private void buttonAddToView_Click(object sender, EventArgs e)
+        {
+            bool conditionChanged = ConditionChanged();
+            if (!(panelConditionsContainer.Tag is CRKreditViewCondition))
+                panelConditionsContainer.Tag = new CRKreditViewCondition();
+            CRKreditViewCondition condition = (CRKreditViewCondition)panelConditionsContainer.Tag;
+            // A typed user that matches no one leaves the Tag null and cannot be saved.
+            if (textBoxUser.Tag == null && textBoxUser.Text != string.Empty)
+            {
+                MessageBox.Show(string.Format(rsInvalidUserText, textBoxUser.Text), DiaText.WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                textBoxUser.Select();
+                textBoxUser.SelectAll();
+                return;
+            }
+            GetCondition(condition);
+            condition.Changed = false;
+            if (condition.Empty && MessageBox.Show(rsConditionDoesNotContainsAnyArguments, DiaText.QUESTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            {
+                HideFilter();
+                return;
+            }
+            if (condition.Name == string.Empty)
+            {
+                EditTextDlg dlg = new EditTextDlg(rsEditConditionNameDialogCaption, rsEditConditionNameDialogMessage, false);
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                condition.Name = dlg.Value;
+                labelCreditOperationsFilterCaption.Text = string.Format(rsConditionBuilderHeaderText, condition.Name);
+            }
+            ListCondition(condition);
+            if (SetCondition(null))
+                HideFilter();
+            // Only enabled conditions feed the query, so only their change asks for a refresh.
+            if (conditionChanged && condition.Enabled && MessageBox.Show(rsUsedConditionChangedRefreshQuestion, DiaText.QUESTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                RefreshCreditOperations();
+        }
+
+        /// <summary>Selects the condition's control in the conditions panel, adding one the first time.</summary>
+        private void ListCondition(CRKreditViewCondition condition)
+        {
+            CreditViewConditionControl listed = null;
+            foreach (CreditViewConditionControl control in panelConditionsContainer.Controls)
+            {
+                control.Selected = control.Condition == condition;
+                if (control.Selected)
+                    listed = control;
+            }
+            if (listed == null)
+            {
+                listed = new CreditViewConditionControl { Dock = DockStyle.Top, Selected = true };
+                listed.EditConditionRequested += control_EditConditionRequested;
+                listed.DeleteConditionRequested += control_DeleteConditionRequested;
+                listed.NameChanged += control_NameChanged;
+                panelConditionsContainer.Controls.Add(listed);
+            }
+            listed.Condition = condition;
+            condition.Changed = false;
+        }
+
+        /// <summary>
+        /// The follow items get the quick condition of the one selected row, or are disabled; the
+        /// note items need one row that is not archived.
+        /// </summary>
+        private void contextMenuStripDataGridViewCreditOperations_Opening(object sender, CancelEventArgs e)
+        {
+            toolStripMenuItemFontSizeAdd.Enabled = dataGridViewCreditOperations.Font.Size < APSDefaults.MaxFontSize;
+            toolStripMenuItemFontSizeSubtract.Enabled = dataGridViewCreditOperations.Font.Size > APSDefaults.MinFontSize;
+            CRKreditOperation row = dataGridViewCreditOperations.SelectedRows.Count == 1 ? dataGridViewCreditOperations.SelectedRows[0].DataBoundItem as CRKreditOperation : null;
+            string user = row != null && _users.ContainsKey(row.Id_User) ? _users[row.Id_User].ToString() : null;
+            string operation = row != null && _operationTypes.ContainsKey(row.Id_Operation) ? _operationTypes[row.Id_Operation].Nazev : null;
+            string creditOperator = row != null && _operators.ContainsKey(row.IdOperator) ? _operators[row.IdOperator].ToString() : null;
+            Follow(userToolStripMenuItem, user, rsFollowUser_Enabled, rsFollowUser_Disabled,
+                () => new CRKreditViewCondition(string.Format(rsQuickConditionUser, user)) { IdUser = row.Id_User, UserString = user });
+            Follow(creditOperationToolStripMenuItem, operation, rsFollowOperation_Enabled, rsFollowOperation_Disabled,
+                () => new CRKreditViewCondition(string.Format(rsQuickConditionOperation, operation)) { IdOperationType = row.Id_Operation, OperationTypeString = operation });
+            Follow(creditOperatorToolStripMenuItem, creditOperator, rsFollowOperator_Enabled, rsFollowOperator_Disabled,
+                () => new CRKreditViewCondition(creditOperator) { IdOperator = row.IdOperator, OperatorString = creditOperator });
+            toolStripMenuItemFindRelatedOperation.Enabled = row != null;
+            toolStripMenuItemChangeNote.Enabled = toolStripMenuItemDeleteNote.Enabled = row != null && !row.IsArchived;
+        }
+
+        private static void Follow(ToolStripMenuItem item, string followed, string enabledText, string disabledText, Func<CRKreditViewCondition> condition)
+        {
+            item.Enabled = followed != null;
+            item.Tag = followed != null ? condition() : null;
+            item.Text = followed != null ? string.Format(enabledText, followed) : disabledText;
+        }
+
+        /// <summary>Applies the follow item's condition, through the listed control of an equal one if there is such.</summary>
+        private void quickFilterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!(((ToolStripMenuItem)sender).Tag is CRKreditViewCondition condition))
+                return;
+            foreach (CreditViewConditionControl control in panelConditionsContainer.Controls)
+                if (control.Condition.CompareTo(condition) == 0)
+                    condition = control.Condition;
+            if (SetCondition(condition))
+            {
+                ListCondition(condition);
+                RefreshData();
+            }
+        }
+
+        /// <summary>A cancel and the operation it reverses are related either way.</summary>
+        private void toolStripMenuItemFindRelatedOperation_Click(object sender, EventArgs e)
+        {
+            CRKreditOperation operation = (CRKreditOperation)dataGridViewCreditOperations.SelectedRows[0].DataBoundItem;
+            foreach (DataGridViewRow row in dataGridViewCreditOperations.Rows)
+            {
+                CRKreditOperation related = (CRKreditOperation)row.DataBoundItem;
+                if (related.IdKreditOperace == operation.IdStornovanaKreditOperace || related.IdStornovanaKreditOperace == operation.IdKreditOperace)
+                {
+                    dataGridViewCreditOperations.CurrentCell = row.Cells[0];
+                    return;
+                }
+            }
+            MessageBox.Show(rsCreditOperationNotFoundInCurrentView, DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void toolStripMenuItemChangeNote_Click(object sender, EventArgs e)
+        {
+            CRKreditOperation cro = (CRKreditOperation)dataGridViewCreditOperations.SelectedRows[0].DataBoundItem;
+            if (crKreditChangeNoteDlg.Edit(_database, cro.IdKreditOperace, cro.UserText, string.Format("{0} ({1})", cro.TypOperace.Nazev, cro.GetZmenaKreditu), cro.Poznamka))
+                RefreshCreditOperations();
+        }
+
+        private void toolStripMenuItemDeleteNote_Click(object sender, EventArgs e)
+        {
+            CRKreditOperation cro = (CRKreditOperation)dataGridViewCreditOperations.SelectedRows[0].DataBoundItem;
+            if (DialogResult.Yes == ExtendedMessageBox.Show(string.Format(rsReallyDeleteNote, cro.Poznamka), DiaText.QUESTION, MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, true, false, false, Owner))
+            {
+                _database.ChangeCROperationNote(cro.IdKreditOperace, string.Empty);
+                RefreshCreditOperations();
+            }
         }
     }
 }

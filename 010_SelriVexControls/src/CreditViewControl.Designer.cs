@@ -101,6 +101,8 @@ namespace SelriVex.Controls
             this.panelFilter.AutoScroll = true;
             this.splitContainerMainVertical.Name = "splitContainerMainVertical";
             this.splitContainerMainVertical.Dock = System.Windows.Forms.DockStyle.Fill;
+            // The design size first, so the distance keeps its share of the width when the host docks the view.
+            this.splitContainerMainVertical.Size = new System.Drawing.Size(900, 600);
             this.splitContainerMainVertical.SplitterDistance = 220;
             this.dataGridViewCreditOperations.Name = "dataGridViewCreditOperations";
             this.dataGridViewCreditOperations.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -432,6 +434,20 @@ namespace SelriVex.Controls
             this.linkLabelCustom.LinkClicked += this.linkLabelCustom_LinkClicked;
             this.comboBoxOperation.SelectedIndexChanged += this.comboBoxOperation_SelectedIndexChanged;
             this.panelType.SizeChanged += this.panelInclude_SizeChanged;
+            this.buttonSave.Click += this.buttonAddToView_Click;
+            this.contextMenuStripDataGridViewCreditOperations.Opening += this.contextMenuStripDataGridViewCreditOperations_Opening;
+            this.refreshToolStripMenuItem.Click += (sender, e) => this.RefreshData();
+            this.userToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
+            this.creditOperationToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
+            this.creditOperatorToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
+            this.toolStripMenuItemFindRelatedOperation.Click += this.toolStripMenuItemFindRelatedOperation_Click;
+            this.toolStripMenuItemSetFilter.Click += this.buttonAddNewCondition_Click;
+            this.toolStripMenuItemChangeNote.Click += this.toolStripMenuItemChangeNote_Click;
+            this.toolStripMenuItemDeleteNote.Click += this.toolStripMenuItemDeleteNote_Click;
+            this.selectColumnsToolStripMenuItem.Click += (sender, e) => DataGridViewColumnsDlg.ShowDialog(rsCreditOperationsListColumns, this.dataGridViewCreditOperations);
+            this.toolStripMenuItemFontSizeAdd.Click += (sender, e) => this.FontSizeAdd();
+            this.toolStripMenuItemFontSizeSubtract.Click += (sender, e) => this.FontSizeSubtract();
+            this.toolStripMenuItemFontSizeDefault.Click += (sender, e) => this.FontSizeDefault();
             this.Size = new System.Drawing.Size(900, 600);
             this.Name = "CreditViewControl";
             this.ResumeLayout(false);
