@@ -13,7 +13,7 @@ using Xunit;
 namespace Enterprise.Tests.SelriVexControls
 {
     /// <summary>The controls as a toolbar host shows them: in a form, given a database, read back.</summary>
-    public class ControlsTests
+    public partial class ControlsTests
     {
         static IDDatabase Administrator(SqlStandIn server)
         {
@@ -194,9 +194,9 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void EventsAndCreditUsersViews_GiveTheGridTheFreeWidthOfALargeHost()
+        public void EventAndCreditViews_GiveTheGridTheFreeWidthOfALargeHost()
         {
-            foreach (Func<Form, UserControl> view in new Func<Form, UserControl>[] { f => new EventsViewControl(f), f => new CreditUsersControl(f) })
+            foreach (Func<Form, UserControl> view in new Func<Form, UserControl>[] { f => new EventsViewControl(f), f => new CreditUsersControl(f), f => new CreditViewControl(f) })
                 using (var form = new Form { ClientSize = new System.Drawing.Size(1492, 800) })
                 {
                     UserControl control = view(form);

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using SelriVex.Controls;
@@ -12,35 +10,23 @@ using Xunit;
 
 namespace Enterprise.Tests.SelriVexControls
 {
-    /// <summary>The credit operations view in a toolbar host on the credit stand-in: its condition Save, its row menu, its layout.</summary>
-    public class CreditViewControlTests
+    /// <summary>The credit operations view in a toolbar host on the credit stand-in: its condition Save and its row menu.</summary>
+    public partial class ControlsTests
     {
+        static SqlStandIn Server() => new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql");
+
         /// <summary>
         /// The view docked in a 1500 x 900 host, showing all operations: Novák bought 5 and had it cancelled, Dvořák bought 3.
         /// </summary>
         static DataGridView Hosted(SqlStandIn server, Form form, CreditViewControl control)
         {
-            using (var connection = new SqlConnection(server.ConnectionString))
-            using (var command = new SqlCommand(@"insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')
+            Execute(server, @"insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')
                 insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Eva', 'Dvořák')
                 insert into crOsobaKredit (Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu, Priznaky) values (2, 1, 2, 5, 4)
                 insert into crOsobaKredit (Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu) values (3, 1, 2, 3)
-                insert into crOsobaKredit (Id_OsobaKredit, Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu) values (1, 2, 1, 4, -5)", connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+                insert into crOsobaKredit (Id_OsobaKredit, Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu) values (1, 2, 1, 4, -5)");
             form.Size = new System.Drawing.Size(1500, 900);
-            control.Dock = DockStyle.Fill;
-            var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top };
-            form.Controls.Add(control);
-            form.Controls.Add(toolbar);
-            toolbar.Controls.AddRange(control.Buttons.ToArray());
-            form.Show();
-            var database = new IDDatabase(server.ConnectionString, false);
-            database.Open();
-            database.LoggedInUser = database.Login("Administrator", "admin");
-            control.Database = database;
+            Host(form, control, server);
             control.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
             return Refreshed(control, control.RefreshData);
         }
@@ -51,9 +37,7 @@ namespace Enterprise.Tests.SelriVexControls
             DataGridView grid = Find<DataGridView>(control, "dataGridViewCreditOperations");
             reload();
             Assert.Null(grid.DataSource);
-            var watch = Stopwatch.StartNew();
-            while (grid.DataSource == null && watch.Elapsed < TimeSpan.FromSeconds(30))
-                Application.DoEvents();
+            Pump(() => grid.DataSource != null);
             return grid;
         }
 
@@ -78,9 +62,9 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void SavedCondition_IsListedAndShowsOnlyItsOperations()
+        public void CreditView_SavedCondition_IsListedAndShowsOnlyItsOperations()
         {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var server = Server())
             using (var form = new Form())
             {
                 var control = new CreditViewControl(form);
@@ -104,9 +88,9 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void FollowUser_OnARow_ShowsOnlyThatUsersOperations()
+        public void CreditView_FollowUser_OnARow_ShowsOnlyThatUsersOperations()
         {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var server = Server())
             using (var form = new Form())
             {
                 var control = new CreditViewControl(form);
@@ -123,9 +107,9 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void FindRelatedOperation_OfACancel_SelectsTheCancelledOperation()
+        public void CreditView_FindRelatedOperation_OfACancel_SelectsTheCancelledOperation()
         {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var server = Server())
             using (var form = new Form())
             {
                 DataGridView grid = Hosted(server, form, new CreditViewControl(form));
@@ -138,9 +122,9 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void ChangeNote_OnARow_StoresAndShowsTheNote()
+        public void CreditView_ChangeNote_OnARow_StoresAndShowsTheNote()
         {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var server = Server())
             using (var form = new Form())
             {
                 var control = new CreditViewControl(form);
@@ -157,17 +141,6 @@ namespace Enterprise.Tests.SelriVexControls
                 Assert.Equal("paid in cash", Shown(grid).Single(o => o.ZmenaKreditu == 3).Poznamka);
             }
         }
-
-        [Fact]
-        public void Layout_InAWideHost_GivesTheGridMostOfTheWidth()
-        {
-            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
-            using (var form = new Form())
-            {
-                DataGridView grid = Hosted(server, form, new CreditViewControl(form));
-
-                Assert.True(grid.Width > form.ClientSize.Width * 2 / 3, grid.Width + " of " + form.ClientSize.Width);
-            }
-        }
     }
 }
+
