@@ -183,16 +183,16 @@ namespace SelriVex.Controls
                 RefreshCreditOperations();
         }
 
-        /// <summary>Selects the condition's control in the conditions panel, adding one the first time.</summary>
+        /// <summary>
+        /// The condition's control in the conditions panel, added the first time; SetCondition
+        /// selects it.
+        /// </summary>
         private void ListCondition(CRKreditViewCondition condition)
         {
             CreditViewConditionControl listed = null;
             foreach (CreditViewConditionControl control in panelConditionsContainer.Controls)
-            {
-                control.Selected = control.Condition == condition;
-                if (control.Selected)
+                if (control.Condition == condition)
                     listed = control;
-            }
             if (listed == null)
             {
                 listed = new CreditViewConditionControl { Dock = DockStyle.Top, Selected = true };
