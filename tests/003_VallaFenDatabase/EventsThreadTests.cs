@@ -1,5 +1,3 @@
-using System.Reflection;
-using System.Threading;
 using VallaFen.Database;
 using Xunit;
 
@@ -14,15 +12,7 @@ namespace Enterprise.Tests.VallaFenDatabase
             events.Open();
             try
             {
-                Thread loop = (Thread)typeof(EventsThread).GetField("_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events);
-                int sleeping = 0;
-                for (int i = 0; i < 20; i++)
-                {
-                    Thread.Sleep(10);
-                    if ((loop.ThreadState & ThreadState.WaitSleepJoin) != 0) sleeping++;
-                }
-                // A paused loop that spins is found running; one that waits, asleep.
-                Assert.InRange(sleeping, 15, 20);
+                Assert.InRange(PollingLoop.SleepingSamples(events), 15, 20);
             }
             finally
             {

@@ -51,14 +51,12 @@ namespace Enterprise.Tests.SelriVexControls
             grid.Rows.Cast<DataGridViewRow>().First(r => operation((CRKreditOperation)r.DataBoundItem)).Selected = true;
         }
 
-        /// <summary>Opens the grid's menu on the selected row and clicks the item.</summary>
-        static ToolStripItem Click(DataGridView grid, string item)
+        /// <summary>Opens the grid's menu on the selected row and gives the item as Opening left it.</summary>
+        static ToolStripItem MenuItem(DataGridView grid, string item)
         {
             grid.ContextMenuStrip.Show(grid, System.Drawing.Point.Empty);
-            ToolStripItem clicked = grid.ContextMenuStrip.Items[item];
             grid.ContextMenuStrip.Close();
-            clicked.PerformClick();
-            return clicked;
+            return grid.ContextMenuStrip.Items[item];
         }
 
         [Fact]
@@ -98,7 +96,7 @@ namespace Enterprise.Tests.SelriVexControls
                 Select(grid, o => o.ZmenaKreditu == 5);
                 ToolStripItem follow = null;
 
-                Refreshed(control, () => follow = Click(grid, "userToolStripMenuItem"));
+                Refreshed(control, () => (follow = MenuItem(grid, "userToolStripMenuItem")).PerformClick());
 
                 Assert.Contains("Novák", follow.Text);
                 Assert.Equal(new[] { -5, 5 }, Shown(grid).Select(o => o.ZmenaKreditu).OrderBy(c => c));
@@ -115,7 +113,7 @@ namespace Enterprise.Tests.SelriVexControls
                 DataGridView grid = Hosted(server, form, new CreditViewControl(form));
                 Select(grid, o => o.ZmenaKreditu == -5);
 
-                Click(grid, "toolStripMenuItemFindRelatedOperation");
+                MenuItem(grid, "toolStripMenuItemFindRelatedOperation").PerformClick();
 
                 Assert.Equal(5, ((CRKreditOperation)grid.SelectedRows.Cast<DataGridViewRow>().Single().DataBoundItem).ZmenaKreditu);
             }
@@ -136,7 +134,7 @@ namespace Enterprise.Tests.SelriVexControls
                     Modal.Find<Button>(dialog, "buttonOK").PerformClick();
                 });
 
-                Refreshed(control, () => Click(grid, "toolStripMenuItemChangeNote"));
+                Refreshed(control, () => MenuItem(grid, "toolStripMenuItemChangeNote").PerformClick());
 
                 Assert.Equal("paid in cash", Shown(grid).Single(o => o.ZmenaKreditu == 3).Poznamka);
             }

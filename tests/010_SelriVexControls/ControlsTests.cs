@@ -183,9 +183,7 @@ namespace Enterprise.Tests.SelriVexControls
                 grid.ClearSelection();
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ArchiveEvent)r.DataBoundItem).Note == "second");
                 row.Selected = true;
-                grid.ContextMenuStrip.Show(grid, System.Drawing.Point.Empty);
-                ToolStripItem follow = grid.ContextMenuStrip.Items["userToolStripMenuItem"];
-                grid.ContextMenuStrip.Close();
+                ToolStripItem follow = MenuItem(grid, "userToolStripMenuItem");
 
                 string name = ((ArchiveEvent)row.DataBoundItem).PersonText;
                 Assert.Contains("Novák", name);

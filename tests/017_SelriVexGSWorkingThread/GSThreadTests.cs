@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using SelriVex.GS.WorkingThread;
 using VallaFen.Core;
@@ -67,15 +66,7 @@ namespace Enterprise.Tests.SelriVexGSWorkingThread
             thread.Open();
             try
             {
-                Thread loop = (Thread)typeof(GSThread).GetField("_thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(thread);
-                int sleeping = 0;
-                for (int i = 0; i < 20; i++)
-                {
-                    Thread.Sleep(10);
-                    if ((loop.ThreadState & ThreadState.WaitSleepJoin) != 0) sleeping++;
-                }
-                // A paused loop that spins is found running; one that waits, asleep.
-                Assert.InRange(sleeping, 15, 20);
+                Assert.InRange(PollingLoop.SleepingSamples(thread), 15, 20);
             }
             finally
             {
