@@ -167,13 +167,9 @@ namespace Enterprise.Tests.VallaFenSettings
                 {
                     shown = dlg;
                     Field<TextBox>(dlg, "textBox4").Text = "nightly.bak";
-                    // The notes (the server's folder is used; the folder can't be opened here) are closed.
-                    using (Timer boxes = new Timer { Interval = 50 })
-                    {
-                        boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
-                        boxes.Start();
+                    // The notes (the server's folder is used; the folder can't be opened here) are answered.
+                    using (new MessageBoxes())
                         Field<Button>(dlg, "button3").PerformClick();
-                    }
                     dlg.Close();
                 });
                 EditSystemPropertiesDlg.Edit(database);

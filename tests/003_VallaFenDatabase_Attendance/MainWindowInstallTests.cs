@@ -20,35 +20,23 @@ namespace Enterprise.Tests.AttendanceScripts
             AttendanceScriptsTests.PlaceScripts();
             var key = new IDDatabase("", false);
             var saved = new NameValueCollection(ConfigurationFile.GetSection("VallaFen.Database.Database"));
-            var prompts = new List<string>();
+            List<string> captions = null;
             using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
                 ConfigurationFile.SetSection(key, "Database", new NameValueCollection { { "ConnectionString", server.ConnectionString } });
                 try
                 {
                     using (var window = new MainWindow("Administrator", "admin"))
-                    using (var timer = new Timer { Interval = 100 })
+                    using (var boxes = new MessageBoxes())
                     {
-                        // Every message box is answered Yes where it asks, else OK.
-                        timer.Tick += (s, e) =>
-                        {
-                            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                            if (box == null)
-                                return;
-                            Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                            Button yes = buttons.FirstOrDefault(b => b.Text == "Yes");
-                            if (yes != null)
-                                prompts.Add(box.Text);
-                            (yes ?? buttons[0]).PerformClick();
-                        };
-                        timer.Start();
                         window.GetType().GetMethod("MainWindow_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { window, EventArgs.Empty });
-                        timer.Stop();
                         ((MsgMonitor)window.GetType().GetField("_msgMonitor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Stop();
+                        captions = boxes.Captions;
                     }
                     var database = new IDDatabase(server.ConnectionString, false);
                     database.Open();
-                    Assert.Equal(3, prompts.Count);
+                    // The three offers are warnings (a note that a function is not licensed follows them).
+                    Assert.Equal(3, captions.Count(c => c == DiaText.Dictionary[DiaText.UPOZORNENI]));
                     Assert.Equal(3, database.ReadPromennaValue("DOCHAZKA_VERSION"));
                 }
                 finally

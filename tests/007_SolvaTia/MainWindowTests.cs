@@ -61,30 +61,6 @@ namespace Enterprise.Tests.SolvaTiaProgram
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        /// <summary>
-        /// Clicks the item and, once a form matching the filter is open, hands it to onDialog,
-        /// which must close it.
-        /// </summary>
-        static void ClickAndAnswer(ToolStripItem item, Func<Form, bool> filter, Action<Form> onDialog)
-        {
-            bool answered = false;
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(filter);
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
-                    answered = true;
-                    onDialog(dialog);
-                };
-                timer.Start();
-                item.PerformClick();
-            }
-            Assert.True(answered);
-        }
-
         [Fact]
         public void TranslationEditorRenamesTheWindowsTextsAndLeavesItsOwnMenuOut()
         {
@@ -94,12 +70,13 @@ namespace Enterprise.Tests.SolvaTiaProgram
             {
                 ToolStripMenuItem help = Get<ToolStripMenuItem>(window, "helpToolStripMenuItem");
                 string original = help.Text;
-                ClickAndAnswer(Get<ToolStripMenuItem>(window, "mainWindowToolStripMenuItem"), f => f is RALLARIO.Winform.Translations.TranslationDlg, dialog =>
+                Modal.Answer<RALLARIO.Winform.Translations.TranslationDlg>(dialog =>
                 {
-                    offered = (DataTable)((RALLARIO.Winform.Translations.TranslationDlg)dialog).Trans.DataSource;
+                    offered = (DataTable)dialog.Trans.DataSource;
                     offered.Select("Key = '&Nápověda'")[0][1] = "Pomoc";
                     dialog.DialogResult = DialogResult.OK;
                 });
+                Get<ToolStripMenuItem>(window, "mainWindowToolStripMenuItem").PerformClick();
                 try
                 {
                     Assert.Equal("Pomoc", help.Text);
@@ -123,19 +100,18 @@ namespace Enterprise.Tests.SolvaTiaProgram
             {
                 ToolStripMenuItem item = Get<ToolStripMenuItem>(window, "environmentConfigurationToolStripMenuItem");
                 CSVExportSetting before = Get<CSVExportSetting>(window, "_csvExportSetting");
-                ClickAndAnswer(item, f => f is EditEnvironmentCfgDlg, f =>
+                Modal.Answer<EditEnvironmentCfgDlg>(dialog =>
                 {
-                    EditEnvironmentCfgDlg dialog = (EditEnvironmentCfgDlg)f;
                     dialog.MicroReaderEnabled = true;
                     dialog.MicroReaderPort = 10800;
                     dialog.DialogResult = DialogResult.Cancel;
                 });
+                item.PerformClick();
                 Assert.False(Get<MicroreaderClient>(window, "_microReader").Enabled);
                 Assert.Same(before, Get<CSVExportSetting>(window, "_csvExportSetting"));
 
-                ClickAndAnswer(item, f => f is EditEnvironmentCfgDlg, f =>
+                Modal.Answer<EditEnvironmentCfgDlg>(dialog =>
                 {
-                    EditEnvironmentCfgDlg dialog = (EditEnvironmentCfgDlg)f;
                     Assert.Equal(';', dialog.CSVExportSetting.SplitChar);
                     dialog.MicroReaderEnabled = true;
                     dialog.MicroReaderAddress = "127.0.0.1";
@@ -143,6 +119,7 @@ namespace Enterprise.Tests.SolvaTiaProgram
                     dialog.CSVExportSetting = new CSVExportSetting { Header = false, SplitChar = ',', Encoding = Encoding.UTF8 };
                     dialog.DialogResult = DialogResult.OK;
                 });
+                item.PerformClick();
                 MicroreaderClient reader = Get<MicroreaderClient>(window, "_microReader");
                 CSVExportSetting csv = Get<CSVExportSetting>(window, "_csvExportSetting");
                 Assert.True(reader.Enabled);
@@ -171,11 +148,12 @@ namespace Enterprise.Tests.SolvaTiaProgram
             using (MainWindow window = new MainWindow("", ""))
             {
                 string caption = null;
-                ClickAndAnswer(Get<ToolStripMenuItem>(window, "uživatelskáPříručkaToolStripMenuItem"), f => f.GetType().Name == "MessageBoxForm", dialog =>
+                Modal.Answer(dialog =>
                 {
                     caption = dialog.Text;
                     dialog.DialogResult = DialogResult.No;
-                });
+                }, MessageBoxes.IsMessageBox);
+                Get<ToolStripMenuItem>(window, "uživatelskáPříručkaToolStripMenuItem").PerformClick();
                 Assert.Equal("Dotaz", caption);
             }
             Assert.False(File.Exists(manual));
@@ -187,11 +165,12 @@ namespace Enterprise.Tests.SolvaTiaProgram
             using (MainWindow window = new MainWindow("", ""))
             {
                 string[] texts = null;
-                ClickAndAnswer(Get<ToolStripMenuItem>(window, "aboutToolStripMenuItem"), f => f is AboutDlg, dialog =>
+                Modal.Answer<AboutDlg>(dialog =>
                 {
                     texts = dialog.Controls.OfType<Label>().Select(l => l.Text).ToArray();
                     dialog.DialogResult = DialogResult.OK;
                 });
+                Get<ToolStripMenuItem>(window, "aboutToolStripMenuItem").PerformClick();
                 Assert.Contains("Verze: " + typeof(MainWindow).Assembly.GetName().Version, texts);
                 Assert.Contains("Databáze: 127.0.0.1.TA", texts);
             }

@@ -24,6 +24,7 @@ namespace Enterprise.Tests.SolvaTiaAttendance
         readonly NameValueCollection _savedDatabase = new NameValueCollection(ConfigurationFile.GetSection("VallaFen.Database.Database"));
         readonly SqlStandIn _server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql");
         readonly Timer _timer = new Timer { Interval = 100 };
+        readonly MessageBoxes _boxes;
         public MainWindow Window { get; }
         public IDDatabase Database { get; }
         public IDPerson Person { get; }
@@ -43,6 +44,7 @@ namespace Enterprise.Tests.SolvaTiaAttendance
                     _addedLanguage = new LanguageDefinition("CS-CZ", "Čeština", "CS-CZ.xml");
                     TranslationManager.Manager.LanguageDefinitionCollection.Add(_addedLanguage);
                 }
+                _boxes = new MessageBoxes(Messages);
                 Window = new MainWindow("Administrator", "admin");
                 _timer.Tick += Tick;
                 _timer.Start();
@@ -87,16 +89,11 @@ namespace Enterprise.Tests.SolvaTiaAttendance
 
         void Tick(object sender, EventArgs e)
         {
+            // Message boxes are left to _boxes.
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Window && f.Visible);
-            if (form == null)
+            if (form == null || MessageBoxes.IsMessageBox(form))
                 return;
-            if (form.GetType().Name == "MessageBoxForm")
-            {
-                Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-                Button[] buttons = form.Controls.OfType<Button>().ToArray();
-                (buttons.FirstOrDefault(b => b.Text == "Yes") ?? buttons[0]).PerformClick();
-            }
-            else if (Answer != null && form.GetType().Assembly == typeof(MainWindow).Assembly)
+            if (Answer != null && form.GetType().Assembly == typeof(MainWindow).Assembly)
             {
                 Action<Form> answer = Answer;
                 Answer = null;
@@ -112,6 +109,7 @@ namespace Enterprise.Tests.SolvaTiaAttendance
         public void Dispose()
         {
             _timer.Dispose();
+            _boxes?.Dispose();
             if (Window != null)
             {
                 Get<MsgMonitor>("_msgMonitor")?.Stop();

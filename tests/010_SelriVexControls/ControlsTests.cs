@@ -40,23 +40,6 @@ namespace Enterprise.Tests.SelriVexControls
                 Application.DoEvents();
         }
 
-        /// <summary>Closes each message box the form's controls open (a modal box would hang the run) and gives its text.</summary>
-        static Func<string> CloseMessageBoxes(Form form)
-        {
-            string text = null;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                text = box.Text + ": " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(box);
-                box.Close();
-            };
-            timer.Start();
-            form.Disposed += (sender, e) => timer.Dispose();
-            return () => text;
-        }
-
         [Fact]
         public void EventsArchive_PagesAndExportsTheEventsOfItsDatabase()
         {
@@ -122,12 +105,13 @@ namespace Enterprise.Tests.SelriVexControls
             Execute(server, "insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')");
             Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty, ID_Osoba) values (1, 2, 5, 0, '2024-01-02 08:00', 'second', '', 2)");
             Execute(server, "insert into Archiv (HWRidiciModul, HWSitovyModul, KodUdalosti, Duvod, DatumACas, Poznamka, KodKarty) values (9, 9, 5, 0, '2024-01-03 08:00', 'unassigned', '')");
-            Func<string> messageBox = CloseMessageBoxes(form);
+            var boxes = new MessageBoxes();
+            form.Disposed += (sender, e) => boxes.Dispose();
             control.TimePeriodFilterSetting = IDDatabase.TimePeriodFilterSettings.AllEvents;
             Host(form, control, server).RefreshData();
             DataGridView grid = control.Controls.Find("dataGridViewSystemEvents", true).OfType<DataGridView>().Single();
-            Pump(() => grid.DataSource != null || messageBox() != null);
-            Assert.Null(messageBox());
+            Pump(() => grid.DataSource != null || boxes.Texts.Any());
+            Assert.Empty(boxes.Texts);
             return grid;
         }
 
@@ -174,20 +158,54 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
-        public void EventsView_OffersToFollowTheUserOfTheSelectedEventByName()
+        public void EventsView_FollowUser_OnARow_ShowsOnlyThatUsersEvents()
         {
             using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             using (var form = new Form())
             {
-                DataGridView grid = EventsView(server, form, new EventsViewControl(form));
+                var control = new EventsViewControl(form);
+                DataGridView grid = EventsView(server, form, control);
                 grid.ClearSelection();
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((ArchiveEvent)r.DataBoundItem).Note == "second");
-                row.Selected = true;
-                ToolStripItem follow = MenuItem(grid, "userToolStripMenuItem");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((ArchiveEvent)r.DataBoundItem).Note == "second").Selected = true;
 
-                string name = ((ArchiveEvent)row.DataBoundItem).PersonText;
-                Assert.Contains("Novák", name);
-                Assert.Equal(("Follow user (" + name + ")", "User: " + name), (follow.Text, ((EventsViewCondition)follow.Tag).Name));
+                MenuItem(grid, "userToolStripMenuItem").PerformClick();
+                Pump(() => grid.DataSource != null);
+
+                ArchiveEvent shown = ((System.Collections.Generic.List<ArchiveEvent>)grid.DataSource).Single();
+                var listed = (EventsViewConditionControl)Find<Panel>(control, "panelConditionsContainer").Controls.Cast<Control>().Single();
+                Assert.Equal(("second", "User: " + shown.PersonText), (shown.Note, listed.Condition.Name));
+                Assert.Contains("Novák", shown.PersonText);
+            }
+        }
+
+        [Fact]
+        public void EventsView_FolderPickedForTheFilter_ShowsOnlyTheEventsOfItsPersons()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            using (var form = new Form())
+            {
+                var control = new EventsViewControl(form);
+                DataGridView grid = EventsView(server, form, control);
+                Execute(server, "insert into Uzly (ID_Uzel, Nazev) values (1, 'Sklad') update Osoby set ID_Uzel = 2 where Prijmeni = 'Novák'");
+                control.Buttons.Single(b => b.Name == "buttonAddNewCondition").PerformClick();
+                Modal.Answer<VallaFen.Dialogs.SelectIDStromItemDlg>(dialog =>
+                {
+                    TreeView tree = Modal.Find<TreeView>(dialog, "treeViewFolders");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+                control.GetType().GetMethod("linkLabelFolder_LinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { null, null });
+                Modal.Answer<EditTextDlg>(dialog =>
+                {
+                    Modal.Find<TextBox>(dialog, "textBoxValue").Text = "Store";
+                    Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+
+                // Saved, the condition asks to refresh the view: the boxes that EventsView answers get Yes.
+                Find<Button>(control, "buttonSave").PerformClick();
+                Pump(() => grid.DataSource != null);
+
+                Assert.Equal("second", ((System.Collections.Generic.List<ArchiveEvent>)grid.DataSource).Single().Note);
             }
         }
 
@@ -211,9 +229,9 @@ namespace Enterprise.Tests.SelriVexControls
         {
             using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
             using (var form = new Form())
+            using (var boxes = new MessageBoxes())
             {
                 Execute(server, "insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')");
-                Func<string> messageBox = CloseMessageBoxes(form);
                 var control = new CreditUsersControl(form);
                 IControl view = Host(form, control, server);
                 var user = (TextBox)control.Controls.Find("textBoxUser", true).Single();
@@ -230,9 +248,9 @@ namespace Enterprise.Tests.SelriVexControls
                 });
                 view.Buttons.Single(b => b.Name == "buttonSellCredit").PerformClick();
                 DataGridView grid = (DataGridView)control.Controls.Find("dataGridViewCreditOperations", true).Single();
-                Pump(() => grid.DataSource != null || messageBox() != null);
+                Pump(() => grid.DataSource != null || boxes.Texts.Any());
 
-                Assert.Null(messageBox());
+                Assert.Empty(boxes.Texts);
                 Assert.Equal("5", balance.Text);
                 Assert.Equal(5, ((System.Collections.Generic.List<CRKreditOperation>)grid.DataSource).Single().ZmenaKreditu);
             }

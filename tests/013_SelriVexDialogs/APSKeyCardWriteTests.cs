@@ -76,5 +76,36 @@ namespace Enterprise.Tests.SelriVexDialogs
                 Assert.True(written.APSKey && written.DataWritten > DateTime.MinValue && written.PlainData[8] == 1);
             }
         }
+
+        [Fact]
+        public void LostMicroserver_IsReportedByTheWatchdog_AndTheDialogGivesFalse()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            using (var microserver = new MicroserverProcess())
+            using (var deadline = new Timer { Interval = 10000 })
+            {
+                var database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                var client = new MicroreaderClient();
+                client.Open("127.0.0.1", microserver.Port, 64);
+                microserver.WaitForClient();
+                string shown = null;
+                Modal.Answer<IssueAPSKeyCardDlg>(dlg =>
+                {
+                    microserver.Kill();
+                    // Should the watchdog not report the lost server, the dialog is closed and the test fails.
+                    deadline.Tick += (s, e) => dlg.Close();
+                    deadline.Start();
+                });
+                Modal.Answer<ExtendedMessageBox>(box =>
+                {
+                    shown = Modal.Find<TextBox>(box, "textBoxMessage").Text;
+                    Modal.Find<Button>(box, "buttonOK").PerformClick();
+                });
+
+                Assert.False(IssueAPSKeyCardDlg.Edit(client, database));
+                Assert.StartsWith("ID Microserver neodpovídá", shown);
+            }
+        }
     }
 }

@@ -116,25 +116,16 @@ namespace Enterprise.Tests.SQLReporterControls
             tc.Template = new Template("Persons");
             // As the main window joins it: the lookup goes to the reporter, here one with no server.
             tc.Template.GetItemsDictionary += new RALLARIO.SQLReporter.Reporter("Data Source=127.0.0.1,1;Connect Timeout=1").GetDictionary;
-            var shown = new List<string>();
             VariableControl row;
-            using (var timer = new Timer { Interval = 50 })
+            using (var boxes = new MessageBoxes())
             {
-                timer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box == null) return;
-                    shown.Add(box.Text);
-                    box.Close();
-                };
-                timer.Start();
                 Click(tc, "toolStripMenuItemAddDictionary");
                 row = Rows(tc).Single();
                 // Mono refreshes the row each time a dialog enables the form again: the same failure is not shown again.
                 row.Refresh();
+                Assert.Equal(new[] { RALLARIO.Winform.Translations.DiaText.ERROR }, boxes.Captions);
             }
 
-            Assert.Equal(new[] { RALLARIO.Winform.Translations.DiaText.ERROR }, shown);
             Assert.Empty(((ComboBox)row.Controls["editor"]).Items);
             Assert.Same(row.Variable, tc.Template.Variables.Single());
         }

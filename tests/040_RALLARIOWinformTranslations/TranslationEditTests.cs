@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RALLARIO.Winform.Translations;
@@ -12,17 +11,15 @@ namespace Enterprise.Tests.WinformTranslations
     public class TranslationEditTests
     {
         /// <summary>
-        /// Started with `translate` and no language chosen, the program takes the English of the
-        /// definitions beside it, and its translate command opens the dialog and saves on OK.
+        /// With no language chosen, the manager takes the English of the definitions shipped beside
+        /// a program (here the events program's; 011 and 021 ship the same file), and Translate opens
+        /// the dialog in it and saves the texts on OK.
         /// </summary>
-        [Theory]
-        [InlineData("011_SelriVexDesigners")]
-        [InlineData("014_SelriVexEventsOnline")]
-        [InlineData("021_SelriVexReporter")]
-        public void TheProgramsTranslateCommandOpensTheDialogWithTheLanguageBesideIt(string part)
+        [Fact]
+        public void NoLanguageChosen_TranslateOpensTheShippedEnglish_AndOkSavesTheTexts()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string definitions = Path.Combine(bin.Replace(Path.Combine("tests", "bin"), Path.Combine(part, "bin")), "LanguageDefinitions.xml");
+            string definitions = Path.Combine(bin.Replace(Path.Combine("tests", "bin"), Path.Combine("014_SelriVexEventsOnline", "bin")), "LanguageDefinitions.xml");
             Assert.True(File.Exists(definitions), definitions);
             FieldInfo singleton = typeof(TranslationManager).GetField("_manager", BindingFlags.NonPublic | BindingFlags.Static);
             TranslationManager.LanguageFilesPath = definitions;
@@ -33,10 +30,12 @@ namespace Enterprise.Tests.WinformTranslations
                 TranslationManager.Manager.ActiveLanguage = TranslationManager.GetLanguage(new NameValueCollection());
                 TranslationManager.Manager.TranslationEnabled = true;
                 using (var form = new TranslationTests.SampleForm())
-                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
                 {
-                    timer.Tick += (s, e) => Application.OpenForms.OfType<TranslationDlg>().ToList().ForEach(dlg => { caption = dlg.Text; dlg.DialogResult = DialogResult.OK; });
-                    timer.Start();
+                    Modal.Answer<TranslationDlg>(dlg =>
+                    {
+                        caption = dlg.Text;
+                        dlg.DialogResult = DialogResult.OK;
+                    });
                     Assert.True(TranslationManager.Manager.Translate(form, form));
                     Assert.Equal("Name", TranslationManager.Manager.GetSection(form)["labelName"]);
                 }
