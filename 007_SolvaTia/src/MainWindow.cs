@@ -920,6 +920,7 @@ namespace SolvaTia
             UtilsText.Manager.LoadStrings();
             _database.LoadStrings();
             PDFHelp.Manager.LoadStrings();
+            attendanceControl1.LoadStrings();
         }
 
         #endregion

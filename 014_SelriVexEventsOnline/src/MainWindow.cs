@@ -23,12 +23,6 @@ namespace SelriVex.EventsOnline
         [Translatable]
         private static string rsPlay = "Play";
         [Translatable]
-        private static string rsReload = "Reload";
-        [Translatable]
-        private static string rsCollectIDs = "Collect IDs";
-        [Translatable]
-        private static string rsSettings = "Settings";
-        [Translatable]
         private static string rsServerTime = "Server time: {0} ({1:0} ms)";
 
         private IDDatabase _database;
@@ -48,6 +42,14 @@ namespace SelriVex.EventsOnline
         private ToolStripButton toolStripButtonCollectIDs;
         private ToolStripButton toolStripButtonSettings;
         private DataGridView dataGridViewEvents;
+        private DataGridViewTextBoxColumn columnDate;
+        private DataGridViewTextBoxColumn columnTime;
+        private DataGridViewTextBoxColumn columnEvent;
+        private DataGridViewTextBoxColumn columnPerson;
+        private DataGridViewTextBoxColumn columnCard;
+        private DataGridViewTextBoxColumn columnModule;
+        private DataGridViewTextBoxColumn columnSystem;
+        private DataGridViewTextBoxColumn columnNote;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel toolStripStatusLabelServerTime;
         #endregion privates
@@ -79,9 +81,9 @@ namespace SelriVex.EventsOnline
         {
             toolStrip = new ToolStrip();
             toolStripButtonPause = new ToolStripButton(string.Empty, Properties.Resources.GT_Pause_36, toolStripButtonPause_Click, "toolStripButtonPause");
-            toolStripButtonReload = new ToolStripButton(string.Empty, Properties.Resources.EO_Grid_36, toolStripButtonReload_Click, "toolStripButtonReload");
-            toolStripButtonCollectIDs = new ToolStripButton(string.Empty, Properties.Resources.Enrolment_36, toolStripButtonCollectIDs_Click, "toolStripButtonCollectIDs");
-            toolStripButtonSettings = new ToolStripButton(string.Empty, Properties.Resources.EV_Setting_16, toolStripButtonSettings_Click, "toolStripButtonSettings");
+            toolStripButtonReload = new ToolStripButton("Reload", Properties.Resources.EO_Grid_36, toolStripButtonReload_Click, "toolStripButtonReload");
+            toolStripButtonCollectIDs = new ToolStripButton("Collect IDs", Properties.Resources.Enrolment_36, toolStripButtonCollectIDs_Click, "toolStripButtonCollectIDs");
+            toolStripButtonSettings = new ToolStripButton("Settings", Properties.Resources.EV_Setting_16, toolStripButtonSettings_Click, "toolStripButtonSettings");
             toolStrip.ImageScalingSize = new Size(36, 36);
             toolStrip.Items.AddRange(new ToolStripItem[] { toolStripButtonPause, toolStripButtonReload, toolStripButtonCollectIDs, toolStripButtonSettings });
 
@@ -101,10 +103,15 @@ namespace SelriVex.EventsOnline
                 dataGridViewEvents.DefaultCellStyle.Font = dataGridViewEvents.ColumnHeadersDefaultCellStyle.Font = dataGridViewEvents.Font;
                 dataGridViewEvents.RowTemplate.Height = dataGridViewEvents.Font.Height + 9;
             };
-            foreach (string column in new string[] { "Date", "Time", "Event", "Person", "Card", "Module", "System", "Note" })
-            {
-                dataGridViewEvents.Columns.Add("column" + column, column);
-            }
+            columnDate = new DataGridViewTextBoxColumn { Name = "columnDate", HeaderText = "Date" };
+            columnTime = new DataGridViewTextBoxColumn { Name = "columnTime", HeaderText = "Time" };
+            columnEvent = new DataGridViewTextBoxColumn { Name = "columnEvent", HeaderText = "Event" };
+            columnPerson = new DataGridViewTextBoxColumn { Name = "columnPerson", HeaderText = "Person" };
+            columnCard = new DataGridViewTextBoxColumn { Name = "columnCard", HeaderText = "Card" };
+            columnModule = new DataGridViewTextBoxColumn { Name = "columnModule", HeaderText = "Module" };
+            columnSystem = new DataGridViewTextBoxColumn { Name = "columnSystem", HeaderText = "System" };
+            columnNote = new DataGridViewTextBoxColumn { Name = "columnNote", HeaderText = "Note" };
+            dataGridViewEvents.Columns.AddRange(new DataGridViewColumn[] { columnDate, columnTime, columnEvent, columnPerson, columnCard, columnModule, columnSystem, columnNote });
 
             statusStrip = new StatusStrip();
             toolStripStatusLabelServerTime = new ToolStripStatusLabel();
@@ -222,16 +229,18 @@ namespace SelriVex.EventsOnline
         #region Translating
         public NameValueCollection GetNames()
         {
-            return TranslationManager.GetNames(this);
+            NameValueCollection names = TranslationManager.GetNames(this);
+            // The pause button's text is set by LoadStrings from rsPause or rsPlay.
+            names.Remove(toolStripButtonPause.Name);
+            return names;
         }
 
         public void LoadStrings()
         {
             TranslationManager.LoadStrings(this);
+            // Mono repaints no column header whose text changes.
+            dataGridViewEvents.Invalidate();
             toolStripButtonPause.Text = (_eventsThread != null && _eventsThread.Paused) ? rsPlay : rsPause;
-            toolStripButtonReload.Text = rsReload;
-            toolStripButtonCollectIDs.Text = rsCollectIDs;
-            toolStripButtonSettings.Text = rsSettings;
         }
 
         private void Manager_ActiveLanguageChanged(object sender, EventArgs e)

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Specialized;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Dialogs.Sql;
+using RALLARIO.Winform.Translations;
 using SelriVex.EventsOnline;
 using VallaFen.Database;
 using VallaFen.Dialogs;
@@ -200,6 +202,52 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                 {
                     window.Close();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Translate mode (Alt+T): each toolbar text and column header is offered once, and an edit shows at once and at
+        /// the next start, which reads the language file again.
+        /// </summary>
+        [Fact]
+        public void Translate_ListsEachToolbarTextAndColumnHeaderOnce_AndAnEditShows()
+        {
+            TranslationManager manager = TranslationManager.Manager;
+            string file = "eventsonline_test_xx.xml";
+            LanguageDefinition before = manager.ActiveLanguage, language = new LanguageDefinition("XX", "Test", file);
+            manager.LanguageDefinitionCollection.Add(language);
+            try
+            {
+                foreach (bool restart in new[] { false, true })
+                {
+                    if (restart)
+                    {
+                        // The next start reads the language file again.
+                        manager.LanguageDefinitionCollection.Remove(language);
+                        manager.LanguageDefinitionCollection.Add(language = new LanguageDefinition("XX", "Test", file));
+                    }
+                    manager.ActiveLanguage = language;
+                    using (MainWindow window = new MainWindow(new string[0]))
+                    {
+                        if (!restart)
+                        {
+                            NameValueCollection names = window.GetNames();
+                            foreach (string text in new[] { "Pause", "Play", "Reload", "Collect IDs", "Settings", "Date", "Note" })
+                                Assert.Single(names.AllKeys, key => names[key] == text);
+                            names["toolStripButtonReload"] = "Znovu";
+                            names["columnDate"] = "Datum";
+                            manager.SaveTranslate(window, names);
+                        }
+                        Assert.Equal(("Znovu", "Datum"), (window.Controls.OfType<ToolStrip>().First().Items["toolStripButtonReload"].Text,
+                            Modal.Find<DataGridView>(window, "dataGridViewEvents").Columns["columnDate"].HeaderText));
+                    }
+                }
+            }
+            finally
+            {
+                manager._activeLanguage = before;
+                manager.LanguageDefinitionCollection.Remove(language);
+                File.Delete(Path.Combine(Path.GetDirectoryName(typeof(TranslationManager).Assembly.Location), file));
             }
         }
     }
