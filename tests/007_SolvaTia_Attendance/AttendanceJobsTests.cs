@@ -48,6 +48,44 @@ namespace Enterprise.Tests.SolvaTiaAttendance
         }
 
         [Fact]
+        public void EditedPerson_IsSavedAndListed()
+        {
+            using (var session = new Session())
+            {
+                session.Answer = dialog =>
+                {
+                    session.Get<TextBox>("textBoxFamily", dialog).Text = "Nováková";
+                    session.Get<Button>("buttonOK", dialog).PerformClick();
+                };
+
+                session.Call("menuItem22_Click", session.Window, EventArgs.Empty);
+
+                session.Database.LoadIDPerson(session.Person);
+                Assert.Equal("Nováková", session.Person.Family);
+                Assert.Equal("Nováková", session.Get<ListView>("listView1").SelectedItems[0].Text);
+            }
+        }
+
+        [Fact]
+        public void SetFund_IsStoredAndListed()
+        {
+            using (var session = new Session())
+            {
+                session.Answer = dialog =>
+                {
+                    session.Get<NumericUpDown>("numericUpDownFund", dialog).Value = 7.5m;
+                    session.Get<Button>("buttonOK", dialog).PerformClick();
+                };
+
+                session.Call("menuItem35_Click", session.Window, EventArgs.Empty);
+
+                AttendancePersonalParams stored = session.Database.LoadAttendancePersonalParams(session.Person);
+                Assert.Equal(450, stored.Fund);
+                Assert.Equal(stored.StrFund, session.Get<ListView>("listView1").SelectedItems[0].SubItems[5].Text);
+            }
+        }
+
+        [Fact]
         public void CalendarAndSummary_ComputeTheWorkedTime()
         {
             using (var session = new Session())

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Enterprise.Tests.VallaFenUtils;
 using SelriVex.Dialogs;
 using SolvaTia;
+using SolvaTia.Core;
 using VallaFen.Core;
 using VallaFen.Utils;
 using Xunit;
@@ -13,7 +14,7 @@ using Xunit;
 namespace Enterprise.Tests.SolvaTiaAttendance
 {
     /// <summary>
-    /// 007's plan menus with an empty clipboard, and Find with a card laid on the ID Microserver stand-in.
+    /// 007's plan menus with an empty clipboard, a plan copied and pasted, and Find with a card laid on the ID Microserver stand-in.
     /// </summary>
     public class ClipboardAndFindTests
     {
@@ -32,6 +33,32 @@ namespace Enterprise.Tests.SolvaTiaAttendance
                 Assert.Equal((true, false), (session.Get<ToolStripMenuItem>("copyPlanToClipboardToolStripMenuItem").Enabled, session.Get<ToolStripMenuItem>("pastePlanFromClipboardToolStripMenuItem").Enabled));
                 Assert.Equal((true, false), (session.Get<ToolStripMenuItem>("nastavitUvazekToolStripMenuItem").Enabled, session.Get<ToolStripMenuItem>("vlozitPlanPraceZeSchrankyToolStripMenuItem").Enabled));
                 Assert.False(session.Get<ToolStripMenuItem>("vlozitPlanZeSchrankyToolStripMenuItem", session.Attendance).Enabled);
+            }
+        }
+
+        [Fact]
+        public void CopiedPlan_IsPastedOntoAnotherPerson()
+        {
+            using (var session = new Session())
+            {
+                DateTime now = DateTime.Now;
+                byte[] days = new byte[31];
+                days[0] = 1;
+                session.Database.SaveAttendancePlan(new AttendancePlan(session.Person.Id, now.Month, now.Year, "Morning", days, 0));
+                var other = new IDPerson(session.Database.LoadRootIDStromItem()) { Family = "Svoboda" };
+                session.Database.SaveIDPerson(other);
+                TreeView tree = session.Get<TreeView>("treeView1");
+                session.Call("treeView1_AfterSelect", tree, new TreeViewEventArgs(tree.SelectedNode));
+
+                session.Call("menuItem32_Click", session.Window, EventArgs.Empty);
+                foreach (ListViewItem item in session.Get<ListView>("listView1").Items)
+                    item.Selected = ((IDPerson)item.Tag).Id == other.Id;
+                session.Call("menuItem33_Click", session.Window, EventArgs.Empty);
+
+                AttendancePlan pasted = session.Database.LoadAttendancePlan(other.Id, now.Month, now.Year);
+                Assert.Equal("Morning", pasted.Name);
+                Assert.Equal(days, pasted.Plan);
+                Assert.Empty(session.Messages);
             }
         }
 

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Enterprise.Tests.VallaFenUtils;
 using RALLARIO.Winform.Configuration;
 using RALLARIO.Winform.Dialogs.Sql;
 using SelriVex.EventsOnline;
@@ -195,6 +196,40 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                     database.Open();
                     Assert.Equal("Card 0", database.FindCardCode("00000000000000AB").Text);
                     Assert.Null(database.FindCardCode("00000000000000CD"));
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void CollectIDs_TakesTheCardLaidOnThePcReader()
+        {
+            using (SqlStandIn server = Server())
+            using (MicroserverProcess reader = new MicroserverProcess())
+            {
+                MainWindow window = Start(server.ConnectionString);
+                try
+                {
+                    string[] codes = null;
+                    Modal.Answer<CollectIDsDialog>(dialog =>
+                    {
+                        Modal.Find<TabControl>(dialog, "tabControlIDsSource").SelectedIndex = 0;
+                        Modal.Find<TextBox>(dialog, "textBoxIDMicroserverIPAddress").Text = "127.0.0.1";
+                        Modal.Find<TextBox>(dialog, "textBoxIDMicroserverIPPort").Text = reader.Port.ToString();
+                        Modal.Find<Button>(dialog, "buttonStart").PerformClick();
+                        reader.WaitForClient();
+                        reader.Input("card AB");
+                        DataGridView collected = Modal.Find<DataGridView>(dialog, "dataGridViewCollectedIDs");
+                        WaitFor(() => collected.Rows.Count > 0, 15000, false);
+                        codes = collected.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
+                        dialog.Close();
+                    });
+                    Click(window, "toolStripButtonCollectIDs");
+
+                    Assert.Equal(new[] { "00000000000000AB" }, codes);
                 }
                 finally
                 {

@@ -1,7 +1,10 @@
 using System.Collections.Specialized;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using RALLARIO.SQLReporter;
 using RALLARIO.Winform.Configuration;
 using SelriVex.Reporter;
@@ -75,6 +78,34 @@ namespace Enterprise.Tests.Reporter
                 Assert.True(html.IndexOf("<th>Name</th>") < html.IndexOf("<th>Count</th>"));
                 Assert.Contains("<tr class=\"odd\"><td>&lt;b&gt;A&lt;/b&gt;</td></tr>", html);
                 Assert.Contains("<tr><td>B</td></tr>", html);
+            }
+        }
+
+        [Fact]
+        public void OpenedTemplateRunsWithItsVariableAndShowsTheRows()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                ConfigurationXml.SetSection(_database, "Database", new NameValueCollection { { "ConnectionString", server.ConnectionString } });
+                var template = new Template("Persons") { QueryString = "SELECT Prijmeni FROM Osoby WHERE IDOsoba > @From" };
+                template.Variables.Add(new VariableInt("@From", "", true, 0));
+                var doc = new XmlDocument();
+                doc.AppendChild(template.SaveToXml(doc));
+                string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+                doc.Save(file);
+
+                using (var window = new MainWindow("Administrator", "admin", false))
+                {
+                    window.Show();
+                    Modal.SaveAs(file);
+                    Call(window, "toolStripButtonOpenTemplate_Click", window, System.EventArgs.Empty);
+                    Call(window, "MainWindow_KeyDown", window, new KeyEventArgs(Keys.F5));
+                    File.Delete(file);
+
+                    var grid = (DataGridView)Field<Panel>(window, "panelResultContainer").Controls[0].Controls[0];
+                    Assert.Equal(new object[] { "Administrator" }, ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r[0]));
+                    Assert.True(Field<ToolStripButton>(window, "toolStripButtonSave").Enabled);
+                }
             }
         }
 
