@@ -45,6 +45,7 @@ namespace SolvaTia
             }
             catch (SocketException)
             {
+                // No reader host to reach: the person is then chosen in the dialog alone, without a card.
             }
             List<IDPerson> persons = SelectPersonDlg.Select(Form.ActiveForm, database);
             microReader.OnCard -= onCard;

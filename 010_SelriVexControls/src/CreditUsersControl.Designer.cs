@@ -144,7 +144,7 @@ namespace SelriVex.Controls
             this.panelFilterContainer.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelFilterContainer.Height = 170;
             this.labelCreditOperationsFilterCaption.Name = "labelCreditOperationsFilterCaption";
-            this.labelCreditOperationsFilterCaption.Text = "Credit Operations Filter Caption";
+            this.labelCreditOperationsFilterCaption.Text = "Condition builder [unnamed]";
             this.labelCreditOperationsFilterCaption.AutoSize = false;
             this.labelCreditOperationsFilterCaption.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelDateBottom.Name = "panelDateBottom";

@@ -217,28 +217,61 @@ namespace SelriVex.Controls
             string user = row != null && _users.ContainsKey(row.Id_User) ? _users[row.Id_User].ToString() : null;
             string operation = row != null && _operationTypes.ContainsKey(row.Id_Operation) ? _operationTypes[row.Id_Operation].Nazev : null;
             string creditOperator = row != null && _operators.ContainsKey(row.IdOperator) ? _operators[row.IdOperator].ToString() : null;
-            Follow(userToolStripMenuItem, user, rsFollowUser_Enabled, rsFollowUser_Disabled,
-                () => new CRKreditViewCondition(string.Format(rsQuickConditionUser, user)) { IdUser = row.Id_User, UserString = user });
-            Follow(creditOperationToolStripMenuItem, operation, rsFollowOperation_Enabled, rsFollowOperation_Disabled,
-                () => new CRKreditViewCondition(string.Format(rsQuickConditionOperation, operation)) { IdOperationType = row.Id_Operation, OperationTypeString = operation });
-            Follow(creditOperatorToolStripMenuItem, creditOperator, rsFollowOperator_Enabled, rsFollowOperator_Disabled,
-                () => new CRKreditViewCondition(creditOperator) { IdOperator = row.IdOperator, OperatorString = creditOperator });
+            if (user != null)
+            {
+                CRKreditViewCondition condition = new CRKreditViewCondition(string.Format(rsQuickConditionUser, user));
+                condition.IdUser = row.Id_User;
+                condition.UserString = user;
+                userToolStripMenuItem.Enabled = true;
+                userToolStripMenuItem.Tag = condition;
+                userToolStripMenuItem.Text = string.Format(rsFollowUser_Enabled, user);
+            }
+            else
+            {
+                userToolStripMenuItem.Enabled = false;
+                userToolStripMenuItem.Tag = null;
+                userToolStripMenuItem.Text = rsFollowUser_Disabled;
+            }
+            if (operation != null)
+            {
+                CRKreditViewCondition condition = new CRKreditViewCondition(string.Format(rsQuickConditionOperation, operation));
+                condition.IdOperationType = row.Id_Operation;
+                condition.OperationTypeString = operation;
+                creditOperationToolStripMenuItem.Enabled = true;
+                creditOperationToolStripMenuItem.Tag = condition;
+                creditOperationToolStripMenuItem.Text = string.Format(rsFollowOperation_Enabled, operation);
+            }
+            else
+            {
+                creditOperationToolStripMenuItem.Enabled = false;
+                creditOperationToolStripMenuItem.Tag = null;
+                creditOperationToolStripMenuItem.Text = rsFollowOperation_Disabled;
+            }
+            if (creditOperator != null)
+            {
+                CRKreditViewCondition condition = new CRKreditViewCondition(creditOperator);
+                condition.IdOperator = row.IdOperator;
+                condition.OperatorString = creditOperator;
+                creditOperatorToolStripMenuItem.Enabled = true;
+                creditOperatorToolStripMenuItem.Tag = condition;
+                creditOperatorToolStripMenuItem.Text = string.Format(rsFollowOperator_Enabled, creditOperator);
+            }
+            else
+            {
+                creditOperatorToolStripMenuItem.Enabled = false;
+                creditOperatorToolStripMenuItem.Tag = null;
+                creditOperatorToolStripMenuItem.Text = rsFollowOperator_Disabled;
+            }
             toolStripMenuItemFindRelatedOperation.Enabled = row != null;
             toolStripMenuItemChangeNote.Enabled = toolStripMenuItemDeleteNote.Enabled = row != null && !row.IsArchived;
-        }
-
-        private static void Follow(ToolStripMenuItem item, string followed, string enabledText, string disabledText, Func<CRKreditViewCondition> condition)
-        {
-            item.Enabled = followed != null;
-            item.Tag = followed != null ? condition() : null;
-            item.Text = followed != null ? string.Format(enabledText, followed) : disabledText;
         }
 
         /// <summary>Applies the follow item's condition, through the listed control of an equal one if there is such.</summary>
         private void quickFilterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!(((ToolStripMenuItem)sender).Tag is CRKreditViewCondition condition))
+            if (!(((ToolStripMenuItem)sender).Tag is CRKreditViewCondition))
                 return;
+            CRKreditViewCondition condition = (CRKreditViewCondition)((ToolStripMenuItem)sender).Tag;
             foreach (CreditViewConditionControl control in panelConditionsContainer.Controls)
                 if (control.Condition.CompareTo(condition) == 0)
                     condition = control.Condition;
@@ -263,6 +296,31 @@ namespace SelriVex.Controls
                 }
             }
             MessageBox.Show(rsCreditOperationNotFoundInCurrentView, DiaText.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void refreshToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RefreshData();
+        }
+
+        private void selectColumnsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewColumnsDlg.ShowDialog(rsCreditOperationsListColumns, dataGridViewCreditOperations);
+        }
+
+        private void toolStripMenuItemFontSizeAdd_Click(object sender, EventArgs e)
+        {
+            FontSizeAdd();
+        }
+
+        private void toolStripMenuItemFontSizeSubtract_Click(object sender, EventArgs e)
+        {
+            FontSizeSubtract();
+        }
+
+        private void toolStripMenuItemFontSizeDefault_Click(object sender, EventArgs e)
+        {
+            FontSizeDefault();
         }
 
         private void toolStripMenuItemChangeNote_Click(object sender, EventArgs e)

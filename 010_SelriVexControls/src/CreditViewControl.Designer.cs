@@ -436,7 +436,7 @@ namespace SelriVex.Controls
             this.panelType.SizeChanged += this.panelInclude_SizeChanged;
             this.buttonSave.Click += this.buttonAddToView_Click;
             this.contextMenuStripDataGridViewCreditOperations.Opening += this.contextMenuStripDataGridViewCreditOperations_Opening;
-            this.refreshToolStripMenuItem.Click += (sender, e) => this.RefreshData();
+            this.refreshToolStripMenuItem.Click += this.refreshToolStripMenuItem_Click;
             this.userToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
             this.creditOperationToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
             this.creditOperatorToolStripMenuItem.Click += this.quickFilterToolStripMenuItem_Click;
@@ -444,10 +444,10 @@ namespace SelriVex.Controls
             this.toolStripMenuItemSetFilter.Click += this.buttonAddNewCondition_Click;
             this.toolStripMenuItemChangeNote.Click += this.toolStripMenuItemChangeNote_Click;
             this.toolStripMenuItemDeleteNote.Click += this.toolStripMenuItemDeleteNote_Click;
-            this.selectColumnsToolStripMenuItem.Click += (sender, e) => DataGridViewColumnsDlg.ShowDialog(rsCreditOperationsListColumns, this.dataGridViewCreditOperations);
-            this.toolStripMenuItemFontSizeAdd.Click += (sender, e) => this.FontSizeAdd();
-            this.toolStripMenuItemFontSizeSubtract.Click += (sender, e) => this.FontSizeSubtract();
-            this.toolStripMenuItemFontSizeDefault.Click += (sender, e) => this.FontSizeDefault();
+            this.selectColumnsToolStripMenuItem.Click += this.selectColumnsToolStripMenuItem_Click;
+            this.toolStripMenuItemFontSizeAdd.Click += this.toolStripMenuItemFontSizeAdd_Click;
+            this.toolStripMenuItemFontSizeSubtract.Click += this.toolStripMenuItemFontSizeSubtract_Click;
+            this.toolStripMenuItemFontSizeDefault.Click += this.toolStripMenuItemFontSizeDefault_Click;
             this.Size = new System.Drawing.Size(900, 600);
             this.Name = "CreditViewControl";
             this.ResumeLayout(false);

@@ -303,6 +303,10 @@ namespace RALLARIO.SDK
                 }
                 else
                 {
+                    // Any packet left from the previous connection is dropped, so the new one does
+                    // not report it timed out.
+                    CurrentPacket = null;
+
                     _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp)
                     {
                         Blocking = false
@@ -412,9 +416,9 @@ namespace RALLARIO.SDK
                 }
                 else
                 {
-                    // OperationAborted is expected when the socket is closed on purpose; no
-                    // reconnect, and no new receive is started for it.
-                    if (e.SocketError == SocketError.OperationAborted)
+                    // OperationAborted (Interrupted under Mono) is expected when the socket is closed
+                    // on purpose; no reconnect, and no new receive is started for it.
+                    if (e.SocketError == SocketError.OperationAborted || e.SocketError == SocketError.Interrupted)
                     {
                     }
                     else

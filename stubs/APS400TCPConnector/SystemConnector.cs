@@ -23,7 +23,7 @@ namespace APS400.Net.TCPConnector
         }
 
         /// <summary>
-        /// Reads the registers and the readers' status from the controller; RegistersChanged follows a change. A lost
+        /// Reads the registers and the readers' status from the controller; RegistersChanged follows each read. A lost
         /// link shows only in SlaveDeviceCommunicationStatus.
         /// </summary>
         public void RefreshControllerRegisters()

@@ -1,13 +1,11 @@
 // Stand-in for the APS 400 TCP connector library: see TCPConnector.cs.
 using System;
-using System.Linq;
 
 namespace APS400.Net.TCPConnector
 {
     public class SystemController
     {
         private readonly SystemConnector _connector;
-        private bool _read;
 
         public byte[] Registers { get; private set; } = new byte[250];
 
@@ -28,13 +26,9 @@ namespace APS400.Net.TCPConnector
 
         internal void Update(byte[] registers)
         {
-            // The first read is a change from "not read yet", even when all registers are 0.
-            if (!_read || !registers.SequenceEqual(Registers))
-            {
-                _read = true;
-                Registers = registers;
-                RegistersChanged?.Invoke(this, EventArgs.Empty);
-            }
+            // A read that was asked for is answered, changed or not: a control attached later shows the values too.
+            Registers = registers;
+            RegistersChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -33,22 +33,27 @@ namespace Enterprise.Tests.WinformControls
         }
 
         [Fact]
-        public void RegisterControlShowsARegisterChangeFromTheConnector()
+        public void RegisterControlsOnOneConnectorShowTheFirstReadAndAChange()
         {
             using (ControllerStandIn controller = new ControllerStandIn())
-            using (RegisterControl register = new RegisterControl { Index = 5 })
             {
-                register.ValueSettings.Add(new RegisterValueSetting(9, "Open", null));
                 SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
+                // Four symbols on one connector, as 016's map has; each attaches and asks for a read.
+                RegisterControl[] registers = Enumerable.Range(5, 4).Select(i => new RegisterControl { Index = (byte)i }).ToArray();
+                foreach (RegisterControl register in registers)
+                {
+                    register.ValueSettings.Add(new RegisterValueSetting(9, "Open", null));
+                    register.Connector = connector;
+                }
+                // The first read shows each register's 0, all registers being 0 as before any read.
+                Assert.All(registers, r => Assert.Equal((byte?)0, r.Value));
 
-                register.Connector = connector;
-                // The first read shows the register's 0, all registers being 0 as before any read.
-                Assert.Equal((byte?)0, register.Value);
-
-                controller.Registers[4] = 9;
+                controller.Registers[7] = 9;
                 connector.RefreshControllerRegisters();
-                Assert.Equal((byte?)9, register.Value);
-                Assert.Contains(register.Controls.OfType<Label>(), l => l.Text.EndsWith("Open"));
+                Assert.Equal(new byte?[] { 0, 0, 0, 9 }, registers.Select(r => r.Value));
+                Assert.Contains(registers[3].Controls.OfType<Label>(), l => l.Text.EndsWith("Open"));
+                foreach (RegisterControl register in registers)
+                    register.Dispose();
             }
         }
 
