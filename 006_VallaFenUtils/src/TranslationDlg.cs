@@ -15,7 +15,7 @@ namespace VallaFen.Utils
         /// </summary>
         public static NameValueCollection Edit(NameValueCollection texts)
         {
-            return RALLARIO.Winform.Translations.TranslationDlg.Edit(texts, string.Empty, Form.ActiveForm);
+            return RALLARIO.Winform.Translations.TranslationDlg.Edit(texts, TranslationManager.Manager.ActiveLanguage.Name, Form.ActiveForm);
         }
     }
 }

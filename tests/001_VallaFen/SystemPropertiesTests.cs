@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -202,17 +201,12 @@ namespace Enterprise.Tests.VallaFenSettings
                 database.SaveIDModuleDefinition(new IDModuleDefinition(1, 5, "Reader 1", IDModuleDefinition.IDModuleType.Reader));
                 bool deleted = false;
                 Form shown = null;
-                var messages = new List<string>();
+                using (var boxes = new MessageBoxes())
                 using (var timer = new Timer { Interval = 50, Enabled = true })
                 {
                     timer.Tick += (s, e) =>
                     {
                         Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                        if (form?.GetType().Name == "MessageBoxForm")
-                        {
-                            messages.Add(Field<string>(form, "msgbox_text"));
-                            form.Controls.OfType<Button>().OrderBy(b => b.Text != "Yes").First().PerformClick();
-                        }
                         if (!(form is EditSystemPropertiesDlg))
                             return;
                         shown = form;
@@ -231,11 +225,11 @@ namespace Enterprise.Tests.VallaFenSettings
                         }
                     };
                     EditSystemPropertiesDlg.Edit(database);
-                }
-                // Edit leaves its dialog undisposed: its status timer would go on asking the stopped server.
-                shown.Dispose();
+                    // Edit leaves its dialog undisposed: its status timer would go on asking the stopped server.
+                    shown.Dispose();
 
-                Assert.Equal(new[] { string.Format(EditSystemPropertiesDlg.rsDeleteSelectedModules, 1) }, messages);
+                    Assert.Equal(new[] { string.Format(EditSystemPropertiesDlg.rsDeleteSelectedModules, 1) }, boxes.Texts);
+                }
                 Assert.Empty(database.LoadIDModuleDefinitionCollection(controller));
                 database.Close();
             }

@@ -12,21 +12,40 @@ namespace Enterprise.Tests.VallaFenDialogs
     /// <summary>004's server and login dialogs as the events program (014) starts: cancelled, they close the program.</summary>
     public class ProgramStartDialogsTests
     {
-        static void Start(string connectionString)
+        /// <summary>
+        /// Starts the program and cancels its first dialog, which must be a T. Any other box or dialog is closed and fails
+        /// the test: after a cancel that goes wrong they would follow one another, and no loop of the test runs under them.
+        /// </summary>
+        static void StartAndCancel<T>(string connectionString) where T : Form
         {
             ConfigurationXml.SetSection(new IDDatabase(string.Empty, false), "Database", new NameValueCollection { { "ConnectionString", connectionString } });
-            MainWindow window = new MainWindow(new string[0]);
-            window.Show();
-            for (Stopwatch watch = Stopwatch.StartNew(); !window.IsDisposed && watch.ElapsedMilliseconds < 15000;)
-                Application.DoEvents();
-            Assert.True(window.IsDisposed);
+            Modal.Answer(form =>
+            {
+                if (!(form is T))
+                    CloseAndFail(form);
+                Modal.Answer(CloseAndFail);
+                Modal.Find<Button>(form, "buttonCancel").PerformClick();
+            });
+            using (MainWindow window = new MainWindow(new string[0]))
+            {
+                window.Show();
+                for (Stopwatch watch = Stopwatch.StartNew(); !window.IsDisposed && watch.ElapsedMilliseconds < 15000;)
+                    Application.DoEvents();
+                Assert.True(window.IsDisposed);
+            }
+        }
+
+        static void CloseAndFail(Form form)
+        {
+            Modal.Answer(CloseAndFail);
+            form.Close();
+            Assert.Fail("Unexpected box or dialog: " + form.Text);
         }
 
         [Fact]
         public void ServerDialogCancelled_ClosesTheEventsProgram()
         {
-            Modal.Answer<SelectSQLServerDlg>(dialog => Modal.Find<Button>(dialog, "buttonCancel").PerformClick());
-            Start(string.Empty);
+            StartAndCancel<SelectSQLServerDlg>(string.Empty);
         }
 
         [Fact]
@@ -34,8 +53,7 @@ namespace Enterprise.Tests.VallaFenDialogs
         {
             using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
             {
-                Modal.Answer<LoginDlg>(dialog => Modal.Find<Button>(dialog, "buttonCancel").PerformClick());
-                Start(server.ConnectionString);
+                StartAndCancel<LoginDlg>(server.ConnectionString);
             }
         }
     }

@@ -75,9 +75,9 @@ namespace Enterprise.Tests.SelriVexControls
                     Modal.Find<TextBox>(dialog, "textBoxValue").Text = "Eva";
                     Modal.Find<Button>(dialog, "buttonOK").PerformClick();
                 });
-                Modal.Answer(box => box.DialogResult = DialogResult.Yes, box => box.GetType().Name == "MessageBoxForm");
-
-                DataGridView grid = Refreshed(control, Find<Button>(control, "buttonSave").PerformClick);
+                DataGridView grid;
+                using (new MessageBoxes())
+                    grid = Refreshed(control, Find<Button>(control, "buttonSave").PerformClick);
 
                 var listed = (CreditViewConditionControl)Find<Panel>(control, "panelConditionsContainer").Controls.Cast<Control>().Single();
                 Assert.Equal("Eva", listed.Condition.Name);

@@ -227,7 +227,9 @@ namespace Enterprise.Tests.SelriVexEventsOnline
                         manager.LanguageDefinitionCollection.Remove(language);
                         manager.LanguageDefinitionCollection.Add(language = new LanguageDefinition("XX", "Test", file));
                     }
-                    manager.ActiveLanguage = language;
+                    // Set behind the setter: its ActiveLanguageChanged would reach every window and view that earlier tests
+                    // left subscribed (the 010 views reload their filter data from a stand-in that is gone).
+                    manager._activeLanguage = language;
                     using (MainWindow window = new MainWindow(new string[0]))
                     {
                         if (!restart)

@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,8 +8,10 @@ using System.Windows.Forms;
 using System.Xml;
 using RALLARIO.SQLReporter;
 using RALLARIO.Winform.Configuration;
+using RALLARIO.Winform.Dialogs.Sql;
 using SelriVex.Reporter;
 using VallaFen.Database;
+using VallaFen.Dialogs;
 using Xunit;
 
 namespace Enterprise.Tests.Reporter
@@ -106,6 +109,34 @@ namespace Enterprise.Tests.Reporter
                     Assert.Equal(new object[] { "Administrator" }, ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r[0]));
                     Assert.True(Field<ToolStripButton>(window, "toolStripButtonSave").Enabled);
                 }
+            }
+        }
+
+        /// <summary>
+        /// With no stored connection the start asks for a server: the dialog offers the last one used, and the one chosen
+        /// is stored beside it when the window closes.
+        /// </summary>
+        [Fact]
+        public void ServerDialogOffersTheLastServer_AndTheChosenOneIsStored()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                string given = new SqlConnectionStringBuilder(server.ConnectionString).DataSource;
+                ConfigurationXml.SetSection(_database, "Database", new NameValueCollection { { "LastServer_00", "$ServerName=OLD$ConnectionString=Data Source=OLD;Initial Catalog=VallaFen;User ID=sa;Password=x" } });
+                Modal.Answer<SelectSQLServerDlg>(dialog =>
+                {
+                    var control = Modal.Find<SQLServerConnectionStringControl>(dialog, "connectionStringControl");
+                    Assert.Equal("OLD", control.ServerName);
+                    control.ServerName = given;
+                    Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+                using (var window = new MainWindow("Administrator", "admin", false))
+                {
+                    window.Show();
+                    window.Close();
+                }
+
+                Assert.StartsWith("$ServerName=" + given + "$ConnectionString=Data Source=" + given, ConfigurationXml.GetSection(_database, "Database")["LastServer_01"]);
             }
         }
 

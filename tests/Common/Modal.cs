@@ -1,18 +1,33 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Xunit.Sdk;
 
 namespace Enterprise.Tests
 {
     /// <summary>Answers the next modal dialog (of type T, and matching) from a timer of the test's message loop.</summary>
     internal static class Modal
     {
+        static readonly List<Timer> Pending = new List<Timer>();
+
+        /// <summary>Ends the answers that their test left waiting (its dialog never came), so none takes a later test's.</summary>
+        internal sealed class EndPendingAnswersAttribute : BeforeAfterTestAttribute
+        {
+            public override void After(MethodInfo methodUnderTest)
+            {
+                Pending.ForEach(timer => timer.Dispose());
+                Pending.Clear();
+            }
+        }
+
         public static void Answer(Action<Form> answer, Func<Form, bool> match = null) => Answer<Form>(answer, match);
 
         public static void Answer<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            Pending.Add(timer);
             timer.Tick += (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible && (match == null || match(f)));
