@@ -14,7 +14,7 @@ namespace Enterprise.Tests.VallaFenDialogs
     {
         /// <summary>
         /// Starts the program and cancels its first dialog, which must be a T. Any other box or dialog is closed and fails
-        /// the test: after a cancel that goes wrong they would follow one another, and no loop of the test runs under them.
+        /// the test (Modal.CloseAndFail).
         /// </summary>
         static void StartAndCancel<T>(string connectionString) where T : Form
         {
@@ -22,8 +22,8 @@ namespace Enterprise.Tests.VallaFenDialogs
             Modal.Answer(form =>
             {
                 if (!(form is T))
-                    CloseAndFail(form);
-                Modal.Answer(CloseAndFail);
+                    Modal.CloseAndFail(form);
+                Modal.Answer(Modal.CloseAndFail);
                 Modal.Find<Button>(form, "buttonCancel").PerformClick();
             });
             using (MainWindow window = new MainWindow(new string[0]))
@@ -33,13 +33,6 @@ namespace Enterprise.Tests.VallaFenDialogs
                     Application.DoEvents();
                 Assert.True(window.IsDisposed);
             }
-        }
-
-        static void CloseAndFail(Form form)
-        {
-            Modal.Answer(CloseAndFail);
-            form.Close();
-            Assert.Fail("Unexpected box or dialog: " + form.Text);
         }
 
         [Fact]

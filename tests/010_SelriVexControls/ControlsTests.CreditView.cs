@@ -141,4 +141,3 @@ namespace Enterprise.Tests.SelriVexControls
         }
     }
 }
-

@@ -107,12 +107,12 @@ namespace Enterprise.Tests.SelriVexEventsOnline
             using (SqlStandIn server = Server())
             {
                 SqlConnectionStringBuilder given = new SqlConnectionStringBuilder(server.ConnectionString);
-                // The server dialog is answered; any other box (an error before it) is closed, so the test fails rather than hangs.
+                // The server dialog is answered; any other box (an error before it) is closed and fails the test rather than hangs it.
                 Modal.Answer(form =>
                 {
                     if (!(form is SelectSQLServerDlg dialog))
                     {
-                        form.Close();
+                        Modal.CloseAndFail(form);
                         return;
                     }
                     SQLServerConnectionStringControl control = Modal.Find<SQLServerConnectionStringControl>(dialog, "connectionStringControl");

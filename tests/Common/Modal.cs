@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 using Xunit.Sdk;
 
 namespace Enterprise.Tests
@@ -37,6 +38,17 @@ namespace Enterprise.Tests
                 answer(form);
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Closes a box or dialog that should not have come and fails the test; it stays armed for the next one, as a fault
+        /// may bring one after another under their modal loops, where no loop of the test runs.
+        /// </summary>
+        public static void CloseAndFail(Form form)
+        {
+            Answer(CloseAndFail);
+            form.Close();
+            Assert.Fail("Unexpected box or dialog: " + form.Text);
         }
 
         /// <summary>Answers the next save (or open) dialog with the file.</summary>
