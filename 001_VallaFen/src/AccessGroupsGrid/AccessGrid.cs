@@ -258,6 +258,11 @@ using VallaFen.Utils;
 		protected override void OnKeyDown(KeyEventArgs ke)
 		{		
 			DataTable dt = this.DataSource as DataTable;
+			if(dt.Rows.Count == 0)
+			{
+				base.OnKeyDown (ke);
+				return;
+			}
 			string column = this.TableStyles[0].GridColumnStyles[this.CurrentCell.ColumnNumber].MappingName;
 			string oldValue = dt.Rows[this.CurrentCell.RowNumber][column] as string;
 			if(this.TableStyles[0].GridColumnStyles[this.CurrentCell.ColumnNumber] is DataGridAccessColumn)
