@@ -213,7 +213,7 @@ namespace VallaFen
 
 						// One flag per controller address; an entry set anywhere below writes one
 						// program-log mark for that controller after all saves are done.
-						bool[] commitServerLog = new bool[255];
+						bool[] commitServerLog = new bool[256];
 						for (int i=0; i < commitServerLog.Length; i++)
 							commitServerLog[i] = false;
 						// Controllers still in the list are removed from the loaded set, so
