@@ -299,8 +299,10 @@ namespace VallaFen
             if (listView2.SelectedItems.Count > 0)
             {
                 IDController idc = listView2.SelectedItems[0].Tag as IDController;
-                // int.Parse throws when the port box holds no valid number.
-                if (EditControllerDlg.Edit(idc, textBox2.Text, int.Parse(textBox3.Text), false))
+                // The port only labels the edit dialog; a port box without a valid number shows 0.
+                int port;
+                int.TryParse(textBox3.Text, out port);
+                if (EditControllerDlg.Edit(idc, textBox2.Text, port, false))
                 {
                     // Only the name column is updated after a successful edit.
                     listView2.SelectedItems[0].SubItems[1].Text = idc.Name;
