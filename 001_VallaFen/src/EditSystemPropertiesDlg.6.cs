@@ -364,7 +364,6 @@ namespace VallaFen
                     RefreshSqlServerDetails();
 
 
-                    _database.BackupDatabase(textBox4.Text);
                     Cursor.Current = Cursors.Default;
                 }
             }
