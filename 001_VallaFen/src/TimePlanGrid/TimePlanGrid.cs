@@ -163,6 +163,11 @@ namespace VallaFen.TimePlanGrid
 		protected override void OnKeyDown(KeyEventArgs ke)
 		{
 			DataTable dt=this.DataSource as DataTable;
+			if(dt==null)
+			{
+				base.OnKeyDown (ke);
+				return;
+			}
 			string mappName=this.TableStyles[0].GridColumnStyles[this.CurrentCell.ColumnNumber].MappingName;
 			object value=dt.Rows[this.CurrentCell.RowNumber][mappName];
 
