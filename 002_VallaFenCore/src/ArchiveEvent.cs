@@ -518,17 +518,17 @@ namespace VallaFen.Core
         q,
           EventDateTime.ToString(ArchiveEvent.rsDateFormatString),
           EventDateTime.ToString(ArchiveEvent.rsTimeFormatString),
-          ControllerString.IndexOf(delimiter) > -1 ? q + ControllerString.Replace(q, q + q) + q : ControllerString,
-          ModuleString.IndexOf(delimiter) > -1 ? q + ModuleString.Replace(q, q + q) + q : ModuleString,
-          EventString.IndexOf(delimiter) > -1 ? q + EventString.Replace(q, q + q) + q : EventString,
-          PersonText.IndexOf(delimiter) > -1 ? q + PersonText.Replace(q, q + q) + q : PersonText,
-          CardStr.IndexOf(delimiter) > -1 ? q + CardStr.Replace(q, q + q) + q : CardStr,
-          CauseString.IndexOf(delimiter) > -1 ? q + CauseString.Replace(q, q + q) + q : CauseString,
-          Note.IndexOf(delimiter) > -1 ? q + Note.Replace(q, q + q) + q : Note,
-          AlertText.IndexOf(delimiter) > -1 ? q + AlertText.Replace(q, q + q) + q : AlertText,
-          FunctionText.IndexOf(delimiter) > -1 ? q + FunctionText.Replace(q, q + q) + q : FunctionText,
-          WorkplaceText.IndexOf(delimiter) > -1 ? q + WorkplaceText.Replace(q, q + q) + q : WorkplaceText,
-          FolderText.IndexOf(delimiter) > -1 ? q + FolderText.Replace(q, q + q) + q : FolderText
+          quoteStrings && ControllerString.IndexOf(delimiter) > -1 ? q + ControllerString.Replace(q, q + q) + q : ControllerString,
+          quoteStrings && ModuleString.IndexOf(delimiter) > -1 ? q + ModuleString.Replace(q, q + q) + q : ModuleString,
+          quoteStrings && EventString.IndexOf(delimiter) > -1 ? q + EventString.Replace(q, q + q) + q : EventString,
+          quoteStrings && PersonText.IndexOf(delimiter) > -1 ? q + PersonText.Replace(q, q + q) + q : PersonText,
+          quoteStrings && CardStr.IndexOf(delimiter) > -1 ? q + CardStr.Replace(q, q + q) + q : CardStr,
+          quoteStrings && CauseString.IndexOf(delimiter) > -1 ? q + CauseString.Replace(q, q + q) + q : CauseString,
+          quoteStrings && Note.IndexOf(delimiter) > -1 ? q + Note.Replace(q, q + q) + q : Note,
+          quoteStrings && AlertText.IndexOf(delimiter) > -1 ? q + AlertText.Replace(q, q + q) + q : AlertText,
+          quoteStrings && FunctionText.IndexOf(delimiter) > -1 ? q + FunctionText.Replace(q, q + q) + q : FunctionText,
+          quoteStrings && WorkplaceText.IndexOf(delimiter) > -1 ? q + WorkplaceText.Replace(q, q + q) + q : WorkplaceText,
+          quoteStrings && FolderText.IndexOf(delimiter) > -1 ? q + FolderText.Replace(q, q + q) + q : FolderText
           );
 
     }
@@ -709,58 +709,58 @@ namespace VallaFen.Core
             // The date and time go through the same quoting check, because a translated format
             // string could contain the delimiter.
             result += String.Format("{0}{1}",
-                      EventDateTime.ToString(ArchiveEvent.rsDateFormatString).IndexOf(delimiter) > -1
+                      quoteStrings && EventDateTime.ToString(ArchiveEvent.rsDateFormatString).IndexOf(delimiter) > -1
                         ? q + EventDateTime.ToString(ArchiveEvent.rsDateFormatString).Replace(q, q + q) + q
                         : EventDateTime.ToString(ArchiveEvent.rsDateFormatString),
                       delimiter);
             break;
           case "ColumnEventTime":
             result += String.Format("{0}{1}",
-              EventDateTime.ToString(ArchiveEvent.rsTimeFormatString).IndexOf(delimiter) > -1
+              quoteStrings && EventDateTime.ToString(ArchiveEvent.rsTimeFormatString).IndexOf(delimiter) > -1
                         ? q + EventDateTime.ToString(ArchiveEvent.rsTimeFormatString).Replace(q, q + q) + q
                         : EventDateTime.ToString(ArchiveEvent.rsTimeFormatString),
         delimiter);
             break;
           case "ColumnSystemName":
             result += String.Format("{0}{1}",
-              ControllerString.IndexOf(delimiter) > -1 ? q + ControllerString.Replace(q, q + q) + q : ControllerString,
+              quoteStrings && ControllerString.IndexOf(delimiter) > -1 ? q + ControllerString.Replace(q, q + q) + q : ControllerString,
               delimiter);
             break;
           case "ColumnModuleName":
             result += String.Format("{0}{1}",
-              ModuleString.IndexOf(delimiter) > -1 ? q + ModuleString.Replace(q, q + q) + q : ModuleString, delimiter);
+              quoteStrings && ModuleString.IndexOf(delimiter) > -1 ? q + ModuleString.Replace(q, q + q) + q : ModuleString, delimiter);
             break;
           case "ColumnEventType":
             result += String.Format("{0}{1}",
-              EventString.IndexOf(delimiter) > -1 ? q + EventString.Replace(q, q + q) + q : EventString, delimiter);
+              quoteStrings && EventString.IndexOf(delimiter) > -1 ? q + EventString.Replace(q, q + q) + q : EventString, delimiter);
             break;
           case "ColumnPerson":
             result += String.Format("{0}{1}",
-              PersonText.IndexOf(delimiter) > -1 ? q + PersonText.Replace(q, q + q) + q : PersonText, delimiter);
+              quoteStrings && PersonText.IndexOf(delimiter) > -1 ? q + PersonText.Replace(q, q + q) + q : PersonText, delimiter);
             break;
           case "ColumnCard":
-            result += String.Format("{0}{1}", CardStr.IndexOf(delimiter) > -1 ? q + CardStr.Replace(q, q + q) + q : CardStr,
+            result += String.Format("{0}{1}", quoteStrings && CardStr.IndexOf(delimiter) > -1 ? q + CardStr.Replace(q, q + q) + q : CardStr,
               delimiter);
             break;
           case "ColumnReason":
             result += String.Format("{0}{1}",
-              CauseString.IndexOf(delimiter) > -1 ? q + CauseString.Replace(q, q + q) + q : CauseString, delimiter);
+              quoteStrings && CauseString.IndexOf(delimiter) > -1 ? q + CauseString.Replace(q, q + q) + q : CauseString, delimiter);
             break;
           case "ColumnNote":
-            result += String.Format("{0}{1}", Note.IndexOf(delimiter) > -1 ? q + Note.Replace(q, q + q) + q : Note, delimiter);
+            result += String.Format("{0}{1}", quoteStrings && Note.IndexOf(delimiter) > -1 ? q + Note.Replace(q, q + q) + q : Note, delimiter);
             break;
           case "ColumnAlert":
             result += String.Format("{0}{1}",
-              AlertText.IndexOf(delimiter) > -1 ? q + AlertText.Replace(q, q + q) + q : AlertText, delimiter);
+              quoteStrings && AlertText.IndexOf(delimiter) > -1 ? q + AlertText.Replace(q, q + q) + q : AlertText, delimiter);
             break;
           case "ColumnFunction":
-            result += String.Format("{0}{1}", FunctionText.IndexOf(delimiter) > -1 ? q + FunctionText.Replace(q, q + q) + q : FunctionText, delimiter);
+            result += String.Format("{0}{1}", quoteStrings && FunctionText.IndexOf(delimiter) > -1 ? q + FunctionText.Replace(q, q + q) + q : FunctionText, delimiter);
             break;
           case "ColumnWorkplace":
-            result += String.Format("{0}{1}", WorkplaceText.IndexOf(delimiter) > -1 ? q + WorkplaceText.Replace(q, q + q) + q : WorkplaceText, delimiter);
+            result += String.Format("{0}{1}", quoteStrings && WorkplaceText.IndexOf(delimiter) > -1 ? q + WorkplaceText.Replace(q, q + q) + q : WorkplaceText, delimiter);
             break;
           case "ColumnFolder":
-            result += String.Format("{0}{1}", FolderText.IndexOf(delimiter) > -1 ? q + FolderText.Replace(q, q + q) + q : FolderText, delimiter);
+            result += String.Format("{0}{1}", quoteStrings && FolderText.IndexOf(delimiter) > -1 ? q + FolderText.Replace(q, q + q) + q : FolderText, delimiter);
             break;
         }
 
