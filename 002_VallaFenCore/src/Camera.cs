@@ -128,7 +128,8 @@ namespace VallaFen.Core
 
                     stream.ReadTimeout = _requestTimeout;
                     stream.WriteTimeout = _requestTimeout;
-                    ret = new Bitmap(stream);
+                    using (Bitmap tmp = new Bitmap(stream))
+                        ret = new Bitmap(tmp);
                     resp.Close();
                     stream.Close();
                 }
