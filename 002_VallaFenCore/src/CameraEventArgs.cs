@@ -73,6 +73,7 @@ namespace VallaFen.Core
 				value.CopyTo(_bitmapData, 0);
 				MemoryStream ms = new MemoryStream(_bitmapData.Length);
 				ms.Write(_bitmapData, 0, _bitmapData.Length);
+				ms.Position = 0;
 				_bitmap = new Bitmap(ms);
 			}
 
