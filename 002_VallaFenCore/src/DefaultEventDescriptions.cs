@@ -35,7 +35,7 @@ namespace VallaFen.Core
 
         /// <summary>
         /// Translated network module descriptions keyed by names starting with "nme".
-        /// NetworkModuleEvents builds nothing until this holds exactly 103 keys.
+        /// NetworkModuleEvents builds nothing until this holds exactly 105 keys.
         /// </summary>
         public static NameValueCollection nvNetworkModuleEvents = new NameValueCollection();
 
@@ -204,10 +204,10 @@ namespace VallaFen.Core
         {
             // A fresh collection is built on each call, just as in ControllerEvents.
             IDSystemEventCollection c = new IDSystemEventCollection();
-            // The list stays empty unless exactly 103 distinct keys are loaded. Keys read below
+            // The list stays empty unless exactly 105 distinct keys are loaded. Keys read below
             // but not loaded return null from the indexer, and those events are added with a null
             // description.
-            if (nvNetworkModuleEvents.Count != 103)
+            if (nvNetworkModuleEvents.Count != 105)
                 return c;
 
             // Network module events all carry -1 as the second argument. Their codes overlap
