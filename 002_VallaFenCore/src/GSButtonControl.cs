@@ -371,6 +371,7 @@ namespace VallaFen.Core
 
         public GSButtonControl()
         {
+            InitializeComponent();
         }
 
         /// <summary>
@@ -388,8 +389,7 @@ namespace VallaFen.Core
         #region Component Disigner Related
 
         /// <summary>
-        /// Nothing in this class calls this method, so the LocationChanged handler is wired only if
-        /// something outside does.
+        /// Called from the constructor, so the LocationChanged handler is wired on every instance.
         /// </summary>
         private void InitializeComponent()
         {
