@@ -369,6 +369,7 @@ namespace VallaFen.Core
 
         public GSRegisterControl()
         {
+            InitializeComponent();
         }
 
         /// <summary>
@@ -385,8 +386,7 @@ namespace VallaFen.Core
         #region Component Disigner Related
 
         /// <summary>
-        /// Nothing in this class calls this method, so the LocationChanged handler is wired only if
-        /// something outside does.
+        /// Called from the default constructor; wires the LocationChanged handler.
         /// </summary>
         private void InitializeComponent()
         {
