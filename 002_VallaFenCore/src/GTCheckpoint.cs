@@ -97,7 +97,7 @@ namespace VallaFen.Core
             {
                 return (_flags & (int)ControlFlags.Deleted) == (int)ControlFlags.Deleted;
             }
-            // Writes _flags directly, bypassing the Flags setter, so this does not raise Changed.
+            // Writes _flags directly, bypassing the Flags setter, and raises Changed itself.
             set
             {
                 if (this.Deleted != value)
@@ -110,6 +110,8 @@ namespace VallaFen.Core
                     {
                         this._flags &= ~(int)ControlFlags.Deleted;
                     }
+
+                    Changed = true;
                 }
             }
         }
