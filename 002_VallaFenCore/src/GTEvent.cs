@@ -295,6 +295,7 @@ namespace VallaFen.Core
                     {
                         _flags &= ~0x1;
                     }
+                    Changed = true;
                 }
             }
         }
@@ -319,6 +320,7 @@ namespace VallaFen.Core
                     {
                         _flags &= ~0x2;
                     }
+                    Changed = true;
                 }
             }
         }
