@@ -140,6 +140,7 @@ namespace VallaFen.Core
                     {
                         _flags &= ~0x1;
                     }
+                    Changed = true;
                 }
             }
         }
