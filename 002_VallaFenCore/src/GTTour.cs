@@ -93,6 +93,7 @@ namespace VallaFen.Core
             }
         }
         // Type of tour following the path.
+        [XmlSerializable]
         public TourTypes TourType
         {
             get { return _tourType; }
