@@ -255,7 +255,7 @@ namespace VallaFen.Core
             get { return _text; }
             set 
             {
-                if (_text != null)
+                if (_text != value)
                 {
                     _text = value;
                     _changed = true;
