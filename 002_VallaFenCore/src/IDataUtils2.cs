@@ -227,12 +227,12 @@ namespace VallaFen.Core
 		{
 			get
 			{
-                // Text starts from the shortcut, and the shortcut is added again when Name is not
-                // empty, e.g. shortcut "A" and name "Hall" give "A (A)".
+                // Text is the shortcut alone, or the name followed by the shortcut in brackets when
+                // Name is not empty, e.g. shortcut "A" and name "Hall" give "Hall (A)".
                 string text = _shortcut;
 				if (_name != string.Empty)
 				{
-                    text = text + " (" + _shortcut + ")";
+                    text = _name + " (" + _shortcut + ")";
 				}
 				return text;
 			}
@@ -410,14 +410,14 @@ namespace VallaFen.Core
 
 		public int CompareTo(object obj)
 		{
-			// Packs the differences into an int by shifting. Differences beyond a byte's range
-			// overlap and can overflow, e.g. a controller difference of 128 shifted by 24 wraps to
-			// a negative number. IdArea is not part of the comparison, and an argument that is not
-			// a rule throws NullReferenceException.
-			return ((this._hwController - ((obj as IDAreaHWRule)._hwController)) << 24)
-                + ((this._hwReader - ((obj as IDAreaHWRule)._hwReader)) << 16)
-                + ((this.KeyCode - ((obj as IDAreaHWRule).KeyCode)) << 8)
-                + (this.Flags - (obj as IDAreaHWRule).Flags);
+			// Compares controller, reader, key code and flags in that order. IdArea is not part of
+			// the comparison, and an argument that is not a rule throws NullReferenceException.
+			IDAreaHWRule other = obj as IDAreaHWRule;
+			int result = this._hwController.CompareTo(other._hwController);
+			if (result == 0) result = this._hwReader.CompareTo(other._hwReader);
+			if (result == 0) result = this.KeyCode.CompareTo(other.KeyCode);
+			if (result == 0) result = this.Flags.CompareTo(other.Flags);
+			return result;
 		}
 
 		#endregion
