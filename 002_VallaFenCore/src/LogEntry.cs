@@ -349,11 +349,11 @@ namespace VallaFen.Core
                     delimiter, doubleQuote,
                     LogDateTime.ToString(rsDateFormatString),
                     LogDateTime.ToString(rsTimeFormatString),
-                    UserText.IndexOf(delimiter) > -1 ? doubleQuote + UserText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : UserText,
-                    OperationText.IndexOf(delimiter) > -1 ? doubleQuote + OperationText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : OperationText,
-                    RecordTypeText.IndexOf(delimiter) > -1 ? doubleQuote + RecordTypeText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordTypeText,
-                    RecordText.IndexOf(delimiter) > -1 ? doubleQuote + RecordText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordText,
-                    NoteString.IndexOf(delimiter) > -1 ? doubleQuote + NoteString.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : NoteString);
+                    quoteStrings && UserText.IndexOf(delimiter) > -1 ? doubleQuote + UserText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : UserText,
+                    quoteStrings && OperationText.IndexOf(delimiter) > -1 ? doubleQuote + OperationText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : OperationText,
+                    quoteStrings && RecordTypeText.IndexOf(delimiter) > -1 ? doubleQuote + RecordTypeText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordTypeText,
+                    quoteStrings && RecordText.IndexOf(delimiter) > -1 ? doubleQuote + RecordText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordText,
+                    quoteStrings && (NoteString ?? string.Empty).IndexOf(delimiter) > -1 ? doubleQuote + NoteString.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : NoteString);
         }
 
         /// <summary>
@@ -386,27 +386,27 @@ namespace VallaFen.Core
                         break;
                     case "ColumnUser":
                         text += string.Format("{0}{1}",
-                                        (UserText.IndexOf(delimiter) > -1 ? doubleQuote + UserText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : UserText),
+                                        (quoteStrings && UserText.IndexOf(delimiter) > -1 ? doubleQuote + UserText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : UserText),
                                         delimiter);
                         break;
                     case "ColumnOperation":
                         text += string.Format("{0}{1}",
-                                        (OperationText.IndexOf(delimiter) > -1 ? doubleQuote + OperationText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : OperationText),
+                                        (quoteStrings && OperationText.IndexOf(delimiter) > -1 ? doubleQuote + OperationText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : OperationText),
                                         delimiter);
                         break;
                     case "ColumnRecordType":
                         text += string.Format("{0}{1}",
-                                        (RecordTypeText.IndexOf(delimiter) > -1 ? doubleQuote + RecordTypeText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordTypeText),
+                                        (quoteStrings && RecordTypeText.IndexOf(delimiter) > -1 ? doubleQuote + RecordTypeText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordTypeText),
                                         delimiter);
                         break;
                     case "ColumnRecord":
                         text += string.Format("{0}{1}",
-                                        (RecordText.IndexOf(delimiter) > -1 ? doubleQuote + RecordText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordText),
+                                        (quoteStrings && RecordText.IndexOf(delimiter) > -1 ? doubleQuote + RecordText.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : RecordText),
                                         delimiter);
                         break;
                     case "ColumnNote":
                         text += string.Format("{0}{1}",
-                                        (NoteString.IndexOf(delimiter) > -1 ? doubleQuote + NoteString.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : NoteString),
+                                        (quoteStrings && (NoteString ?? string.Empty).IndexOf(delimiter) > -1 ? doubleQuote + NoteString.Replace(doubleQuote, doubleQuote + doubleQuote) + doubleQuote : NoteString),
                                         delimiter);
                         break;
                 }
