@@ -223,7 +223,7 @@ namespace VallaFen.Core
                 if (_descriptions == null)
                 {
                     _descriptions = new List<LogEntryRecordTypeDescription>();
-                    // Entries cover codes 0 to 30 in ascending order.
+                    // Entries cover codes 0 to 35 in ascending order.
                     _descriptions.Add(new LogEntryRecordTypeDescription(0));
                     _descriptions.Add(new LogEntryRecordTypeDescription(1));
                     _descriptions.Add(new LogEntryRecordTypeDescription(2));
@@ -255,6 +255,11 @@ namespace VallaFen.Core
                     _descriptions.Add(new LogEntryRecordTypeDescription(28));
                     _descriptions.Add(new LogEntryRecordTypeDescription(29));
                     _descriptions.Add(new LogEntryRecordTypeDescription(30));
+                    _descriptions.Add(new LogEntryRecordTypeDescription(31));
+                    _descriptions.Add(new LogEntryRecordTypeDescription(32));
+                    _descriptions.Add(new LogEntryRecordTypeDescription(33));
+                    _descriptions.Add(new LogEntryRecordTypeDescription(34));
+                    _descriptions.Add(new LogEntryRecordTypeDescription(35));
                 }
                 return _descriptions;
             }
