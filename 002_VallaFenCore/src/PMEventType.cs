@@ -24,7 +24,7 @@ namespace VallaFen.Core
       get { return _changed || _setting.Changed; }
       set
       {
-        if (_changed != value)
+        if (_changed != value || (!value && _setting.Changed))
         {
           _changed = value;
 
