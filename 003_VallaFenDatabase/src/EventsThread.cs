@@ -86,6 +86,7 @@ namespace VallaFen.Database
                 Close();
             }
             ThreadStatus = ThreadStatuses.Opening;
+            _databaseVersionChecker = 0;
             _thread = new Thread(Loop);
             _thread.Name = "SelriVex.EventsOnline.WorkingThread";
             _thread.Start();
@@ -295,9 +296,9 @@ namespace VallaFen.Database
                             }
                             catch(ThreadAbortException)
                             {
-                                // An abort raised while a listener runs is cancelled, and the loop
-                                // goes on to the status check below.
-                                Thread.ResetAbort();
+                                // An abort raised while a listener runs is passed on, so the
+                                // thread ends.
+                                throw;
                             }
                             catch(Exception ex)
                             {
