@@ -90,9 +90,9 @@ namespace VallaFen.Database
                 cmd.CommandText = "if exists (select name from sysobjects where name = 'SaveDuvod' and type = 'P') drop procedure SaveDuvod";
                 cmd.ExecuteNonQuery();
 
-                // A new ID returns the result of @@identity, while an existing ID is updated and
+                // A new ID is inserted and an existing ID is updated, and in both cases the ID is
                 // returned unchanged. A negative result signals an error to the caller.
-                cmd.CommandText = "create procedure SaveDuvod @IDDuvod int, @Nazev varchar(80), @Popis varchar(2048), @Priznaky int, @BarvaPopredi varchar(6), @BarvaPozadi varchar(6) as if (not exists (select IDDuvod from Dochazka_Duvody where IDDuvod=@IDDuvod)) begin insert into Dochazka_Duvody (IDDuvod, Nazev, Popis, Priznaky, BarvaPopredi, BarvaPozadi) values (@IDDuvod, @Nazev, @Popis, @Priznaky, @BarvaPopredi, @BarvaPozadi) if (@@Error<>0) begin return -1 end else begin return @@identity end end else begin update Dochazka_Duvody set Nazev= @Nazev, Popis = @Popis, Priznaky = @Priznaky, BarvaPopredi = @BarvaPopredi, BarvaPozadi = @BarvaPozadi where IDDuvod = @IDDuvod if (@@Error<>0) begin return -1 end else begin return @IDDuvod end end";
+                cmd.CommandText = "create procedure SaveDuvod @IDDuvod int, @Nazev varchar(80), @Popis varchar(2048), @Priznaky int, @BarvaPopredi varchar(6), @BarvaPozadi varchar(6) as if (not exists (select IDDuvod from Dochazka_Duvody where IDDuvod=@IDDuvod)) begin insert into Dochazka_Duvody (IDDuvod, Nazev, Popis, Priznaky, BarvaPopredi, BarvaPozadi) values (@IDDuvod, @Nazev, @Popis, @Priznaky, @BarvaPopredi, @BarvaPozadi) if (@@Error<>0) begin return -1 end else begin return @IDDuvod end end else begin update Dochazka_Duvody set Nazev= @Nazev, Popis = @Popis, Priznaky = @Priznaky, BarvaPopredi = @BarvaPopredi, BarvaPozadi = @BarvaPozadi where IDDuvod = @IDDuvod if (@@Error<>0) begin return -1 end else begin return @IDDuvod end end";
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = "if exists (select name from sysobjects where name = 'DeleteDuvod' and type = 'P') drop procedure DeleteDuvod";
@@ -200,7 +200,6 @@ namespace VallaFen.Database
                 {
                     throw new System.Exception(String.Format(rsErrorProcedure2, cmd.CommandText, retval));
                 }
-                item.IDStatus = retval;
                 item.Changed = false;
 
                 conn.Close();
