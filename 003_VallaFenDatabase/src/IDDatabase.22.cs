@@ -124,17 +124,17 @@ namespace VallaFen.Database
 							iDEventList.Add(new IDEvent(sqlDataReader.GetDateTime(1), sqlDataReader.GetInt32(0), sqlDataReader.GetInt32(2), sqlDataReader.GetInt32(4), idPerson, sqlDataReader.GetInt32(3), sqlDataReader.GetString(5), sqlDataReader.GetDateTime(6)));
 						}
 						sqlDataReader.Close();
-						// Live table: this takes the first non-deleted event after the month
+						// Live table: this takes the first non-deleted event at or after the month
 						// boundary and keeps it only if it falls on the next month's first
 						// calendar day. This gives the list its closing event, as the backup
 						// branch does.
 						if (this._version < 18)
 						{
-							sqlCommand.CommandText = "select top 1 IDDochazka, DatumACas, ID_Duvod, IsNull(ID_Zmenil,0), Priznaky, '', GetDate() from Dochazka where ID_Osoba = @ID_Osoba and DatumACas > @Datum and (Priznaky & 0x1)=0x0 order by DatumACas";
+							sqlCommand.CommandText = "select top 1 IDDochazka, DatumACas, ID_Duvod, IsNull(ID_Zmenil,0), Priznaky, '', GetDate() from Dochazka where ID_Osoba = @ID_Osoba and DatumACas >= @Datum and (Priznaky & 0x1)=0x0 order by DatumACas";
 						}
 						else
 						{
-							sqlCommand.CommandText = "select top 1 IDDochazka, DatumACas, ID_Duvod, IsNull(ID_Zmenil,0), Priznaky, DuvodZmeny, DatumACasZmeny from Dochazka where ID_Osoba = @ID_Osoba and DatumACas > @Datum and (Priznaky & 0x1)=0x0 order by DatumACas";
+							sqlCommand.CommandText = "select top 1 IDDochazka, DatumACas, ID_Duvod, IsNull(ID_Zmenil,0), Priznaky, DuvodZmeny, DatumACasZmeny from Dochazka where ID_Osoba = @ID_Osoba and DatumACas >= @Datum and (Priznaky & 0x1)=0x0 order by DatumACas";
 						}
 						sqlCommand.Parameters.Clear();
 						sqlCommand.Parameters.Add("@ID_Osoba", SqlDbType.Int).Value = idPerson;
