@@ -562,7 +562,7 @@ namespace VallaFen.Database {
             month,
             sqlReader.GetInt32(3),
             sqlReader.GetDateTime(2),
-            sqlReader.GetString(4) + " " + sqlReader.GetString(5)));
+            (sqlReader.IsDBNull(4) ? String.Empty : sqlReader.GetString(4)) + " " + (sqlReader.IsDBNull(5) ? String.Empty : sqlReader.GetString(5))));
         }
         sqlReader.Close();
         objConn.Close();
@@ -600,7 +600,7 @@ namespace VallaFen.Database {
             month,
             sqlReader.GetInt32(3),
             sqlReader.GetDateTime(2),
-            sqlReader.GetString(4) + " " + sqlReader.GetString(5));
+            (sqlReader.IsDBNull(4) ? String.Empty : sqlReader.GetString(4)) + " " + (sqlReader.IsDBNull(5) ? String.Empty : sqlReader.GetString(5)));
         }
         sqlReader.Close();
         objConn.Close();
@@ -635,10 +635,12 @@ namespace VallaFen.Database {
         objCommnad.Parameters.Add("@Priznaky", System.Data.SqlDbType.Int).Value = item.Flags;
 
         objCommnad.ExecuteNonQuery();
-        // The procedure's return value is stored directly as the lock's Id.
-        item.Id = (int)objCommnad.Parameters["@RETURN_VALUE"].Value;
-        item.IDOperator = this.LoggedInUser.Id;
+        int kod = (int)objCommnad.Parameters["@RETURN_VALUE"].Value;
         objSqlConnection.Close();
+        if (kod < 0) throw new Exception(String.Format(rsErrorProcedure2, objCommnad.CommandText, kod));
+        // A non-negative return value of the procedure is stored directly as the lock's Id.
+        item.Id = kod;
+        item.IDOperator = this.LoggedInUser.Id;
       }
       catch (Exception exc) {
         if (_logFile != null) _logFile.Add(new LogItem(EventLevel.Error, this, "#00DB - SaveAttendanceLock(AttendanceLock item)\r\n" + exc.Message));
