@@ -716,7 +716,7 @@ namespace VallaFen.Database
                 cmd.Parameters.AddWithValue("@Priznaky", cameraRule.Flags);
                 cmd.ExecuteNonQuery();
 
-                cameraRule.Deleted = true;
+                cameraRule.Id = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 cameraRule.Changed = false;
 
                 conn.Close();
