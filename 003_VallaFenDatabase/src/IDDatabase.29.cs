@@ -123,6 +123,7 @@ namespace VallaFen.Database
                     }
                     rs.Close();
                     cmd.Parameters.Clear();
+                    cn.Close();
                 }
                 else if (_version >= 39)
                 {
