@@ -561,7 +561,7 @@ where
                     {
                         searchInDocuments = true;
                         statementList.Add("Do.MRZDokladTyp like @MRZTyp");
-                        command.Parameters.AddWithValue("@MRZTyp", personalDocumentType);
+                        command.Parameters.AddWithValue("@MRZTyp", personalDocumentType.ToString());
                     }
 
                     if (personalDocumentIssuingStateCode.Trim().Length > 0)
