@@ -68,7 +68,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -100,6 +101,7 @@ namespace VallaFen.Database
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
@@ -118,7 +120,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -131,6 +134,7 @@ namespace VallaFen.Database
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
@@ -216,7 +220,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -238,6 +243,7 @@ namespace VallaFen.Database
                 conn.Close();
 
                 return result;
+                }
             }
             catch (Exception err)
             {
@@ -259,7 +265,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -325,6 +332,7 @@ namespace VallaFen.Database
 
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
@@ -374,7 +382,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -388,6 +397,7 @@ namespace VallaFen.Database
 
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
@@ -408,7 +418,8 @@ namespace VallaFen.Database
             //Insert into database
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
 
                 cmd.Connection = conn;
@@ -428,6 +439,7 @@ namespace VallaFen.Database
 
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
