@@ -406,6 +406,11 @@ namespace VallaFen.Database
                         " Priznaky2, DobaUvolneniZamku, PovoleniFunkceBzucaku, PovoleniFunkceKancelar, SN, ZapisDefinice, PlainData" +
                         " from SitoveModuly where HWSitovyModul>0 and HWSitovyModul<65 and HW_RidiciModul=@HW_RidiciModul order by HWSitovyModul";
                 }
+                else if (_version > 51)
+                {
+                    sqlCommand.CommandText = "select HWSitovyModul, Nazev, Priznaky, Konfigurace, Priznaky2" +
+                        " from SitoveModuly where HWSitovyModul>0 and HWSitovyModul<65 and HW_RidiciModul=@HW_RidiciModul order by HWSitovyModul";
+                }
                 else if (_version > 33)
                 {
                     sqlCommand.CommandText = "select HWSitovyModul, Nazev, Priznaky, Konfigurace" +
@@ -430,14 +435,16 @@ namespace VallaFen.Database
                             moduleDefinition.Configuration = (byte[])reader.GetValue(3);
                         }
                     }
-                    // Flags2 is read here only for versions above 53. The single load method reads
-                    // it from version 52 onward.
-                    if (_version > 53)
+                    // Flags2 is read from version 52 onward, as in the single load method.
+                    if (_version > 51)
                     {
                         if (!reader.IsDBNull(4))
                         {
                             moduleDefinition.Flags2 = reader.GetInt32(4);
                         }
+                    }
+                    if (_version > 53)
+                    {
                         if (!reader.IsDBNull(5))
                         {
                             moduleDefinition.DoorLockReleaseTime = (byte)(((byte[])reader.GetValue(5))[0]);
