@@ -22,9 +22,9 @@ namespace VallaFen.Database
                 _logFile.Add(new LogItem(EventLevel.Verbose, this, "#0158 - LoadIDLogRecordCollection()"));
             IDLogRecordCollection result = new IDLogRecordCollection();
             
+			SqlConnection connection = new SqlConnection(_connectionString);
 			try
 			{
-				SqlConnection connection = new SqlConnection(_connectionString);
 				SqlCommand command = new SqlCommand();
                 command.Connection = connection;
                 command.CommandType = System.Data.CommandType.Text;
@@ -203,6 +203,10 @@ namespace VallaFen.Database
                     _logFile.Add(new LogItem(EventLevel.Error, this, "#0158 - LoadIDLogRecordCollection()\r\n" + ex.Message));
                 throw;
             }
+            finally
+            {
+                connection.Dispose();
+            }
             return result;
         }
         #endregion
@@ -262,6 +266,10 @@ namespace VallaFen.Database
                     _logFile.Add(new LogItem(EventLevel.Error, this, "#003D - LoadIDController(int hwController)\r\n" + ex.Message));
                 throw;
             }
+            finally
+            {
+                connection.Dispose();
+            }
 
             return result;
 		}
@@ -293,9 +301,9 @@ namespace VallaFen.Database
                 int RES = (int)(command.Parameters["@RETURN_VALUE"].Value);
                 // A negative return code from the procedure means failure. Zero or a positive
                 // value counts as success.
+                c.Close();
                 if (RES < 0)
                     throw new Exception(String.Format(rsErrorProcedure, command.CommandText));
-                c.Close();
             }
             catch (Exception ex)
             {
@@ -338,12 +346,12 @@ namespace VallaFen.Database
                 int RES = (int)(command.Parameters["@RETURN_VALUE"].Value);
                 // A negative return code is reported together with the code itself, so the log
                 // shows which failure the procedure gave.
+                c.Close();
                 if (RES < 0)
                     throw new Exception(String.Format(rsErrorProcedure2, command.CommandText, RES.ToString()));
                 // The item is marked unchanged only after the procedure has reported success. On
                 // any exception it keeps its Changed state.
                 item.Changed = false;
-                c.Close();
             }
             catch (Exception ex)
             {
@@ -676,6 +684,10 @@ namespace VallaFen.Database
                     _logFile.Add(new LogItem(EventLevel.Error, this, "#0045 - LoadIDUserEventCollection (IDController controller)\r\n" + ex.Message));
                 throw;
             }
+            finally
+            {
+                c.Dispose();
+            }
             return result;
 		}
 
@@ -705,11 +717,11 @@ namespace VallaFen.Database
 
                 command.ExecuteNonQuery();
                 int RES = (int)(command.Parameters["@RETURN_VALUE"].Value);
+                c.Close();
                 if (RES < 0)
                     throw new Exception(String.Format(rsErrorProcedure2, command.CommandText, RES));
 
                 item.Changed = false;
-                c.Close();
             }
             catch (Exception ex)
             {
@@ -767,9 +779,9 @@ namespace VallaFen.Database
             if (_logFile != null)
                 _logFile.Add(new LogItem(EventLevel.Verbose, this, "#0048 - SaveIDAccessGroup (IDAccessGroup item)"));
 
+            SqlConnection c = new SqlConnection(_connectionString);
             try
             {
-                SqlConnection c = new SqlConnection(_connectionString);
                 SqlCommand command = new SqlCommand();
                 command.Connection = c;
                 c.Open();
@@ -805,6 +817,10 @@ namespace VallaFen.Database
                 if (_logFile != null)
                     _logFile.Add(new LogItem(EventLevel.Error, this, "#0048 - SaveIDAccessGroup (IDAccessGroup item)\r\n" + ex.Message));
                 throw;
+            }
+            finally
+            {
+                c.Dispose();
             }
 		}
 
