@@ -70,7 +70,7 @@ namespace VallaFen.Database
                 StringCollection c = new StringCollection();
                 // Matching is ordinal, so only lowercase go splits the text. The separator text
                 // itself is left out of the batches.
-                string[] delimiter = new string[9] {" go ", " go\r\n", "\r\ngo", "\r\ngo\r\n", "\tgo ", " go\t", "\tgo\t", "\r\ngo\t", "\tgo\r\n"};
+                string[] delimiter = new string[9] {" go ", " go\r\n", "\r\ngo ", "\r\ngo\r\n", "\tgo ", " go\t", "\tgo\t", "\r\ngo\t", "\tgo\r\n"};
           
                 foreach(string d in delimiter)
                 {
@@ -80,8 +80,8 @@ namespace VallaFen.Database
      
 
                 // Drops the empty pieces left by a separator at either end or by two adjacent
-                // separators.
-                string[] s = script.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
+                // separators. The added line break lets a last go with none after it still match.
+                string[] s = (script + "\r\n").Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < s.Length; i++)
                 {
@@ -112,7 +112,7 @@ namespace VallaFen.Database
             {
                 case ScriptFileTypes.RawText:
                     {
-                        script = string.Empty;
+                        script = File.ReadAllText(_fileName) + "\r\n";
                         break;
                     }
 
