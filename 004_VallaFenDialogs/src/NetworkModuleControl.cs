@@ -76,6 +76,8 @@ namespace VallaFen.Dialogs
         {
             set
             {
+                if (_module != null)
+                    _module.StatusChanged -= _module_StatusChanged;
                 _module = value;
                 if (_module != null)
                 {
@@ -538,9 +540,9 @@ namespace VallaFen.Dialogs
                 if ((_module.Tamper != _tamper) || commStatusChanged)
                 {
                     if (_module.Tamper)
-                        tamper.Image = imageList1.Images[3];
-                    else
                         tamper.Image = imageList1.Images[4];
+                    else
+                        tamper.Image = imageList1.Images[3];
                     _tamper = _module.Tamper;
                 }
                 if ((_module.Beep != _beep) || commStatusChanged)
@@ -623,7 +625,7 @@ namespace VallaFen.Dialogs
                 // Evaluated each time the menu opens, so items follow the current link state.
                 // Every item is enabled only when output control was allowed at construction and
                 // communication is OK.
-                item.Enabled = _enableOutputControl && (_module.CommunicationStatus == NetworkCommunicationStatus.OK);
+                item.Enabled = _enableOutputControl && (_module != null) && (_module.CommunicationStatus == NetworkCommunicationStatus.OK);
             }
         }
 
