@@ -74,6 +74,9 @@ namespace VallaFen.Dialogs
             toolTip1.SetToolTip(this.dcOutput, rsDCOutput);
             toolTip1.SetToolTip(this.moduleName, rsModuleName);
             toolTip1.SetToolTip(this.tamper, rsTamper);
+            menuItem1.Text = rsOn;
+            menuItem2.Text = rsOff;
+            menuItem3.Text = rsReset;
 		}
 
 		 /// <summary>
@@ -83,15 +86,6 @@ namespace VallaFen.Dialogs
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-            menuItem1.Text = rsOn;
-            menuItem2.Text = rsOff;
-            menuItem3.Text = rsReset;
-            toolTip1.RemoveAll();
-            toolTip1.SetToolTip(this.acPower, rsACPower);
-            toolTip1.SetToolTip(this.battery, rsBattery);
-            toolTip1.SetToolTip(this.dcOutput, rsDCOutput);
-            toolTip1.SetToolTip(this.moduleName, rsModuleName);
-            toolTip1.SetToolTip(this.tamper, rsTamper);
         }        
 
         protected override void Dispose(bool disposing )
