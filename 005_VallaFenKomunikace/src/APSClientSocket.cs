@@ -79,10 +79,10 @@ namespace VallaFen.Komunikace
                 lock (receiveBuffer)
                 {
                     string dat = receiveBuffer.ToString();
-                    // A line at position 0 (an empty line) is never removed, so an empty line at
-                    // the head of the buffer stalls all later lines.
+                    // A line at position 0 (an empty line) is removed and delivered as an empty
+                    // string.
                     int pos = dat.IndexOf("\r\n");
-                    if (pos > 0)
+                    if (pos >= 0)
                     {
                         string s = dat.Substring(0, pos);
                         // Removes the line plus its two-character CRLF terminator; for "AB\r\nC"
