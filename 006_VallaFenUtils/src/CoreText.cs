@@ -341,10 +341,10 @@ namespace VallaFen.Utils
             nvList.Add("odUserRestored", "obnoven");
             nvList.Add("odOtherOperation", "operace číslo");
             nvList.Add("odUnassignCard", "uvolněna karta");
-            nvList.Add("odAccessGroupAssignedToFolder", "přístupová skupina přiřazena organizační složce");
-            nvList.Add("odFolderAssignedToAccessGroup", "organizační složka přiřazena přístupové skupině");
-            nvList.Add("odAccessGroupRemovedFromFolder", "přístupová skupina odebrána organizační složce");
-            nvList.Add("odFolderRemovedFromAccessGroup", "organizační složka odebrána přístupové skupině");
+            nvList.Set("odAccessGroupAssignedToFolder", "přístupová skupina přiřazena organizační složce");
+            nvList.Set("odFolderAssignedToAccessGroup", "organizační složka přiřazena přístupové skupině");
+            nvList.Set("odAccessGroupRemovedFromFolder", "přístupová skupina odebrána organizační složce");
+            nvList.Set("odFolderRemovedFromAccessGroup", "organizační složka odebrána přístupové skupině");
 
             // Runs last. Loading translations before the Clear calls above would let those calls
             // discard them together with the old defaults.
