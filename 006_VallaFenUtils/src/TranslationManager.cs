@@ -330,8 +330,8 @@ namespace VallaFen.Utils
                 }
             }
 
-            // Static fields are included here; GetValue(null) below works only for static fields,
-            // so an instance field marked Translatable would throw.
+            // Static and instance fields are included here; GetValue(cc) below ignores the target
+            // for static fields.
             fs = cc.GetType().GetFields(BindingFlags.Instance
                         | BindingFlags.Static
                         | BindingFlags.Public
@@ -346,7 +346,7 @@ namespace VallaFen.Utils
                         if (atr is TranslatableAttribute)
                         {
                             // A marked static field that is null throws on ToString.
-                            nv.Add(fs[i].Name, fs[i].GetValue(null).ToString());
+                            nv.Add(fs[i].Name, fs[i].GetValue(cc).ToString());
                         }
                     }
                 }
