@@ -563,9 +563,12 @@ namespace SolvaTia
                             box.Close();
                             Cursor.Current = Cursors.Default;
                         }
+                    }
+                    if (_database.LoggedInUser.IsAttendanceOperator() & okdb & value != null && ((int)value == 1 || (int)value == 2))
+                    {
                         // This prompt sits outside the version 2 branch, so the operator is asked
-                        // about version 3 even after refusing version 2; both checks run only
-                        // while the version read above equals 1.
+                        // about version 3 even after refusing version 2; it runs while the version
+                        // read above equals 1 or 2.
                         if (MessageBox.Show(string.Format(rsCreateUpgradeDochazkaTo3, _database.Connection.DataSource), DiaText.Dictionary[DiaText.UPOZORNENI], MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             Cursor.Current = Cursors.WaitCursor;
