@@ -680,7 +680,7 @@ namespace SolvaTia.Core
                         else
                         {
                             if (endDayBreakComputation)
-                                roundLength += _events[i].EventDateTime.Date.AddDays(1) - breakDateTime;
+                                roundLength = _events[i].EventDateTime.Date.AddDays(1) - breakDateTime;
                             else roundLength = _events[i].EventDateTime - breakDateTime;
                         }
 
