@@ -103,16 +103,19 @@ namespace SolvaTia.Core
         public int CompareTo(object obj)
         {
             BindingRule rule = obj as BindingRule;
-            // The order is packed into one int by field, with weights of 2^24, 2^16, 2^8 and 1. It
-            // only holds while the differences stay small; large addresses can overflow or let a
-            // lower field outweigh a higher one. A null or non-rule argument throws.
-            return (ControllerAddress - rule.ControllerAddress) * 0x01000000 + (ReaderAddress - rule.ReaderAddress) * 0x00010000 + (KeyCode - rule.KeyCode) * 0x00000100 + (IDStatus - rule.IDStatus) * 0x00000001;
+            // The order compares field by field: controller, reader, key, then status.
+            // A null or non-rule argument throws.
+            int result = ControllerAddress.CompareTo(rule.ControllerAddress);
+            if (result == 0) result = ReaderAddress.CompareTo(rule.ReaderAddress);
+            if (result == 0) result = KeyCode.CompareTo(rule.KeyCode);
+            if (result == 0) result = IDStatus.CompareTo(rule.IDStatus);
+            return result;
         }
 
         public int CompareWOStatus(object obj)
         {
             BindingRule rule = obj as BindingRule;
-            // The same packed ordering without the status, so two rules for the same controller,
+            // The field order of CompareTo packed into one int without the status, so two rules for the same controller,
             // reader and key compare as 0.
             return (ControllerAddress - rule.ControllerAddress) * 0x01000000 + (ReaderAddress - rule.ReaderAddress) * 0x00010000 + (KeyCode - rule.KeyCode) * 0x00000100;
         }
