@@ -135,6 +135,7 @@ namespace SelriVex.CardDesigner
             object o;
             // The bitmap is rebuilt from the data source on every paint, so a changed row shows at
             // once; Print reuses whatever the last paint left here.
+            if (_bitmap != null) _bitmap.Dispose();
             _bitmap = null;
             // In case we have event handler, and the binding object set
             if (_bindingObject != null && CardDesignerBindingObjectDataRequest != null && _bindingObject.Name != string.Empty)
