@@ -89,7 +89,8 @@ namespace SelriVex.CardDesigner
                         // Right part is the column type
                         string t = s.Substring(j+1);
                         // Drops the last character, which is expected to be the closing '>'.
-                        t = t.Remove(t.Length - 1).Trim();
+                        if (t.Length > 0)
+                            t = t.Remove(t.Length - 1).Trim();
                         // Find a match type
                         for (int k = 0; k < _acceptableTypes.Length; k++)
                             if (string.Compare(t, _acceptableTypes[k].ToString(), true) == 0)
@@ -199,7 +200,8 @@ namespace SelriVex.CardDesigner
                     // lbo_SelectedValueChanged.
                     edSvc.DropDownControl(lbo);
                     // Setup returned value as current one
-                    value = lbo.SelectedItem;
+                    if (lbo.SelectedItem != null)
+                        value = lbo.SelectedItem;
                     
                     return value;
                 }
