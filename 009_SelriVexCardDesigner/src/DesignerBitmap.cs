@@ -246,8 +246,13 @@ namespace SelriVex.CardDesigner
 			{
 				MemoryStream MS = new MemoryStream();
 				// Saving in RawFormat keeps the bitmap's own encoding, so a loaded picture comes
-				// back in the format it was stored in.
-				_bitmap.Save(MS, _bitmap.RawFormat);
+				// back in the format it was stored in; a bitmap made in memory is stored as PNG.
+				ImageFormat saveFormat = _bitmap.RawFormat;
+				if (saveFormat.Guid == ImageFormat.MemoryBmp.Guid)
+				{
+					saveFormat = ImageFormat.Png;
+				}
+				_bitmap.Save(MS, saveFormat);
 				XmlNode BitmapData = doc.CreateElement("Bitmap-Data");
 				parent.AppendChild(BitmapData);
 				BitmapData.AppendChild(doc.CreateTextNode(Convert.ToBase64String(MS.ToArray())));
