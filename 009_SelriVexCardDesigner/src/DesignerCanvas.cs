@@ -545,7 +545,7 @@ namespace SelriVex.CardDesigner
                     XmlDocument doc = new XmlDocument();
                     doc.LoadXml((string)iData.GetData(System.Windows.Forms.DataFormats.Text));
                     pasteObject = true;
-                    this.LoadFromXml(doc.DocumentElement.FirstChild, this._dataSource.ConnectionString);
+                    this.LoadFromXml(doc.DocumentElement.FirstChild, this._dataSource != null ? this._dataSource.ConnectionString : null);
                     this.SelectedObject = _lastInsertedObject;
                     if (FileChanged != null)
                         FileChanged(this, EventArgs.Empty);
