@@ -514,7 +514,8 @@ namespace SelriVex.CardDesigner
 			// Bound objects need a data source, which is created on first use.
 			if (designerCanvas.DataSource == null)
 			{
-				CreateDataSource();
+				CreateDataSource(_connectionString, rsSelectString, "@IDKarta");
+				GetData(1);
 			}
 
 			designerCanvas.SelectedObject = designerCanvas.AddObject(new BindingTextArea(new Rectangle(10, 10, 100, 20)));
@@ -531,7 +532,8 @@ namespace SelriVex.CardDesigner
 
 			if (designerCanvas.DataSource == null)
 			{
-				CreateDataSource();
+				CreateDataSource(_connectionString, rsSelectString, "@IDKarta");
+				GetData(1);
 			}
 
 			designerCanvas.SelectedObject = designerCanvas.AddObject(new BindingBitmap(new Rectangle(10, 10, 50, 50)));
