@@ -76,10 +76,10 @@ namespace SelriVex.CardDesigner
         {
             _selectionBounds = bounds;
             //Perform and Inverse function to what SetBounds does reset the actual bounds since they changed
-            _bounds.X = (int)(_selectionBounds.X / _zoomScale)+2;
-            _bounds.Y = (int)(_selectionBounds.Y / _zoomScale)+2;
-            _bounds.Width = (int)(_selectionBounds.Width / _zoomScale) - 5;
-            _bounds.Height = (int)(_selectionBounds.Height / _zoomScale) - 5;
+            _bounds.X = (int)((_selectionBounds.X + 2) / _zoomScale);
+            _bounds.Y = (int)((_selectionBounds.Y + 2) / _zoomScale);
+            _bounds.Width = (int)((_selectionBounds.Width - 5) / _zoomScale);
+            _bounds.Height = (int)((_selectionBounds.Height - 5) / _zoomScale);
         }
 
         //Take the base Actual size Rectangle and scale it and return it
