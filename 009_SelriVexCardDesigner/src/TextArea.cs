@@ -131,14 +131,17 @@ namespace SelriVex.CardDesigner
             Rectangle b = RescaleBounds();
 
             //Recalc the font scale
-            Font tFont = new Font(_font.FontFamily.Name.ToString(),
+            using (Font tFont = new Font(_font.FontFamily.Name.ToString(),
                                        _font.Size * _zoomScale,
-                                       (FontStyle)Enum.Parse(typeof(FontStyle), _font.Style.ToString()));
-
-            g.DrawString(_text, tFont,
-                         new SolidBrush(_color),
-                         new RectangleF((float)b.X, (float)b.Y, (float)b.Width, (float)b.Height),
-                         new StringFormat(StringFormatFlags.NoWrap));
+                                       (FontStyle)Enum.Parse(typeof(FontStyle), _font.Style.ToString())))
+            using (SolidBrush tBrush = new SolidBrush(_color))
+            using (StringFormat tFormat = new StringFormat(StringFormatFlags.NoWrap))
+            {
+                g.DrawString(_text, tFont,
+                             tBrush,
+                             new RectangleF((float)b.X, (float)b.Y, (float)b.Width, (float)b.Height),
+                             tFormat);
+            }
 
         }
 
