@@ -104,6 +104,7 @@ namespace SelriVex.Controls
                     SqlCommand cmd = new SqlCommand();
                     cmd.Connection = con;
                     CRMonitor monitor = new CRMonitor();
+                    SqlDataReader reader = null;
 
                     try
                     {
@@ -115,7 +116,7 @@ namespace SelriVex.Controls
                         // LastOperationId before Open sets where polling starts.
                         cmd.Parameters.AddWithValue("@LastOperaceId", _lastOperationId);
 
-                        SqlDataReader reader = cmd.ExecuteReader();
+                        reader = cmd.ExecuteReader();
 
                         // First result set holds the server time, the second holds the new
                         // operations.
@@ -166,6 +167,13 @@ namespace SelriVex.Controls
                         monitor.Exception = exc;                        
                     }
                     
+                    finally
+                    {
+                        if (reader != null) reader.Dispose();
+                        cmd.Dispose();
+                        con.Dispose();
+                    }
+
                     if (OnResult != null)
                         try
                         {
