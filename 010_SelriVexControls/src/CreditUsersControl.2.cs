@@ -375,7 +375,7 @@ namespace SelriVex.Controls
                 // Condition is the exact object stored in the summary panel's Tag.
                 if (panelSummaryContainer.Tag == (object)((CreditViewConditionControl)sender).Condition)
                 {
-                    labelCreditOperationsFilterCaption.Text = string.Format(rsConditionBuilderHeaderText, ((CreditViewConditionControl)panelSummaryContainer.Tag).Name);
+                    labelCreditOperationsFilterCaption.Text = string.Format(rsConditionBuilderHeaderText, ((CRKreditViewCondition)panelSummaryContainer.Tag).Name);
                 }
             }
         }
