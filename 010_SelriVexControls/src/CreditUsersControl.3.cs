@@ -509,14 +509,24 @@ namespace SelriVex.Controls
             {
                 case SelectOutputRangeWithSummaryDialog.Results.WholeFilteredData:
                     finals = _database.GetCreditOperations(clauses, dateFrom, dateTo, _newCreditOperationsFirst, _operationTypes).ToList();
-                    // Both the whole-data and selected choices reload every operation in the range
-                    // from the database and then continue into the shared save code. The current
-                    // page choice starts with an empty list.
+                    // The whole-data choice reloads every operation in the range from the database,
+                    // the selected choice takes the selected rows, and both then continue into the
+                    // shared save code. The current page choice takes the rows shown in the grid.
                     goto case SelectOutputRangeWithSummaryDialog.Results.ActualPage;
                 case SelectOutputRangeWithSummaryDialog.Results.Selected:
-                    finals = _database.GetCreditOperations(clauses, dateFrom, dateTo, _newCreditOperationsFirst, _operationTypes).ToList();
+                    foreach (DataGridViewRow row in dataGridViewCreditOperations.Rows)
+                    {
+                        if (row.Selected) finals.Add((CRKreditOperation)row.DataBoundItem);
+                    }
                     goto case SelectOutputRangeWithSummaryDialog.Results.ActualPage;
                 case SelectOutputRangeWithSummaryDialog.Results.ActualPage:
+                    if (result == SelectOutputRangeWithSummaryDialog.Results.ActualPage)
+                    {
+                        foreach (DataGridViewRow row in dataGridViewCreditOperations.Rows)
+                        {
+                            finals.Add((CRKreditOperation)row.DataBoundItem);
+                        }
+                    }
                     _lastOutputRange = result;
                     Cursor.Current = Cursors.Default;
                     SaveFileDialog dialog = new SaveFileDialog();
