@@ -101,7 +101,7 @@ namespace SelriVex.Controls
 
                 // WebBrowser.Print sends the page to the system default printer without a dialog,
                 // so the printer picked in the dialog is made the system default until
-                // browser_DocumentCompleted restores it. Only PrinterName is taken from the dialog
+                // browser_DocumentCompleted, or the catch below on failure, restores it. Only PrinterName is taken from the dialog
                 // settings.
                 SetDefaultPrinter(settings.PrinterName);
                 // Internet Explorer page setup codes: &w prints the window title, which is the
@@ -257,6 +257,8 @@ namespace SelriVex.Controls
                 catch (Exception ex)
                 {
                     Cursor.Current = Cursors.Default;
+                    SetDefaultPrinter(_defaultPrinter);
+                    SetIEHeaderAndFooter(_ieHeader, _ieFooter);
                     MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -624,9 +626,9 @@ namespace SelriVex.Controls
                 }
 
                 // Index 0 holds the header and index 1 the footer, the order PrintResult reads
-                // them in. A missing value gives null.
-                headerAndFooter[0] = (string)pageSetupKey.GetValue("header");
-                headerAndFooter[1] = (string)pageSetupKey.GetValue("footer");
+                // them in. A missing value gives an empty string.
+                headerAndFooter[0] = (string)pageSetupKey.GetValue("header", String.Empty);
+                headerAndFooter[1] = (string)pageSetupKey.GetValue("footer", String.Empty);
                 pageSetupKey.Close();
             }
             catch
