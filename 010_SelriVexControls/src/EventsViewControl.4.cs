@@ -521,8 +521,6 @@ namespace SelriVex.Controls
 					else
 						ev.CauseString = ev.KeyCode.ToString();
 				}
-				else
-					ev.CauseString = ev.KeyCode.ToString();
 			}
 			catch
 			{
@@ -765,6 +763,7 @@ namespace SelriVex.Controls
 			}
 			if (!dataFound)
 			{
+				int idModule = condition.IdModule;
 				// -2, -3 and -4 select a whole group of modules instead of a single module.
 				if (condition.IdModule == -4)
 				{
@@ -785,7 +784,7 @@ namespace SelriVex.Controls
 				}
 				// The condition is marked unresolved only when both a system and a module were
 				// set.
-				if (condition.IdSystem >= 0 && condition.IdModule >= 0)
+				if (condition.IdSystem >= 0 && idModule >= 0)
 				{
 					result = false;
 				}
