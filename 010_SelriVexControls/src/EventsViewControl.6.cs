@@ -279,11 +279,11 @@ namespace SelriVex.Controls
         string regKey = "Software\\\\Microsoft\\\\Internet Explorer\\\\PageSetup";
         Microsoft.Win32.RegistryKey key = null;
 
-        // The key is opened writable. The local machine key is only used when the current user has
+        // The key is opened read-only. The local machine key is only used when the current user has
         // none.
-        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regKey, true);
+        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regKey, false);
         if (key == null)
-          key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey, true);
+          key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey, false);
 
         returnValue[0] = (string)key.GetValue("header");
         returnValue[1] = (string)key.GetValue("footer");
