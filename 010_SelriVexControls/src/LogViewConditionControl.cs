@@ -288,6 +288,10 @@ namespace SelriVex.Controls
 
 		private void linkLabelName_Click(object sender, EventArgs e)
 		{
+			// Clicks on the link text are handled by linkLabelName_LinkClicked.
+			MouseEventArgs me = e as MouseEventArgs;
+			if (me != null && new Rectangle(Point.Empty, TextRenderer.MeasureText(linkLabelName.Text, linkLabelName.Font)).Contains(me.Location))
+				return;
 			if (EditConditionRequested != null)
 				EditConditionRequested(this, EventArgs.Empty);
 		}
@@ -314,6 +318,8 @@ namespace SelriVex.Controls
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				TranslationManager.Manager.ActiveLanguageChanged -= new EventHandler(Manager_ActiveLanguageChanged);
 			if (disposing && (components != null))
 			{
 				components.Dispose();
