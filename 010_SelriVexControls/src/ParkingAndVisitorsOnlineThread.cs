@@ -130,6 +130,7 @@ namespace SelriVex.Controls
           DateTime timeStart = DateTime.Now;
           DateTime timeEnd = DateTime.MinValue;
           var monitor = new ArchiveEventsMonitor();
+          SqlDataReader reader = null;
 
           try
           {
@@ -149,7 +150,7 @@ namespace SelriVex.Controls
             // on the next pass.
             comm.Parameters.AddWithValue("@LastEventId", _lastEventId);
 
-            var reader = comm.ExecuteReader();
+            reader = comm.ExecuteReader();
 
             // reads server time
             if (reader.Read())
@@ -204,6 +205,9 @@ namespace SelriVex.Controls
           finally
           {
             timeEnd = System.DateTime.Now;
+            if (reader != null) reader.Dispose();
+            comm.Dispose();
+            conn.Dispose();
           }
 
           monitor.RequestTime = (timeEnd - timeStart).TotalMilliseconds;
