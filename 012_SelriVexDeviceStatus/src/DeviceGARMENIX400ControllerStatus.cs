@@ -176,10 +176,13 @@ namespace SelriVex.DeviceStatus
 				// reader information
 				for( int i = 0 ; i < _readers.Length ; i++ )
 				{
+					LogicalIOStatuses[] before = { _readers[i].Input1, _readers[i].Input2, _readers[i].Output1, _readers[i].Output2, _readers[i].Tamper };
 					// Reader i takes its first byte from offset 8+i and its second from 72+i, so
 					// offsets 8 to 135 are used. For example, reader 63 reads data[71] and
 					// data[135].
 					_readers[i].FromGARMENIX400StatusBytes(data[8 + i], data[8 + i + 64]);
+					if( before[0] != _readers[i].Input1 || before[1] != _readers[i].Input2 || before[2] != _readers[i].Output1 || before[3] != _readers[i].Output2 || before[4] != _readers[i].Tamper )
+						Changed = true;
 				}
 			}
 		}
