@@ -154,7 +154,7 @@ namespace SelriVex.Dialogs
                 EHSAppliedTraining EHSAppliedTraining = new EHSAppliedTraining
                 {
                     Description = dlg.textBoxNote.Text,
-                    Id_EHSTrainer = EHSTrainersByLoggedUser.Single(x => x.Id_EHSTraining == ((EHSTraining)dlg.comboBoxTraining.SelectedItem).Id).Id,
+                    Id_EHSTrainer = EHSTrainersByLoggedUser.First(x => x.Id_EHSTraining == ((EHSTraining)dlg.comboBoxTraining.SelectedItem).Id).Id,
                     Id_EHSTraining = ((EHSTraining)dlg.comboBoxTraining.SelectedItem).Id,
                     Id_Person = trainee.Id,
                     ValidTo = new DateTime(dlg.dateTimePickerValidity.Value.Year, dlg.dateTimePickerValidity.Value.Month, dlg.dateTimePickerValidity.Value.Day).AddDays(1).AddSeconds(-1)
