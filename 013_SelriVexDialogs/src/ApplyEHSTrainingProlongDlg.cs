@@ -280,6 +280,7 @@ namespace SelriVex.Dialogs
 
                     this.dateTimePickerValidity.Value = trainingChange.newTraining.ValidTo;
                     this.textBoxNote.Text = trainingChange.newTraining.Description;
+                    this.dateTimePickerValidity.Enabled = true;
                 }
                 else if (trainingChange.currentTraining != null)
                 {
