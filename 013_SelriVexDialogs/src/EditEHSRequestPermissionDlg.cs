@@ -117,7 +117,8 @@ namespace SelriVex.Dialogs
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    ehsRequestPermission.Id_EHSWork = ((EHSWork)dlg.comboBoxActivity.SelectedItem).Id;
+                    if (dlg.comboBoxActivity.SelectedItem != null)
+                        ehsRequestPermission.Id_EHSWork = ((EHSWork)dlg.comboBoxActivity.SelectedItem).Id;
                     ehsRequestPermission.Description = dlg.textBoxNote.Text;
                     ehsRequestPermission.ValidTo = dlg.dateTimePickerValidity.Value;
 
