@@ -112,7 +112,8 @@ namespace SelriVex.Dialogs
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                ehsTrainer.Id_EHSTraining = ((EHSTraining)dlg.comboBoxTraining.SelectedItem).Id;
+                if (dlg.comboBoxTraining.SelectedItem != null)
+                    ehsTrainer.Id_EHSTraining = ((EHSTraining)dlg.comboBoxTraining.SelectedItem).Id;
                 ehsTrainer.Description = dlg.textBoxNote.Text;
                 ehsTrainer.ValidTo = dlg.dateTimePickerValidity.Value;
                 return ehsTrainer;
