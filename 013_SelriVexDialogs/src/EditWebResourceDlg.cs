@@ -472,7 +472,7 @@ namespace SelriVex.Dialogs {
                     selectedUserEvent = new IDUserEvent(newRule.UserEvent.SystemId, newRule.UserEvent.EventCode, string.Empty);
                 }
                 IDUserEvent result = SelectUserEventDialog.Select(this, _controllers, selectedUserEvent);
-                if(result != null && !result.Equals(newRule)) {
+                if(result != null && !(newRule.UserEvent != null && result.HWController == newRule.UserEvent.SystemId && result.Code == newRule.UserEvent.EventCode)) {
                     _bindingSource.RemoveAt(oldIndex);
                     newRule.UserEvent = new AssignedUserEvent(result.HWController, result.Code, 0, result.GetUserEventDefaultDescription(_controllers), string.Empty, 1, 0);
                     _resource.DisplayRules[newRule.Value] = newRule;
