@@ -224,6 +224,15 @@ namespace SelriVex.Dialogs {
             return newfamilyNode;
         }
 
+        private TreeNode PopulateTreeNode(DRResourceFamily family, TreeNode currentNode) {
+            TreeNode newfamilyNode = PopulateTreeNode(family);
+            newfamilyNode.Nodes.Clear();
+            foreach (TreeNode resourceNode in currentNode.Nodes) {
+                newfamilyNode.Nodes.Add(PopulateTreeNode((DRResource) resourceNode.Tag));
+            }
+            return newfamilyNode;
+        }
+
         private void treeViewVisualizationSetting_AfterSelect(object sender, TreeViewEventArgs e) {
             if (treeViewVisualizationSetting.SelectedNode != null) {
                 TreeNode selectedNode = treeViewVisualizationSetting.SelectedNode;
@@ -388,14 +397,15 @@ namespace SelriVex.Dialogs {
             // There is no bounds check here; the code relies on buttonDown being disabled for the
             // last family.
             DRResourceFamily movednode = (DRResourceFamily) (treeViewVisualizationSetting.Nodes[index + 1].Tag as DRResourceFamily).Clone();
+            TreeNode movedOldNode = treeViewVisualizationSetting.Nodes[index + 1];
             bool isMovedExpanded = treeViewVisualizationSetting.Nodes[index + 1].IsExpanded;
             int tmp = newselected.Order;
             newselected.Order = movednode.Order;
             movednode.Order = tmp;
             treeViewVisualizationSetting.Nodes.RemoveAt(index);
             treeViewVisualizationSetting.Nodes.RemoveAt(index);
-            TreeNode tn = PopulateTreeNode(movednode);
-            TreeNode newSelectTn = PopulateTreeNode(newselected);
+            TreeNode tn = PopulateTreeNode(movednode, movedOldNode);
+            TreeNode newSelectTn = PopulateTreeNode(newselected, node);
             treeViewVisualizationSetting.Nodes.Insert(index, newSelectTn);
             if (isNewSelectedExpanded) {
                 newSelectTn.ExpandAll();
@@ -414,14 +424,15 @@ namespace SelriVex.Dialogs {
             // There is no bounds check here; the code relies on buttonUp being disabled for the
             // first family.
             DRResourceFamily movednode = (DRResourceFamily) (treeViewVisualizationSetting.Nodes[index].Tag as DRResourceFamily).Clone();
+            TreeNode movedOldNode = treeViewVisualizationSetting.Nodes[index];
             bool isMovedExpanded = treeViewVisualizationSetting.Nodes[index].IsExpanded;
             int tmp = newselected.Order;
             newselected.Order = movednode.Order;
             movednode.Order = tmp;
             treeViewVisualizationSetting.Nodes.RemoveAt(index);
             treeViewVisualizationSetting.Nodes.RemoveAt(index);
-            TreeNode tn = PopulateTreeNode(movednode);
-            TreeNode newSelectTn = PopulateTreeNode(newselected);
+            TreeNode tn = PopulateTreeNode(movednode, movedOldNode);
+            TreeNode newSelectTn = PopulateTreeNode(newselected, node);
             treeViewVisualizationSetting.Nodes.Insert(index, tn);
             if (isMovedExpanded) {
                 tn.ExpandAll();
@@ -511,9 +522,9 @@ namespace SelriVex.Dialogs {
                 int index = selectedNode.Index;
                 bool isexpanded = selectedNode.IsExpanded;
                 selectedNode.Remove();
-                // Child nodes are rebuilt from the family's Resources list, not from the node's
-                // current children.
-                TreeNode newSelectTn = PopulateTreeNode(inputResourceFamily);
+                // Child nodes are rebuilt from the node's current children, not from the family's
+                // Resources list.
+                TreeNode newSelectTn = PopulateTreeNode(inputResourceFamily, selectedNode);
                 treeViewVisualizationSetting.Nodes.Insert(index, newSelectTn);
                 if (isexpanded) {
                     newSelectTn.ExpandAll();
