@@ -780,7 +780,10 @@ namespace SelriVex.Dialogs
                                     // what was sent to the card.
                                     usedCard.PlainData = data2.PlainData;
                                     usedCard.DataWritten = DateTime.Now;
-                                    usedCard.KeyType = (byte)personFolder.APSKeyCardGroup;
+                                    if (personFolder != null)
+                                    {
+                                        usedCard.KeyType = (byte)personFolder.APSKeyCardGroup;
+                                    }
                                     // The validity index is read from a database variable named
                                     // after the key type. For example, folder group 2 gives
                                     // KeyType 2 and reads "Key_Index2".
