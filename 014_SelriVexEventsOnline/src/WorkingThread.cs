@@ -175,6 +175,7 @@ namespace SelriVex.EventsOnline
           DateTime startDateTime = DateTime.Now;
           DateTime endDateTime = DateTime.MinValue;
           VallaFen.Core.GSMonitor monitor = new VallaFen.Core.GSMonitor();
+          SqlDataReader dr = null;
           try
           {
             conn.Open();
@@ -194,7 +195,7 @@ namespace SelriVex.EventsOnline
             // events to be loaded again.
             cmd.Parameters.AddWithValue("@LastEventId", _lastEventId);
 
-            SqlDataReader dr = cmd.ExecuteReader();
+            dr = cmd.ExecuteReader();
             if (dr.Read())
             {
               monitor.ServerDateTime = dr.GetDateTime(0);
@@ -242,6 +243,12 @@ namespace SelriVex.EventsOnline
           finally
           {
             endDateTime = DateTime.Now;
+            if (dr != null)
+            {
+              dr.Dispose();
+            }
+            cmd.Dispose();
+            conn.Dispose();
           }
           // Measured time covers connect, both commands and reading, for example 12:00:00.100 to
           // 12:00:00.145 gives 45 ms.
