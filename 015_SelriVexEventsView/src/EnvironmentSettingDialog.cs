@@ -128,6 +128,7 @@ namespace SelriVex.EventsView
             }
 
             TranslationManager.Manager.ActiveLanguageChanged += Manager_ActiveLanguageChanged;
+            Disposed += EnvironmentSettingDialog_Disposed;
 
             // The designer leaves the box unchecked, and CheckedChanged fires only on a change, so
             // the reader controls would start enabled; this call brings them in step with the box.
@@ -159,6 +160,11 @@ namespace SelriVex.EventsView
         void Manager_ActiveLanguageChanged(object sender, EventArgs e)
         {
             LoadStrings();
+        }
+
+        void EnvironmentSettingDialog_Disposed(object sender, EventArgs e)
+        {
+            TranslationManager.Manager.ActiveLanguageChanged -= Manager_ActiveLanguageChanged;
         }
 
         public NameValueCollection GetNames()
