@@ -268,7 +268,7 @@ namespace SelriVex.GS.WorkingThread
                             }
                             catch (ThreadAbortException)
                             {
-                                Thread.ResetAbort();
+                                throw;
                             }
                             catch
                             {
