@@ -224,9 +224,6 @@ namespace SelriVex.GT.Controls
                 catch (Exception exception)
                 {
                     pictureBoxAudioFileStatus.Image = imageListAudioFileState.Images[1];
-                    // Clearing Data makes the next Play click show the no-file warning instead of
-                    // retrying the same bytes.
-                    _file.Data               = null;
 
                     MessageBox.Show(exception.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
