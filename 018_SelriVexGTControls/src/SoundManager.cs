@@ -157,15 +157,15 @@ namespace SelriVex.GT.Controls
                 get { return _loop; }
                 set
                 {
-                    // Changing the flag reopens the file and restarts playback only when tours are
-                    // registered.
+                    // Changing the flag reopens the file and restarts playback only when tours or
+                    // controls are registered.
                     if (_loop != value)
                     {
                         _loop = value;
                         if (_tempFileName != string.Empty)
                         {
                             _player.Open(_tempFileName);
-                            if (_tours.Count > 0)
+                            if (_tours.Count > 0 || _controls.Count > 0)
                             {
                                 _player.Play(_loop);
                             }
@@ -241,6 +241,10 @@ namespace SelriVex.GT.Controls
                         _tours.Add(id);
                     }
                 }
+                if (_tempFileName == string.Empty)
+                {
+                    return;
+                }
                 // The first tour starts the sound. Re-adding the only registered id also lands
                 // here and restarts it.
                 if (_tours.Count == 1)
@@ -290,6 +294,10 @@ namespace SelriVex.GT.Controls
                     {
                         _controls.Add(control);
                     }
+                }
+                if (_tempFileName == string.Empty)
+                {
+                    return;
                 }
                 // As with tours, the first control starts the sound, and later ones replay it only
                 // when it does not loop.
