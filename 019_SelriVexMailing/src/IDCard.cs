@@ -116,10 +116,9 @@ namespace SelriVex.Mailing
             }
             set
             {
-                // Any assignment marks the card changed, even the same text, because this tests
-                // the current text for null rather than comparing it with the new value. Once the
-                // text is null, further assignments are ignored.
-                if (this._text != null)
+                // Marks the card changed only when the new text differs from the current one;
+                // a null text can be replaced later.
+                if (this._text != value)
                 {
                     this._text = value;
                     _changed = true;
@@ -435,8 +434,8 @@ namespace SelriVex.Mailing
         /// <returns></returns>
         public string AutoCompleteString()
         {
-            // Throws NullReferenceException when Code is null, which the Code setter allows.
-            return string.Format("{0} ({1})", Text, Code.ToString());
+            // A null Code, which the Code setter allows, gives an empty code part.
+            return string.Format("{0} ({1})", Text, Code);
         }
         #endregion public
 
