@@ -135,10 +135,21 @@ namespace SelriVex.Mailing
                                     }
                                 }
                             }
+                            else
+                            {
+                                item.Id = 0;	// If not found, mark as deleted
+                            }
                             sqlreader.Close();
                             // Clearing the parameters lets the same command be reused without a
                             // duplicate @IDOsoba.
                             sqlcommand.Parameters.Clear();
+                            if (loadPortrait && item.IdPortrait > 0)
+                            {
+                                sqlcommand.CommandType = System.Data.CommandType.Text;
+                                sqlcommand.CommandText = "select Foto from Fotky where IDFotka=@IDFotka";
+                                sqlcommand.Parameters.AddWithValue("@IDFotka", item.IdPortrait);
+                                item.Portrait = (byte[])sqlcommand.ExecuteScalar();
+                            }
                         }
                         else
                         {
@@ -231,13 +242,13 @@ namespace SelriVex.Mailing
                             }
                             else
                             {
-                                // On the older path a missing row sets Id to 0 so callers can tell
-                                // it was not found; the procedure path leaves the Id unchanged.
+                                // On either path a missing row sets Id to 0 so callers can tell
+                                // it was not found.
                                 item.Id = 0;	// If not found, mark as deleted
                             }
                             sqlreader.Close();
-                            // The portrait is only loaded on schema versions up to 62; on the
-                            // procedure path loadPortrait has no effect here, and IdPortrait 0
+                            // On schema versions up to 62 the portrait is loaded here; the
+                            // procedure path loads it above, and IdPortrait 0
                             // means there is no photo.
                             if (loadPortrait)
                             {
