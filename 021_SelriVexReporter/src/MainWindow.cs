@@ -843,7 +843,13 @@ namespace SelriVex.Reporter
 			// Opened writable; the current user's key is tried first, then the machine-wide one.
 			RegistryKey IE_main_key = Registry.CurrentUser.OpenSubKey(IE_PageSetupKey, true);
 			if (IE_main_key == null)
-				IE_main_key = Registry.LocalMachine.OpenSubKey(IE_PageSetupKey, true);
+			{
+				try { IE_main_key = Registry.LocalMachine.OpenSubKey(IE_PageSetupKey, true); }
+				catch (System.Security.SecurityException) { }
+				catch (UnauthorizedAccessException) { }
+			}
+			if (IE_main_key == null)
+				return;
 
             IE_main_key.SetValue("header", header);
             IE_main_key.SetValue("footer", footer);
