@@ -124,6 +124,8 @@ namespace CardDesigner
 
             // Cleared on every paint so a missing or non-byte[] value shows the placeholder cross
             // rather than a stale image.
+            if (_bitmap != null)
+                _bitmap.Dispose();
             _bitmap = null;
 
             object q = null;
@@ -140,8 +142,15 @@ namespace CardDesigner
                         if (q is byte[])
                         {
                             // try to create bitmap
-                            MemoryStream m = new MemoryStream(q as byte[]);
-                            _bitmap = new Bitmap(m);
+                            try
+                            {
+                                MemoryStream m = new MemoryStream(q as byte[]);
+                                _bitmap = new Bitmap(m);
+                            }
+                            catch (ArgumentException)
+                            {
+                                _bitmap = null;
+                            }
                         }
                     }
                 }
