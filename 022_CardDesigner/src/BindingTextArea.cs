@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace CardDesigner
 {
@@ -209,8 +210,8 @@ namespace CardDesigner
             // Colour stored as a signed ARGB integer so it round-trips through FromArgb on load.
             xml.SetAttribute("Color", _color.ToArgb().ToString());
             xml.SetAttribute("Font-Family", _font.FontFamily.Name.ToString());
-            // Written with the current culture, which must match at load since float.Parse also
-            // uses it.
+            // Written with the current culture; loading accepts either a decimal point or a
+            // decimal comma.
             xml.SetAttribute("Font-Size", _font.Size.ToString());
             xml.SetAttribute("Font-Style", _font.Style.ToString()); 
 
@@ -231,7 +232,7 @@ namespace CardDesigner
             _color = System.Drawing.Color.FromArgb(int.Parse(attrs["Color"].Value));
 
             string fontStyle = attrs["Font-Family"].Value;
-            float fontsize = float.Parse(attrs["Font-Size"].Value);
+            float fontsize = float.Parse(attrs["Font-Size"].Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
             string s = attrs["Font-Style"].Value;
             FontStyle style = (FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), s);
             
