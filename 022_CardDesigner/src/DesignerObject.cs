@@ -70,13 +70,13 @@ namespace CardDesigner
         {
             _selectionBounds = bounds;
 
-            // Inverse of the selection margin, applied after unscaling, so (18,18,105,105) at zoom
-            // 2 gives back (11,11,47,47); integer truncation means a round trip can drift by a
+            // Inverse of the selection margin, removed before unscaling, so (18,18,105,105) at zoom
+            // 2 gives back (10,10,50,50); integer truncation means a round trip can drift by a
             // pixel.
-            _bounds.X = (int)(_selectionBounds.X / _zoomScale) + 2;
-            _bounds.Y = (int)(_selectionBounds.Y / _zoomScale) + 2;
-            _bounds.Width  = (int)(_selectionBounds.Width / _zoomScale) - 5;
-            _bounds.Height = (int)(_selectionBounds.Height / _zoomScale) - 5;
+            _bounds.X = (int)((_selectionBounds.X + 2) / _zoomScale);
+            _bounds.Y = (int)((_selectionBounds.Y + 2) / _zoomScale);
+            _bounds.Width  = (int)((_selectionBounds.Width - 5) / _zoomScale);
+            _bounds.Height = (int)((_selectionBounds.Height - 5) / _zoomScale);
         }
 
         // get the main bounds rescaled, for display purposes
