@@ -101,54 +101,56 @@ namespace CardDesigner
                 // the same arithmetic as StopResize; the grips are not redrawn.
                 if (IsResing())
                 {
+                    int dx = _resizingStop.X - _resizingStart.X;
+                    int dy = _resizingStop.Y - _resizingStart.Y;
                     switch (_resizing)
                     {
                         case 1:
                             // top left
-                            r.X = _resizingStop.X;
-                            r.Y = _resizingStop.Y;
+                            r.X = rcc.X + dx;
+                            r.Y = rcc.Y + dy;
                             // Moving a top or left edge keeps the opposite edge fixed: with Left
-                            // 10, Width 50 and the mouse at X 20, the width becomes 60 - 20 = 40.
+                            // 10, Width 50 and the edge moved to X 20, the width becomes 60 - 20 = 40.
                             r.Width = (rcc.Left + rcc.Width) - r.X;
                             r.Height = (rcc.Top + rcc.Height) - r.Y;
                             break;
                         case 2:
                             // top
-                            r.Y = _resizingStop.Y;
+                            r.Y = rcc.Y + dy;
                             r.Width = rcc.Width;
                             r.Height = (rcc.Top + rcc.Height) - r.Y;
                             break;
                         case 3:
                             // top right
-                            r.Y = _resizingStop.Y;
-                            // Moving a right or bottom edge keeps the origin fixed; a mouse left
-                            // of or above the origin gives a negative size here.
-                            r.Width = _resizingStop.X - rcc.X;
+                            r.Y = rcc.Y + dy;
+                            // Moving a right or bottom edge keeps the origin fixed; an edge dragged
+                            // left of or above the origin gives a negative size here.
+                            r.Width = rcc.Width + dx;
                             r.Height = (rcc.Top + rcc.Height) - r.Y;
                             break;
                         case 4:
                             // middle right
-                            r.Width = _resizingStop.X - rcc.X;
+                            r.Width = rcc.Width + dx;
                             r.Height = rcc.Height;
                             break;
                         case 5:
                             // bottom right
-                            r.Width = _resizingStop.X - rcc.X;
-                            r.Height = _resizingStop.Y - rcc.Y;
+                            r.Width = rcc.Width + dx;
+                            r.Height = rcc.Height + dy;
                             break;
                         case 6:
                             // bottom
-                            r.Height = _resizingStop.Y - rcc.Y;
+                            r.Height = rcc.Height + dy;
                             break;
                         case 7:
                             // bottom left
-                            r.X = _resizingStop.X;
+                            r.X = rcc.X + dx;
                             r.Width = (rcc.Left + rcc.Width) - r.X;
-                            r.Height = _resizingStop.Y - rcc.Y;
+                            r.Height = rcc.Height + dy;
                             break;
                         case 8:
                             // middle left
-                            r.X = _resizingStop.X;
+                            r.X = rcc.X + dx;
                             r.Width = (rcc.Left + rcc.Width) - r.X;
                             break;
                     }
@@ -291,51 +293,53 @@ namespace CardDesigner
             // No null check here: StopResize with no object throws.
             Rectangle rcc = _designerObject.GetSelectionBounds();
             var rect = new Rectangle(rcc.X, rcc.Y, rcc.Width, rcc.Height);
+            int dx = _resizingStop.X - _resizingStart.X;
+            int dy = _resizingStop.Y - _resizingStart.Y;
 
             switch (_resizing)
             {
                 case 1:
                     // top left
-                    rect.X = _resizingStop.X;
-                    rect.Y = _resizingStop.Y;
+                    rect.X = rcc.X + dx;
+                    rect.Y = rcc.Y + dy;
                     rect.Width = (rcc.Left + rcc.Width) - rect.X;
                     rect.Height = (rcc.Top + rcc.Height) - rect.Y;
                     break;
                 case 2:
                     // top
-                    rect.Y = _resizingStop.Y;
+                    rect.Y = rcc.Y + dy;
                     rect.Width = rcc.Width;
                     rect.Height = (rcc.Top + rcc.Height) - rect.Y;
                     break;
                 case 3:
                     // top right
-                    rect.Y = _resizingStop.Y;
-                    rect.Width = _resizingStop.X - rcc.X;
+                    rect.Y = rcc.Y + dy;
+                    rect.Width = rcc.Width + dx;
                     rect.Height = (rcc.Top + rcc.Height) - rect.Y;
                     break;
                 case 4:
                     // middle right
-                    rect.Width = _resizingStop.X - rcc.X;
+                    rect.Width = rcc.Width + dx;
                     rect.Height = rcc.Height;
                     break;
                 case 5:
                     // bottom right
-                    rect.Width = _resizingStop.X - rcc.X;
-                    rect.Height = _resizingStop.Y - rcc.Y;
+                    rect.Width = rcc.Width + dx;
+                    rect.Height = rcc.Height + dy;
                     break;
                 case 6:
                     // bottom
-                    rect.Height = _resizingStop.Y - rcc.Y;
+                    rect.Height = rcc.Height + dy;
                     break;
                 case 7:
                     // bottom left
-                    rect.X = _resizingStop.X;
+                    rect.X = rcc.X + dx;
                     rect.Width = (rcc.Left + rcc.Width) - rect.X;
-                    rect.Height = _resizingStop.Y - rcc.Y;
+                    rect.Height = rcc.Height + dy;
                     break;
                 case 8:
                     // middle left
-                    rect.X = _resizingStop.X;
+                    rect.X = rcc.X + dx;
                     rect.Width = (rcc.Left + rcc.Width) - rect.X;
                     break;
             }
