@@ -57,10 +57,10 @@ namespace RALLARIO.XmlLoadSave {
                         if(attr is XmlSerializableAttribute) {
                             
                             debug = string.Format("{0}.{1} - {2}", className, name, "Serializable");
-                            // Any generic property type lands here. A nullable property such as
-                            // int? is generic too, so it is handled as a collection rather than as
-                            // a plain value.
-                            if(property.PropertyType.IsGenericType) {
+                            // Any generic property type except a nullable lands here. A nullable
+                            // property such as int? is generic too, but it is handled as a plain
+                            // value.
+                            if(property.PropertyType.IsGenericType && Nullable.GetUnderlyingType(property.PropertyType) == null) {
                                 
                                 debug = string.Format("{0}.{1} - {2}", className, name, "Generic type");
                                 // The collection instance must exist. Nothing here creates it, and
@@ -385,13 +385,15 @@ namespace RALLARIO.XmlLoadSave {
                                                     }
                                                     foreach(XmlNode elementinfo in subelement.ChildNodes) {
                                                         if(elementinfo.Name == arg.Name) {
-                                                            // Unlike dictionary entries, list items of an enum
-                                                            // type have no Enum.Parse path. They reach Parse or
+                                                            // As with dictionary entries, list items of an enum
+                                                            // type go through Enum.Parse. Others reach Parse or
                                                             // the raw string.
                                                             MethodInfo methodinfox = arg.GetMethod("Parse", new Type[] { typeof(string) }, new ParameterModifier[] { new ParameterModifier(1) });
                                                             object item;
                                                             if(methodinfox != null) {
                                                                 item = methodinfox.Invoke(null, new object[] { elementinfo.Attributes["Value"].Value });
+                                                            } else if(arg.IsEnum) {
+                                                                item = Enum.Parse(arg, elementinfo.Attributes["Value"].Value);
                                                             } else {
                                                                 item = elementinfo.Attributes["Value"].Value;
                                                             }
@@ -429,7 +431,7 @@ namespace RALLARIO.XmlLoadSave {
                                                     (obj as XmlLoadSave).LoadFromXml(arrelement.ChildNodes[s]);
                                                 } else {
                                                     string objstr = arrelement.ChildNodes[s].Attributes["Value"].Value;
-                                                    MethodInfo methodinfo = obj.GetType().GetMethod("Parse", new Type[]{typeof(string)}, new ParameterModifier[]{new ParameterModifier(1)});
+                                                    MethodInfo methodinfo = (arr as Array).GetType().GetElementType().GetMethod("Parse", new Type[]{typeof(string)}, new ParameterModifier[]{new ParameterModifier(1)});
                                                     if(methodinfo != null) {
                                                         (arr as Array).SetValue(methodinfo.Invoke(obj, new object[] { objstr }), s);
                                                     } else {
