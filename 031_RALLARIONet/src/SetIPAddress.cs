@@ -13,6 +13,7 @@ namespace RALLARIO.Net
         private int _telnetAtPortConnection9999Timeout = 2500;
         private int _telnetConfigurationPort = 9999;
         private string _telnetReceiveBuffer = string.Empty;
+        private readonly object _telnetReceiveBufferLock = new object();
         private char[] _configurationMenuPassword = new Char[] { '1', '2', '3', '4' };
         private List<List<char>> _ipAddressEntries = null;
 
@@ -237,6 +238,7 @@ namespace RALLARIO.Net
             // must finish within that window.
             while (!_clientDisconnected)
             {
+                lock (_telnetReceiveBufferLock)
                 switch (Status)
                 {
                     case SetIPStatus.TempIPAddressAssigned:
@@ -526,9 +528,9 @@ namespace RALLARIO.Net
 
         void _client_CharReceived(TelnetClient sender, char chr)
         {
-            // The lock object is the string instance itself, and each append replaces that
-            // instance, so successive receptions lock different objects.
-            lock (_telnetReceiveBuffer)
+            // A dedicated lock object is shared with the menu loop, so appends and clears do not
+            // interleave.
+            lock (_telnetReceiveBufferLock)
                 _telnetReceiveBuffer += chr;
         }
 
