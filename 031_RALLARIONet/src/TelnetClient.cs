@@ -125,7 +125,7 @@ namespace RALLARIO.Net
                 _serialPort.BaudRate = baudRate;
                 _serialPort.RtsEnable = false;
                 _serialPort.DataBits = dataBits;
-                _serialPort.StopBits = StopBits.One;
+                _serialPort.StopBits = stopBits;
                 _serialPort.Handshake = Handshake.None;
 
                 // Raises DataReceived as soon as a single byte is waiting.
@@ -198,7 +198,7 @@ namespace RALLARIO.Net
                 _serialPort.ErrorReceived -= new SerialErrorReceivedEventHandler(_serialPort_ErrorReceived);
 
                 _serialPort.Close();
-                _serialPort.Dispose();
+                if (_serialPort != null) _serialPort.Dispose();
             }
         }
 
@@ -218,6 +218,7 @@ namespace RALLARIO.Net
                     // Starts the polling thread that watches for a connection dropped without a
                     // callback.
                     _thread = new Thread(Loop);
+                    _thread.IsBackground = true;
                     _thread.Start();
                     if (Connected != null) Connected(this, EventArgs.Empty);
                 }
@@ -242,18 +243,19 @@ namespace RALLARIO.Net
         {
             //done in polling to be sure the connection was not lost.
             //In this case we are disconnected but we havn't receive the DisconnectCallBack.
-            while (_clientSocket != null)
+            Socket s = _clientSocket;
+            while (s != null && ReferenceEquals(_clientSocket, s))
             {
                 try
                 {
-                    if (!_clientSocket.Connected)
-                        _clientSocket.BeginDisconnect(false, new AsyncCallback(DisconnectCallBack), _clientSocket);
+                    if (!s.Connected)
+                        s.BeginDisconnect(false, new AsyncCallback(DisconnectCallBack), s);
                     Thread.Sleep(50);
                 }
                 catch
                 {
                     if (Disconnected != null) Disconnected(this, EventArgs.Empty);
-                    _clientSocket = null;
+                    if (ReferenceEquals(_clientSocket, s)) _clientSocket = null;
                 }
             }
         }
@@ -270,7 +272,7 @@ namespace RALLARIO.Net
             finally
             {
                 if (Disconnected != null) Disconnected(this, EventArgs.Empty);
-                _clientSocket = null;
+                if (ReferenceEquals(_clientSocket, asyncResult.AsyncState)) _clientSocket = null;
             }
         }
 
@@ -303,12 +305,12 @@ namespace RALLARIO.Net
                     }
                     else
                     {
-                        _clientSocket.Disconnect(false);
+                        s.Disconnect(false);
                     }
                 }
                 else
                 {
-                    _clientSocket.Disconnect(false);
+                    s.Disconnect(false);
                 }
             }
             catch
@@ -365,9 +367,9 @@ namespace RALLARIO.Net
 
             for (int i = 0, j = _buffer.Length; i < j; i++)
             {
-                // A byte of 255 always restarts a sequence, even when a sequence is already in
-                // progress.
-                if (_buffer[i] == IAC)
+                // A byte of 255 restarts a sequence, except directly after IAC where it is an
+                // escaped data byte.
+                if (_buffer[i] == IAC && iac != 1)
                 {
                     iac = 1;
                 }
@@ -380,10 +382,15 @@ namespace RALLARIO.Net
                         if (iac == 2)
                         {
                             int o = _buffer[i];
-                            if (Enum.IsDefined(typeof(NegotiateOptions), o))
+                            if (o >= (int)NegotiateOptions.WILL && o <= (int)NegotiateOptions.DONT)
                                 option = (NegotiateOptions)o;
                             else
-                                option = NegotiateOptions.Unknown;
+                            {
+                                // Two-byte command: no option byte follows; IAC IAC is data 255.
+                                pos = i;
+                                iac = 0;
+                                if (o == IAC && CharReceived != null) CharReceived(this, (char)o);
+                            }
                         }
                         else if (iac == 3)
                         {
