@@ -140,6 +140,11 @@ namespace RALLARIO.Net
         protected string _output = string.Empty;
 
         /// <summary>
+        /// Guards _output while a command runs.
+        /// </summary>
+        protected readonly object _outputLock = new object();
+
+        /// <summary>
         /// ARPDelete
         /// </summary>
         /// <returns>Exitcode 0 oder -1</returns>
@@ -153,7 +158,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = "-d";
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
@@ -193,7 +198,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = string.Format("-s {0} {1}", ipAddress.ToString(), macAddress.ToString());
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
@@ -232,7 +237,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = "-a";
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
@@ -285,7 +290,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = string.Format("-a -N {0}", interfaceAddress.ToString());
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
@@ -420,7 +425,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = "interface ipv4 delete neighbors";
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
@@ -470,7 +475,7 @@ namespace RALLARIO.Net
                     ipAddress.ToString(), macAddress.ToString());
                 try
                 {
-                    lock (_output)
+                    lock (_outputLock)
                     {
                         _output = string.Empty;
 
@@ -499,7 +504,7 @@ namespace RALLARIO.Net
             return exitCode;
         }
 
-        public int ARPGetAllEntries(out System.Collections.Generic.List<ARPEntry> entries)
+        public override int ARPGetAllEntries(out System.Collections.Generic.List<ARPEntry> entries)
         {
             int exitCode = -1;
             entries = new System.Collections.Generic.List<ARPEntry>();
@@ -510,7 +515,7 @@ namespace RALLARIO.Net
             process.StartInfo.Arguments = "interface ipv4 show neighbors";
             try
             {
-                lock (_output)
+                lock (_outputLock)
                 {
                     _output = string.Empty;
 
