@@ -71,10 +71,14 @@ namespace RALLARIO.Net
         }
 
         /// <summary>
-        /// Both operands must be non-null, which includes comparisons against a null literal.
+        /// A null operand is equal only to another null operand.
         /// </summary>
         public static bool operator ==(MACAddress a, MACAddress b)
         {
+            if (object.ReferenceEquals(a, b))
+                return true;
+            if (object.ReferenceEquals(a, null) || object.ReferenceEquals(b, null))
+                return false;
             for (int i = 0; i < a.MacBytes.Length; i++)
             {
                 if (a.MacBytes[i] != b.MacBytes[i])
