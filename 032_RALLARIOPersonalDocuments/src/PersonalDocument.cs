@@ -248,9 +248,9 @@ namespace RALLARIO.PersonalDocuments
                         document.IssuingState = lineArray[0].Substring(2, 3);
 
                         // In 3-line input the number follows the 5-character header on the first
-                        // line and ends at the first '<'. For example, "I<UTOD231458907<<<" gives
-                        // "D23145890" followed by "7", that is "D231458907".
-                        for (int i = 5; i < lineArray[0].Length; i++)
+                        // line, at most 9 characters, and ends at the first '<'. For example,
+                        // "I<UTOD231458907<<<" gives "D23145890".
+                        for (int i = 5; i < lineArray[0].Length && i < 14; i++)
                         { 
                             if (lineArray[0][i] == '<')
                             {
