@@ -72,7 +72,7 @@ namespace RALLARIO.SDK
             {
                 // Each item is vetoed on its own, so a cancelled item is skipped while the rest
                 // are still added.
-                for (int i = 0; i < collection.Count; i++)
+                for (int i = 0, count = collection.Count; i < count && i < collection.Count; i++)
                 {
                     if (OnBeforeItemAdded(collection[i]))
                     {
