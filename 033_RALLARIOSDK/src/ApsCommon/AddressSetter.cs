@@ -14,10 +14,11 @@ namespace RALLARIO.SDK.ApsCommon
 
         private DeviceManager _manager = null;
         private AddressSetterAsyncEventArgs _asyncEventArgs = null;
-        private bool _completedHandled = false;
+        private volatile bool _completedHandled = false;
         private Device _broadcast = null;
         private DateTime _nextSendBroadcast = DateTime.UtcNow;
-        private bool _broadcastSent = false;
+        private volatile bool _broadcastSent = false;
+        private ApsDeviceMiniPlus _device = null;
 
         /// <summary>
         /// Only ApsDeviceMiniPlus and ApsDevice400Network are accepted. Any other type throws
@@ -155,8 +156,18 @@ namespace RALLARIO.SDK.ApsCommon
         {
             try
             {
+                // detach the device of an earlier run so its responses are not counted
+                if (_device != null)
+                {
+                    _device.ResponseError -= Device_ResponseErrorOrTimedOut;
+                    _device.ResponseTimedOut -= Device_ResponseErrorOrTimedOut;
+                    _device.ResponseReceived -= Device_ResponseReceived;
+                    _manager.Devices.Remove(_device);
+                }
+
                 // create a new device and add it to manager
                 var device = new ApsDeviceMiniPlus(_logFile, _asyncEventArgs.Address, true);
+                _device = device;
                 device.ResponseError += Device_ResponseErrorOrTimedOut;
                 device.ResponseTimedOut += Device_ResponseErrorOrTimedOut;
                 device.ResponseReceived += Device_ResponseReceived;
@@ -203,7 +214,7 @@ namespace RALLARIO.SDK.ApsCommon
             try
             {
                 // wait until broadcast is sent
-                while (!_broadcastSent)
+                while (!_broadcastSent && !_completedHandled)
                 {
                     System.Threading.Thread.Sleep(10);
                 }
