@@ -506,7 +506,7 @@ namespace RALLARIO.SDK
                     // neither queue still gets its result and response set below.
                     lock (_requestsBootloader)
                     {
-                        if (_requestsBootloader.Contains(((MasterSlaveAps)masterSlave).AsyncEventArgs))
+                        if (_requestsBootloader.Contains(((MasterSlaveAps)masterSlave).AsyncEventArgs) && requestResult != RequestResult.Busy)
                         {
                             _requestsBootloader.Remove(((MasterSlaveAps)masterSlave).AsyncEventArgs);
                         }
