@@ -701,7 +701,7 @@ namespace RALLARIO.SDK
                 }
                 // Queued requests, file transfers and the firmware-data read only begin after more
                 // than 10 successful polls in a row. Until then, and always for old devices or in
-                // explore mode, only the default status poll is sent.
+                // explore mode, only a pending WriteSync request or the default status poll is sent.
                 if (SuccessfulCount > MIN_SUCCESSFUL_REQUESTS_BEFORE_STANDARD_COMMUNICATION && !IsOldDevice && !Explore)
                 {
                     if (FirmwareData.Read)
@@ -831,6 +831,10 @@ namespace RALLARIO.SDK
                             }
                         }
                     }
+                }
+                if (masterSlave == null && _syncMasterSlave != null)
+                {
+                    masterSlave = _syncMasterSlave;
                 }
                 // The default poll carries the output bits and sends back the input status. Any
                 // output still Unknown is set to Off first, so the bit mask below only ever sees
