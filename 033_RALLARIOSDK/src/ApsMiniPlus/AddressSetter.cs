@@ -16,6 +16,7 @@ namespace RALLARIO.SDK.ApsMiniPlus
         private AddressSetterAsyncEventArgs _asyncEventArgs = null;
         private bool _completedHandled = false;
         private ApsDeviceMiniPlusBroadcast _broadcast = null;
+        private ApsDeviceMiniPlus _pollingDevice = null;
         private DateTime _nextSendBroadcast = DateTime.UtcNow;
         #endregion
 
@@ -118,7 +119,12 @@ namespace RALLARIO.SDK.ApsMiniPlus
             {
                 // Polling the requested address is how success is detected: any response there
                 // means the unit took the address.
+                if (_pollingDevice != null)
+                {
+                    _manager.Devices.Remove(_pollingDevice);
+                }
                 ApsDeviceMiniPlus device = new ApsDeviceMiniPlus(_logFile, _asyncEventArgs.Address, true);
+                _pollingDevice = device;
                 device.ResponseError += new Device.DeviceCommunicationEventHandler(Device_ResponseErrorOrTimedOut);
                 device.ResponseTimedOut += new Device.DeviceCommunicationEventHandler(Device_ResponseErrorOrTimedOut);
                 device.ResponseReceived += new Device.DeviceCommunicationEventHandler(Device_ResponseReceived);
