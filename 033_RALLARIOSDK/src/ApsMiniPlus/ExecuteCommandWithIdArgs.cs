@@ -23,9 +23,8 @@ namespace RALLARIO.SDK.ApsMiniPlus
         }
 
         /// <summary>
-        /// The copy keeps Id and KeyCode but starts with an empty Parametres list, so parameters
-        /// are never carried over.
+        /// The copy keeps Id and KeyCode and gets its own copy of the Parametres list.
         /// </summary>
-        public object Clone() { return new ExecuteCommandWithIdArgs(Id, KeyCode); }
+        public object Clone() { return new ExecuteCommandWithIdArgs(Id, KeyCode) { Parametres = new List<byte>(Parametres) }; }
     }
 }
