@@ -386,9 +386,17 @@ namespace RALLARIO.SDK
                         {
                             if (!_socket.ReceiveAsync(_receiveAsyncEventArgs))
                             {
-                                ProcessReceivedBytes(_receiveAsyncEventArgs.Buffer, _receiveAsyncEventArgs.BytesTransferred);
+                                if (_receiveAsyncEventArgs.SocketError == SocketError.Success && _receiveAsyncEventArgs.BytesTransferred > 0)
+                                {
+                                    ProcessReceivedBytes(_receiveAsyncEventArgs.Buffer, _receiveAsyncEventArgs.BytesTransferred);
 
-                                _receiveCompletedSynchronously = true;
+                                    _receiveCompletedSynchronously = true;
+                                }
+                                else if (_receiveAsyncEventArgs.SocketError != SocketError.OperationAborted)
+                                {
+                                    LogFile.AddError(MethodBase.GetCurrentMethod(), string.Format("e.SocketError = {0}, BytesTransferred = {1}", _receiveAsyncEventArgs.SocketError, _receiveAsyncEventArgs.BytesTransferred));
+                                    Reconnect = true;
+                                }
                             }
                             else
                             {
@@ -410,7 +418,7 @@ namespace RALLARIO.SDK
 
             try
             {
-                if (e.SocketError == SocketError.Success)
+                if (e.SocketError == SocketError.Success && e.BytesTransferred > 0)
                 {
                     ProcessReceivedBytes(e.Buffer, e.BytesTransferred);
                 }
