@@ -145,6 +145,7 @@ namespace RALLARIO.SDK
                         {
                             Status = CommunicationLineStatus.Connecting;
 
+                            _serialPort = null;
                             OpenPort();
                         }
                         else
@@ -380,12 +381,11 @@ namespace RALLARIO.SDK
         }
 
         /// <summary>
-        /// Only the port name is copied; the clone uses the default baud rate, parity, data bits,
-        /// stop bits and RS-485 control.
+        /// The port name, baud rate, parity, data bits, stop bits and RS-485 control are copied.
         /// </summary>
         public override Object Clone()
         {
-            return new CommunicationLineSerial(this.LogFile, this.PortName);
+            return new CommunicationLineSerial(this.LogFile, this.PortName, this.BaudRate, this.Parity, this.DataBits, this.StopBits, this.RtsRs485Control);
         }
 
         #endregion
