@@ -76,7 +76,7 @@ namespace RALLARIO.SDK
         {
             if (e.Item.AssignedTo != null)
             {
-                e.Item.CommunicationCompleted -= e.Item.AssignedTo.CommunicationCompleted;
+                e.Item.CommunicationCompleted -= e.Item.AssignedTo.Item_Completed;
             }
 
             e.Item.CommunicationCompleted += Item_Completed;
