@@ -339,7 +339,8 @@ namespace RALLARIO.SDK
             }
             // Starting from -1, the first device polled is 0. The modulo keeps the index in range
             // after removals, and it advances even when an enforced request was taken.
-            _currentDeviceIndex = ++_currentDeviceIndex % _devices.Count;
+            var count = _devices.Count;
+            _currentDeviceIndex = count == 0 ? 0 : ++_currentDeviceIndex % count;
             var deviceIndex = _currentDeviceIndex;
             // Round-robin until some device has a request. After a full cycle with none, it sleeps
             // 5 ms and keeps looping, blocking the caller until a request appears or Stop.
@@ -349,13 +350,17 @@ namespace RALLARIO.SDK
                 {
                     break;
                 }
-                if (!_devices[_currentDeviceIndex].CommunicationBypassed)
-                    masterSlave = _devices[_currentDeviceIndex].GetRequest();
+                var device = DeviceAt(_currentDeviceIndex);
+                if (device != null && !device.CommunicationBypassed)
+                    masterSlave = device.GetRequest();
                 else
                     masterSlave = null;
                 if (masterSlave == null)
                 {
-                    _currentDeviceIndex = ++_currentDeviceIndex % _devices.Count;
+                    count = _devices.Count;
+                    _currentDeviceIndex = count == 0 ? 0 : ++_currentDeviceIndex % count;
+                    if (deviceIndex >= count)
+                        deviceIndex = _currentDeviceIndex;
                     if (deviceIndex == _currentDeviceIndex)
                     {
                         Thread.Sleep(5);
@@ -366,6 +371,14 @@ namespace RALLARIO.SDK
             if (masterSlave != null && !_stop)
             {
                 _communicationLine.Send(masterSlave);
+            }
+        }
+
+        private Device DeviceAt(int index)
+        {
+            lock (_devices)
+            {
+                return index < _devices.Count ? _devices[index] : null;
             }
         }
 
