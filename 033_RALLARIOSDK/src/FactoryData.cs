@@ -245,8 +245,7 @@ namespace RALLARIO.SDK
 
         /// <summary>
         /// Hardware type is printed high byte first, so bytes 0x02,0x01 show as "0x0102".
-        /// BootloaderVersion is null when undefined, so this throws NullReferenceException in that
-        /// case.
+        /// BootloaderVersion is null when undefined, and then it prints as empty text.
         /// </summary>
         public override string ToString()
         {
@@ -254,7 +253,7 @@ namespace RALLARIO.SDK
                 + "Serial number: " + SerialNumber + Environment.NewLine
                 + "DeviceType: " + DeviceType + Environment.NewLine
                 + "HardwareType: 0x" + Elements[2].GetBytes()[1].ToString("X2") + Elements[2].GetBytes()[0].ToString("X2") + Environment.NewLine
-                + "Bootloader version: " + BootloaderVersion.ToString()
+                + "Bootloader version: " + BootloaderVersion
                 ;
         }
 
