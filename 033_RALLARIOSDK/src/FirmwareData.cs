@@ -77,11 +77,11 @@ namespace RALLARIO.SDK
 
         public override string ToString()
         {
-            // This throws NullReferenceException when the version element is undefined.
+            // An undefined version element is shown as empty.
             return string.Format("FIRMWARE DATA:{0}IdFirmware: {1}{0}Firmware version: {2}",
                 Environment.NewLine,
                 IdFirmware,
-                FirmwareVersion.ToString());
+                FirmwareVersion);
         }
 
         #endregion Methods
