@@ -176,6 +176,7 @@ namespace RALLARIO.SDK
                 _firmware = value;
                 if (_firmware != null)
                 {
+                    _firmware.BeforeItemAdded += new ApsCollection<FirmwareFragment>.ApsCollectionCancelEventHandler(_firmware_BeforeItemAdded);
                     foreach (FirmwareFragment item in _firmware)
                     {
                         item.CommunicationCompleted += new ICommunicationCompletedEventHandler(Item_Completed);
@@ -192,7 +193,7 @@ namespace RALLARIO.SDK
             // commands the result is Success.
             get
             {
-                foreach (var fragment in Firmware)
+                if (Firmware != null) foreach (var fragment in Firmware)
         		if(fragment.RequestResult != RequestResult.Success) return RequestResult.InnerCommandFailed;
                 foreach (var command in Commands)
         		if(command.RequestResult != RequestResult.Success) return RequestResult.InnerCommandFailed;
@@ -231,7 +232,7 @@ namespace RALLARIO.SDK
         /// </summary>
         private void Item_Completed(object sender, ICommunicationCompleted completed)
         {
-            foreach (var fragment in Firmware)
+            if (Firmware != null) foreach (var fragment in Firmware)
             {
                 if (fragment.RequestResult == RequestResult.Unknown) return;
             }
