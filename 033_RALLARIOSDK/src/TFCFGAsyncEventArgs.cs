@@ -37,7 +37,9 @@ namespace RALLARIO.SDK
         {
             get
             {
-                // Reads through to the current TFCFG, which must be assigned before this is read.
+                // Returns the value set for a synchronous request; otherwise reads through to the current TFCFG,
+                // which must then be assigned before this is read.
+                if (_syncRequestResult != null) return (RequestResult)_syncRequestResult;
                 return _tFCFG.RequestResult;
             }
             internal set
