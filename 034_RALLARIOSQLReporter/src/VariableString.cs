@@ -71,8 +71,8 @@ namespace RALLARIO.SQLReporter
 
         public override object Clone()
         {
-            // string.Copy throws on a null Value.
-            return new VariableString(string.Copy(Name), string.Copy(Description), IsPublic, string.Copy(Value), Length);
+            // A null Value is cloned as null.
+            return new VariableString(string.Copy(Name), string.Copy(Description), IsPublic, Value == null ? null : string.Copy(Value), Length);
         }
 
         public override void CopyTo(Variable variable)
