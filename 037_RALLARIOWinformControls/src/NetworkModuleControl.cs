@@ -405,7 +405,7 @@ namespace RALLARIO.Winform.Controls
                             break;
                     }
                     //tamper status.
-                    tamperControl.Status = reader.Tamper ? IOStatuses.Off : IOStatuses.On;
+                    tamperControl.Status = reader.Tamper ? IOStatuses.On : IOStatuses.Off;
                     //door ajar status.
                     doorAjarControl.Status = reader.DoorAjar ? IOStatuses.On : IOStatuses.Off;
                     //door forced status.
