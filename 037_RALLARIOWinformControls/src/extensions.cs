@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace RALLARIO.Winform.Controls
 {
@@ -15,8 +16,9 @@ namespace RALLARIO.Winform.Controls
                 using (MemoryStream ms = new MemoryStream())
                 {
                     // RawFormat keeps the image's own encoding, so the Base64 text round-trips in
-                    // the same format.
-                    image.Save(ms, image.RawFormat);
+                    // the same format; in-memory bitmaps have no encoder and are written as PNG.
+                    ImageFormat format = image.RawFormat.Guid == ImageFormat.MemoryBmp.Guid ? ImageFormat.Png : image.RawFormat;
+                    image.Save(ms, format);
                     result = Convert.ToBase64String(ms.ToArray());
                 }
                 return result;
@@ -33,7 +35,8 @@ namespace RALLARIO.Winform.Controls
                 Image result = null;
                 // Throws on null text or text that is not valid Base64.
                 byte[] buffer = Convert.FromBase64String(text);
-                using (MemoryStream ms = new MemoryStream(buffer, 0, buffer.Length))
+                // The stream must stay open for the lifetime of the image, so it is not disposed here.
+                MemoryStream ms = new MemoryStream(buffer, 0, buffer.Length);
                 {
                     // True applies the color management data embedded in the image.
                     result = Image.FromStream(ms, true);
