@@ -213,6 +213,10 @@ namespace RALLARIO.Winform.Dialogs.Sql
         cs.UserId = sqlServerConnectionStringControl1.UserId;
         cs.Password = sqlServerConnectionStringControl1.Password;
         cs.DatabaseName = databaseNameComboBox.Text;
+        if (sqlServerConnectionStringControl1.TrustedConnection)
+        {
+          cs.AuthType = ConnectionString.AuthTypes.Windows;
+        }
         return cs;
       }
 
