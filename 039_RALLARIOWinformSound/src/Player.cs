@@ -16,7 +16,7 @@ namespace RALLARIO.Winform.Sound
             get { return _mediaFileName; }
         }
         [DllImport("winmm.dll", EntryPoint = "mciSendString")]
-        static extern Int64 mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+        static extern Int32 mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
         private StringBuilder _returnData = default(StringBuilder);
 
         private Int64 error = 0;
@@ -38,6 +38,7 @@ namespace RALLARIO.Winform.Sound
         {
             try
             {
+                Close();
                 _mediaFileName = fileName;
                 _returnData = new StringBuilder();
                 // The file name is quoted so paths with spaces reach MCI as one argument.
