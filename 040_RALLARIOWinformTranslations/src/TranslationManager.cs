@@ -173,7 +173,7 @@ namespace RALLARIO.Winform.Translations
 		public bool Translate(ITranslatable item, Form owner)
 		{
 			// Returns false without showing the dialog when translation is disabled.
-			if (!_translationEnabled)
+			if (!_translationEnabled || _activeLanguage==null)
 			{
 				return false;
 			}
@@ -704,8 +704,7 @@ namespace RALLARIO.Winform.Translations
 		}
 
 		/// <summary>
-		/// Uses Add, so a cfg that already holds ActiveLanguage ends up with both values joined by
-		/// a comma.
+		/// Uses Set, so a cfg that already holds ActiveLanguage has its value replaced.
 		/// </summary>
 		public static NameValueCollection SetLanguage(NameValueCollection cfg)
 		{
@@ -713,7 +712,7 @@ namespace RALLARIO.Winform.Translations
 			{
 				if (Manager.ActiveLanguage!=null)
 				{
-					cfg.Add("ActiveLanguage", Manager.ActiveLanguage.Code);
+					cfg.Set("ActiveLanguage", Manager.ActiveLanguage.Code);
 				}
 				return cfg;
 			} catch {throw;}
