@@ -85,11 +85,11 @@ namespace RALLARIO.Winform.Utils
             }
             else if (_data is string)
             {
-                // Strings are written unescaped.
+                // Strings are written with XML markup characters escaped.
                 if (_style == null)
-                    return String.Format("<Cell{1}><Data ss:Type=\"String\">{0}</Data></Cell>", (string)_data, colSpanString);
+                    return String.Format("<Cell{1}><Data ss:Type=\"String\">{0}</Data></Cell>", System.Security.SecurityElement.Escape((string)_data), colSpanString);
                 else
-                    return String.Format("<Cell ss:StyleID=\"{1}\"{2}><Data ss:Type=\"String\">{0}</Data></Cell>", (string)_data, _style.Id, colSpanString);
+                    return String.Format("<Cell ss:StyleID=\"{1}\"{2}><Data ss:Type=\"String\">{0}</Data></Cell>", System.Security.SecurityElement.Escape((string)_data), _style.Id, colSpanString);
             }
             else if (_data is byte ||
                      _data is sbyte ||
