@@ -87,7 +87,10 @@ namespace RALLARIO.Winform.Utils
                                  "<Created>{2}</Created>\r\n" +
                                  "<Company>{3}</Company>\r\n" +
                                  "</DocumentProperties>",
-                                 _author, _lastAuthor, _created.ToString("yyyy-MM-ddTHH:mm:ss"), _company);
+                                 System.Security.SecurityElement.Escape(_author),
+                                 System.Security.SecurityElement.Escape(_lastAuthor),
+                                 _created.ToString("yyyy-MM-ddTHH:mm:ss"),
+                                 System.Security.SecurityElement.Escape(_company));
         }
 
         #endregion Public Functions
