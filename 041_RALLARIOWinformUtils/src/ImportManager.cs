@@ -502,14 +502,13 @@ namespace RALLARIO.Winform.Utils
 				{
 					bool writepart = false;
 					// Only objects whose exact runtime type is the declaring type match, not
-					// derived types. A bound property must not be null, because ToString is called
-					// on its value.
+					// derived types. A null bound property is written as an empty field.
 					foreach (object itm in data)
 					{
 						if (b.Property.DeclaringType == itm.GetType())
 						{
 							
-							string val = b.Property.GetValue(itm, null).ToString();
+							string val = (b.Property.GetValue(itm, null) ?? string.Empty).ToString();
 
 							if (val.IndexOf(splitChar) > 0)
 							// need to place parameter into quotes
