@@ -20,10 +20,10 @@ namespace RALLARIO.WinForm.Utils
     {
         public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes)
         {
-            // Quotes are added only when the value contains the separator or the caller forces
-            // them; embedded quotes are doubled inside, so a"b becomes "a""b". A null value or
-            // separator throws here.
-            if (value.Contains(separator) || alwaysEncloseWithQuotes)
+            // Quotes are added only when the value contains the separator, a quote or a line break,
+            // or the caller forces them; embedded quotes are doubled inside, so a"b becomes "a""b".
+            // A null value or separator throws here.
+            if (value.Contains(separator) || value.Contains("\"") || value.Contains("\r") || value.Contains("\n") || alwaysEncloseWithQuotes)
                 return '\"' + value.Replace("\"", "\"\"") + '\"';
             else
                 return value;
