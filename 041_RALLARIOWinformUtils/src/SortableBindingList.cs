@@ -8,6 +8,14 @@ namespace RALLARIO.Winform.Utils
 	{
 		public bool SupportsSorting { get { return true; } }
 
+		protected override bool SupportsSortingCore { get { return true; } }
+
+		protected override bool IsSortedCore { get { return _isSorted; } }
+
+		protected override PropertyDescriptor SortPropertyCore { get { return _sortProperty; } }
+
+		protected override ListSortDirection SortDirectionCore { get { return _sortDirection; } }
+
 		public bool IsSorted { get { return _isSorted; } }
 
 		public PropertyDescriptor SortProperty { get { return _sortProperty; } }
@@ -54,6 +62,7 @@ namespace RALLARIO.Winform.Utils
 			_isSorted = true;
 			_sortProperty = property;
 			_sortDirection = direction;
+			OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
 		}
 
 		private bool _isSorted = false;
