@@ -72,9 +72,9 @@ namespace RALLARIO.Winform.Utils
 
 		public static string AdjustCSV(string value, string separator, bool alwaysEncloseWithQuotes = false)
 		{
-			// Quotes when the separator occurs anywhere or quoting is forced. Inner quotes are
-			// doubled, so a"b becomes "a""b".
-			if (value.Contains(separator) | alwaysEncloseWithQuotes)
+			// Quotes when the separator, a quote or a line break occurs anywhere or quoting is
+			// forced. Inner quotes are doubled, so a"b becomes "a""b".
+			if (value.Contains(separator) | value.Contains("\"") | value.Contains("\r") | value.Contains("\n") | alwaysEncloseWithQuotes)
 				return '\"' + value.Replace("\"", "\"\"") + '\"';
 			else
 				return value;
@@ -89,8 +89,9 @@ namespace RALLARIO.Winform.Utils
 		public static SizeF MeasureString(this string text, Font font)
 		{
 			// The 1x1 bitmap only supplies a Graphics to measure with.
-			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
-			return g.MeasureString(text, font);
+			using (Bitmap bmp = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bmp))
+				return g.MeasureString(text, font);
 		}
 
 		/// <summary>
