@@ -71,7 +71,7 @@ namespace RALLARIO.Winform.Utils
         public override string ToString()
         {
             StringBuilder workSheetAsString = new StringBuilder();
-            workSheetAsString.Append(String.Format("<Worksheet ss:Name=\"{0}\">\r\n", _name));
+            workSheetAsString.Append(String.Format("<Worksheet ss:Name=\"{0}\">\r\n", System.Security.SecurityElement.Escape(_name)));
             workSheetAsString.Append("<Table>\r\n");
             // Columns have to come before rows inside Table, or Excel rejects the file.
             foreach (Column column in _columns)
