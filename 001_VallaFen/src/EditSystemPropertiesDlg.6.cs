@@ -557,13 +557,14 @@ namespace VallaFen
             if (ids.Count > 0)
             {
                 bool exit = false;
+                int port;
+                int.TryParse(textBox3.Text, out port);
                 IDController ctrl = new IDController(ids[0], rsAPSMiniPlus + " (" + ids[0].ToString() + ")", 1);
                 // The edit dialog is shown again until the user cancels or chooses an ID that is
                 // still free; a duplicate ID shows a warning and brings the dialog back.
                 while (!exit)
                 {
-                    // textBox3 must hold a whole number; Int32.Parse throws otherwise.
-                    if (EditControllerDlg.Edit(ctrl, textBox2.Text, Int32.Parse(textBox3.Text), true))
+                    if (EditControllerDlg.Edit(ctrl, textBox2.Text, port, true))
                     {
                         if (ids.Contains(ctrl.HWAddress))
                         {
