@@ -467,7 +467,7 @@ namespace VallaFen.Core
                         RecordTypeText.EncodeHTMLEntities(),
                         RecordText.EncodeHTMLEntities(),
                         rowClass,
-                        NoteString.EncodeHTMLEntities()));
+                        (NoteString ?? string.Empty).EncodeHTMLEntities()));
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace VallaFen.Core
                         break;
                     case "ColumnNote":
                         text += string.Format("<td>{0}</td>",
-                                        NoteString.EncodeHTMLEntities());
+                                        (NoteString ?? string.Empty).EncodeHTMLEntities());
                         break;
                 }
             }
