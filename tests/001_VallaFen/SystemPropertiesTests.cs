@@ -234,5 +234,39 @@ namespace Enterprise.Tests.VallaFenSettings
                 database.Close();
             }
         }
+
+        /// <summary>
+        /// A mini Plus system at the highest ID (255) opened in the dialog, which adds its reader's
+        /// missing default events, and closed with OK.
+        /// </summary>
+        [Fact]
+        public void SystemWithId255_IsSavedWhole()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/04_monitor.sql", "045_SelriVexGTDatabase/sql/gt.sql"))
+            {
+                var database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                database.LoggedInUser = database.Login("Administrator", "admin");
+                var controller = new IDController(255, "System 255", 1);
+                database.SaveIDController(controller);
+                var module = new IDModuleDefinition(1, 255, "Reader 1", IDModuleDefinition.IDModuleType.Reader);
+                database.SaveIDModuleDefinition(module);
+                EditSystemPropertiesDlg shown = null;
+                using (var boxes = new MessageBoxes())
+                {
+                    Modal.Answer<EditSystemPropertiesDlg>(dlg =>
+                    {
+                        shown = dlg;
+                        Field<Button>(dlg, "OKBtn").PerformClick();
+                    });
+                    EditSystemPropertiesDlg.Edit(database);
+                    shown.Dispose();
+
+                    Assert.Empty(boxes.Texts);
+                }
+                Assert.Equal(EditSystemPropertiesDlg.CreateAPSminiPlusSystemEventsCollection(255, 1).Count, database.LoadIDSystemEventCollection(module).Count);
+                database.Close();
+            }
+        }
     }
 }
