@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using VallaFen.Core;
 using Xunit;
@@ -36,6 +37,24 @@ namespace Enterprise.Tests.VallaFenCore
             // Sub-types are decoded only from firmware 5.08 on.
             module.Configuration[2] = 7;
             Assert.Equal((HardwareSubTypes)0, module.HardwareSubType);
+        }
+
+        /// <summary>
+        /// Event and log rows exported with quoting off keep a field holding the delimiter as it
+        /// is; a log entry read without a note (databases before version 64) exports an empty note.
+        /// </summary>
+        [Fact]
+        public void ExportedRowsWithoutQuotingOrNote()
+        {
+            ArchiveEvent archiveEvent = new ArchiveEvent { Note = "gate;north" };
+            Assert.EndsWith(";gate;north;;;;", archiveEvent.ToCSVString(';', false));
+
+            LogEntry withNote = new LogEntry(new DateTime(2024, 2, 1, 8, 0, 0), 1, 2, 3, 4, "door;open");
+            Assert.EndsWith(";door;open", withNote.ToCSVString(';', false));
+
+            LogEntry withoutNote = new LogEntry(new DateTime(2024, 2, 1, 8, 0, 0), 1, 2, 3, 4);
+            Assert.EndsWith(";", withoutNote.ToCSVString(';', true));
+            Assert.EndsWith("<td></td></tr>\r\n", withoutNote.ToHtmlTableRow());
         }
     }
 }
