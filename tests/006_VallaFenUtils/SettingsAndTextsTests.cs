@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using VallaFen.Core;
 using VallaFen.Utils;
 using LanguageDefinition = RALLARIO.Winform.Translations.LanguageDefinition;
 using Xunit;
@@ -28,6 +29,19 @@ namespace Enterprise.Tests.VallaFenUtils
                 manager._activeLanguage = null;
                 manager.LanguageDefinitionCollection.Remove(language);
             }
+        }
+
+        /// <summary>
+        /// The network module events as the events view lists them once the texts are loaded.
+        /// </summary>
+        [Fact]
+        public void NetworkModuleEventsAreListedWithTheirTexts()
+        {
+            CoreText.Manager.LoadStrings();
+            IDSystemEventCollection events = DefaultEventDescriptions.NetworkModuleEvents();
+            Assert.NotEmpty(events);
+            foreach (IDSystemEvent systemEvent in events)
+                Assert.NotNull(systemEvent.Description);
         }
     }
 }
