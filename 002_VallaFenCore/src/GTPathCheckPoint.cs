@@ -165,6 +165,7 @@ namespace VallaFen.Core
                     {
                         _flags &= ~0x2;
                     }
+                    Changed = true;
                 }
             }
         }
