@@ -153,7 +153,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -166,6 +167,7 @@ namespace VallaFen.Database
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
@@ -184,7 +186,8 @@ namespace VallaFen.Database
 
             try
             {
-                var conn = new SqlConnection(_connectionString);
+                using (var conn = new SqlConnection(_connectionString))
+                {
                 var cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -197,6 +200,7 @@ namespace VallaFen.Database
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 conn.Close();
+                }
             }
             catch (Exception err)
             {
