@@ -247,7 +247,6 @@ namespace VallaFen.Database
                 {
                     throw new System.Exception(String.Format(rsErrorProcedure2, cmd.CommandText, retval));
                 }
-                item.IDStatus = retval;
                 item.Changed = true;
 
             }
