@@ -34,6 +34,26 @@ namespace Enterprise.Tests.VallaFenDatabase
         }
 
         [Fact]
+        public void RawTextScript_IsReadAndSplitOnlyAtGoLines()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sql");
+            File.WriteAllText(file, "if 1 = 1\r\ngoto done\r\nselect 1\r\ndone:\r\ngo\r\nselect 2\r\n");
+            try
+            {
+                var loader = new ScriptLoader(file, ScriptLoader.ScriptFileTypes.RawText, string.Empty);
+                loader.LoadScript();
+
+                string[] batches = loader.Script.Cast<string>().Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
+                Assert.Equal(new[] { "if 1 = 1\r\ngoto done\r\nselect 1\r\ndone:", "select 2" }, batches);
+                Assert.Equal(new[] { "delete from Dochazka" }, ScriptLoader.SplitToSubscripts("delete from Dochazka\r\ngo").Cast<string>().Select(s => s.Trim()).Where(s => s.Length > 0).ToArray());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void MissingScriptFile_Throws()
         {
             var loader = new ScriptLoader(Path.Combine(Path.GetTempPath(), "missing.zs"), ScriptLoader.ScriptFileTypes.Install, string.Empty);
