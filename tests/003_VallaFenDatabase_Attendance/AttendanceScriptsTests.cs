@@ -130,5 +130,36 @@ namespace Enterprise.Tests.AttendanceScripts
                 Assert.Single(database.LoadIDEventList(person.Id, 3, 2026, true));
             }
         }
+
+        [Fact]
+        public void MonthList_EndsWithAnExitAtMidnightOfTheNextMonth()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                IDPerson person = NewPerson(database);
+                database.SaveDochazka(new IDEvent(new DateTime(2026, 3, 31, 22, 0, 0), 0, 255, 0, person.Id, 0, "", DateTime.Now));
+                database.SaveDochazka(new IDEvent(new DateTime(2026, 4, 1, 0, 0, 0), 0, 0, 0, person.Id, 0, "", DateTime.Now));
+                database.SaveDochazka(new IDEvent(new DateTime(2026, 4, 1, 8, 0, 0), 0, 255, 0, person.Id, 0, "", DateTime.Now));
+
+                IDEvent last = database.LoadIDEventList(person.Id, 3, 2026, false).Cast<IDEvent>().Last();
+                Assert.Equal((new DateTime(2026, 4, 1, 0, 0, 0), 0), (last.EventDateTime, last.IdStatus));
+            }
+        }
+
+        [Fact]
+        public void SavedBindingRule_CanBeDeleted()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                IDDatabase database = Installed(server);
+                var rule = new BindingRule(1, 2, 5, 255);
+                database.SaveBindingRule(rule);
+
+                database.DeleteBindingRule(rule);
+
+                Assert.Empty(database.LoadBindingRuleCollection());
+            }
+        }
     }
 }
