@@ -178,7 +178,10 @@ namespace SelriVex.CardDesigner
             }
             
             // Draw text
-            g.DrawString(o as string, f, new SolidBrush(_color), new RectangleF(r.X, r.Y, r.Width, r.Height), new StringFormat(StringFormatFlags.NoWrap));
+            using (SolidBrush b = new SolidBrush(_color))
+            using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+                g.DrawString(o as string, f, b, new RectangleF(r.X, r.Y, r.Width, r.Height), sf);
+            f.Dispose();
         }
         
         /// <summary>
