@@ -154,11 +154,14 @@ namespace CardDesigner
         {
             Rectangle bounds = RescaleBounds();
             // The font is rebuilt at the zoomed size: 12 pt at zoom 1.5 draws at 18 pt. The style
-            // round-trips through its string name. The new font and brush are not disposed.
+            // round-trips through its string name.
             Font f = new Font(_font.FontFamily.Name.ToString(), _font.Size * _zoomScale, (FontStyle)Enum.Parse(typeof(FontStyle), (_font.Style).ToString()));
             // NoWrap keeps the text on one line; text wider than the bounds is clipped by the
             // layout rectangle.
-            g.DrawString(_text, f, new SolidBrush(_color), new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height), new StringFormat(StringFormatFlags.NoWrap));
+            using (SolidBrush b = new SolidBrush(_color))
+            using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+                g.DrawString(_text, f, b, new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height), sf);
+            f.Dispose();
         }
 
         public override void Print(Graphics g, Point topLeft)
