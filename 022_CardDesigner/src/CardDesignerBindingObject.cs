@@ -81,7 +81,8 @@ namespace CardDesigner
                     if (name != string.Empty)
                     {
                         string type = s.Substring(index + 1);
-                        type = type.Remove(type.Length - 1).Trim();
+                        if (type.Length > 0)
+                            type = type.Remove(type.Length - 1).Trim();
 
                         for (int i = 0; i < _acceptableTypes.Length; i++)
                         {
@@ -192,9 +193,9 @@ namespace CardDesigner
 
                     edSvc.DropDownControl(lbo);
 
-                    // Closing the dropdown without picking anything returns null, clearing the
-                    // binding.
-                    value = lbo.SelectedItem;
+                    // Closing the dropdown without picking anything keeps the current binding.
+                    if (lbo.SelectedItem != null)
+                        value = lbo.SelectedItem;
                     return value;
                 }
             }
