@@ -514,8 +514,11 @@ namespace CardDesigner
             {
                 MemoryStream ms = new MemoryStream();
                 // The bitmap is saved in its original RawFormat so the stored bytes keep the
-                // source encoding.
-                _bitmap.Save(ms, _bitmap.RawFormat);
+                // source encoding; a bitmap made in memory is saved as PNG.
+                System.Drawing.Imaging.ImageFormat format = _bitmap.RawFormat;
+                if (format.Guid == System.Drawing.Imaging.ImageFormat.MemoryBmp.Guid)
+                    format = System.Drawing.Imaging.ImageFormat.Png;
+                _bitmap.Save(ms, format);
                 XmlNode dataNode = doc.CreateElement("Bitmap-Data");
                 xmlOut.AppendChild(dataNode);
                 dataNode.AppendChild(doc.CreateTextNode(Convert.ToBase64String(ms.ToArray())));
