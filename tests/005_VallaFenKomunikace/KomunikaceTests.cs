@@ -46,5 +46,34 @@ namespace Enterprise.Tests.VallaFenKomunikace
                 server.Stop();
             }
         }
+
+        [Fact]
+        public void EmptyLineDoesNotHoldBackTheLinesAfterIt()
+        {
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            try
+            {
+                var socket = new APSClientSocket("127.0.0.1", port);
+                var lines = new System.Collections.Generic.List<string>();
+                var gotLine = new ManualResetEvent(false);
+                socket.DataReceived += (sender, data) => { lines.Add(data); if (data.Length > 0) gotLine.Set(); };
+
+                socket.Start();
+                using (TcpClient peer = server.AcceptTcpClient())
+                {
+                    byte[] data = Encoding.ASCII.GetBytes("\r\nE 01 02\r\n");
+                    peer.GetStream().Write(data, 0, data.Length);
+                    Assert.True(gotLine.WaitOne(Wait));
+                    socket.Stop();
+                }
+                Assert.Equal(new[] { "", "E 01 02" }, lines);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
     }
 }
