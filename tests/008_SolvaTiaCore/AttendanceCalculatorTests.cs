@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using SolvaTia.Core;
 using VallaFen.Core;
 using Xunit;
@@ -56,6 +57,22 @@ namespace Enterprise.Tests.SolvaTiaCore
             Assert.Equal(new TimeSpan(15, 30, 0), calc.TotalFund[0]);
             Assert.Contains("08:00", html);
             Assert.Contains("07:30", html);
+        }
+
+        [Fact]
+        public void WorkBreakRule_JudgesTheStretchToMidnightAlone()
+        {
+            var events = new IDEventList();
+            // Monday: 4 hours in the morning and 4 hours from 20:00 to midnight; neither is due a break.
+            events.Add(Ev(8, 6, 0, Entry));
+            events.Add(Ev(8, 10, 0, Exit));
+            events.Add(Ev(8, 20, 0, Entry));
+            var rules = new BreakRuleCollection();
+            rules.Add(new BreakRule(1, "Obed po 6 h", 0, 360, Lunch, 30, 0x10, 1));
+
+            var calc = Calculate(events, new List<IDTimeAccount>(), rules);
+
+            Assert.DoesNotContain(calc.SessionCollection[7].Events.Cast<IDEvent>(), e => e.IdStatus == Lunch);
         }
 
         [Fact]
