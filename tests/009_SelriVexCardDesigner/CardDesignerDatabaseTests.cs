@@ -54,6 +54,26 @@ namespace Enterprise.Tests.CardDesigner
         }
 
         [Fact]
+        public void BoundTextAddedToAnOpenTemplateKeepsItsObjects()
+        {
+            using (SqlStandIn server = Server())
+            using (DesignerControl control = new DesignerControl())
+            {
+                LogIn(server, control);
+                // An open template, as choosing it in the list leaves it.
+                typeof(DesignerControl).GetField("_fileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, "Visitor");
+                Canvas(control).AddObject(new TextArea(new Rectangle(10, 100, 100, 20), "Návštěva"));
+
+                // The toolbar's database text button, on a template that has no data source yet.
+                typeof(DesignerControl).GetMethod("toolStripButtonDBText_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { null, System.EventArgs.Empty });
+
+                Assert.Equal("BindingTextArea", Canvas(control).SelectedObject.GetType().Name);
+                Assert.Contains("Návštěva", control.WriteXmlDocument().OuterXml);
+                Assert.Equal("Visitor", control.FileName);
+            }
+        }
+
+        [Fact]
         public void FirstBoundObjectBringsTheCardQueryShownForCardOne()
         {
             using (SqlStandIn server = Server())
