@@ -122,6 +122,26 @@ namespace Enterprise.Tests.CardDesigner
             }
         }
 
+        [Fact]
+        public void ResizingAtZoomTwoMovesOnlyTheDraggedEdge()
+        {
+            TextArea text = new TextArea(new Rectangle(10, 10, 50, 50), "Card");
+            text.SetZoomScale(2.0f);
+            RectTracker tracker = new RectTracker(text);
+            using (Bitmap screen = new Bitmap(300, 300))
+            using (Graphics g = Graphics.FromImage(screen))
+                tracker.Paint(g);
+            Rectangle grip = (Rectangle)typeof(RectTracker).GetField("_middleRight", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tracker);
+            Point press = new Point(grip.X + grip.Width / 2, grip.Y + grip.Height / 2);
+
+            // The right edge is dragged 20 screen pixels, 10 at actual size, to the right.
+            tracker.StartResize(press);
+            tracker.ResizeTo(new Point(press.X + 20, press.Y));
+            tracker.StopResize(new Point(press.X + 20, press.Y));
+
+            Assert.Equal(new Rectangle(10, 10, 60, 50), text.GetBounds());
+        }
+
         private static byte[] PngOf(Color color)
         {
             using (Bitmap bitmap = new Bitmap(4, 4))
