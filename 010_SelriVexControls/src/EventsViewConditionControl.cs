@@ -257,6 +257,10 @@ namespace SelriVex.Controls
 
         private void linkLabelName_Click(object sender, EventArgs e)
         {
+            // Clicks on the link text are handled by linkLabelName_LinkClicked.
+            MouseEventArgs me = e as MouseEventArgs;
+            if (me != null && new Rectangle(Point.Empty, TextRenderer.MeasureText(this.linkLabelName.Text, this.linkLabelName.Font)).Contains(me.Location))
+                return;
             if (this.EditConditionRequested != null)
                 this.EditConditionRequested(this, new EventArgs());
         }
