@@ -6,6 +6,8 @@ namespace SelriVex.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                RALLARIO.Winform.Translations.TranslationManager.Manager.ActiveLanguageChanged -= Manager_ActiveLanguageChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
