@@ -274,6 +274,8 @@ namespace SelriVex.Controls
               catch (Exception ex)
               {
                 Cursor.Current = Cursors.Default;
+                SetDefaultPrinter(_defaultPrinter);
+                SetIEHeaderAndFooter(_ieHeader, _ieFooter);
 
                 MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand);
               }
