@@ -616,13 +616,13 @@ namespace SelriVex.Controls
             try
             {
                 const string PAGE_SETUP = "Software\\\\Microsoft\\\\Internet Explorer\\\\PageSetup";
-                Microsoft.Win32.RegistryKey pageSetupKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(PAGE_SETUP, true);
+                Microsoft.Win32.RegistryKey pageSetupKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(PAGE_SETUP, false);
 
-                // When the user key is missing, the machine-wide key is used. Both are opened for
-                // writing.
+                // When the user key is missing, the machine-wide key is used. Both are opened
+                // read-only.
                 if (pageSetupKey == null)
                 {
-                    pageSetupKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PAGE_SETUP, true);
+                    pageSetupKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PAGE_SETUP, false);
                 }
 
                 // Index 0 holds the header and index 1 the footer, the order PrintResult reads
