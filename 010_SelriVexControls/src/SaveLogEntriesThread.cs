@@ -81,6 +81,7 @@ namespace SelriVex.Controls
     {
       if (_thread == null)
       {
+        _break = false;
         _thread = new Thread(Save);
         _thread.Start();
       }
