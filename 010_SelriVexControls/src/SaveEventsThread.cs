@@ -191,6 +191,7 @@ namespace SelriVex.Controls
             // a finished instance can be opened again.
             if (_thread == null)
             {
+                _break = false;
                 _thread = new Thread(Save);
                 _thread.Start();
             }
