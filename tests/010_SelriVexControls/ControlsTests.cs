@@ -257,6 +257,56 @@ namespace Enterprise.Tests.SelriVexControls
         }
 
         [Fact]
+        public void CreditUsers_SavesTheShownPageOrTheSelectedOperations()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/03_credit.sql"))
+            using (var form = new Form())
+            using (var boxes = new MessageBoxes())
+            {
+                Execute(server, @"insert into Osoby (ID_Uzel, Jmeno, Prijmeni) values (1, 'Jan', 'Novák')
+                    insert into crOsobaKredit (Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu, Poznamka) values (2, 1, 2, 5, 'first')
+                    insert into crOsobaKredit (Id_Osoba, Id_Operator, Id_KreditTypOperace, ZmenaKreditu, Poznamka) values (2, 1, 2, 3, 'second')");
+                var control = new CreditUsersControl(form);
+                IControl view = Host(form, control, server);
+                var user = (TextBox)control.Controls.Find("textBoxUser", true).Single();
+                user.Text = user.AutoCompleteCustomSource.Cast<string>().Single(name => name.Contains("Novák"));
+                view.RefreshData();
+                DataGridView grid = (DataGridView)control.Controls.Find("dataGridViewCreditOperations", true).Single();
+                Pump(() => grid.DataSource != null || boxes.Texts.Any());
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((CRKreditOperation)r.DataBoundItem).Poznamka == "second").Selected = true;
+                // The language a program sets at its start; the file names it in the html element.
+                var manager = RALLARIO.Winform.Translations.TranslationManager.Manager;
+                var before = manager._activeLanguage;
+                manager._activeLanguage = new RALLARIO.Winform.Translations.LanguageDefinition("EN", "English", "controls_test_en.xml");
+                try
+                {
+                    foreach (var range in new[] { SelectOutputRangeWithSummaryDialog.Results.ActualPage, SelectOutputRangeWithSummaryDialog.Results.Selected })
+                    {
+                        string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".html");
+                        Modal.Answer<SelectOutputRangeWithSummaryDialog>(dialog =>
+                        {
+                            Modal.Find<RadioButton>(dialog, "radioButton" + range).Checked = true;
+                            Modal.Find<Button>(dialog, "buttonOK").PerformClick();
+                        });
+                        Modal.SaveAs(file);
+
+                        control.SaveResult();
+
+                        string html = File.ReadAllText(file);
+                        File.Delete(file);
+                        Assert.Empty(boxes.Texts);
+                        Assert.Equal((range != SelectOutputRangeWithSummaryDialog.Results.Selected, true), (html.Contains("first"), html.Contains("second")));
+                    }
+                }
+                finally
+                {
+                    manager._activeLanguage = before;
+                }
+            }
+        }
+
+        [Fact]
         public void ImageMonitor_ShowsAnEventImageUntilItsTimeout()
         {
             using (var form = new Form())
