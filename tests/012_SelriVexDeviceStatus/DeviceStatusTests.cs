@@ -41,5 +41,20 @@ namespace Enterprise.Tests.DeviceStatusTests
             Assert.Equal(SelriVex.DeviceStatus.DeviceStatus.LogicalIOStatuses.Off, reader.Input2);
             Assert.Equal(SelriVex.DeviceStatus.DeviceStatus.LogicalIOStatuses.On, reader.Tamper);
         }
+
+        [Fact]
+        public void ControllerBlockWhereOnlyAReaderInputMovesMarksTheControllerChanged()
+        {
+            var controller = new DeviceGARMENIX400ControllerStatus();
+            byte[] block = new byte[144];
+            controller.SetStatusData(block);
+            controller.Changed = false;
+
+            block[8 + 5] = 0x02;
+            controller.SetStatusData(block);
+
+            Assert.Equal(SelriVex.DeviceStatus.DeviceStatus.LogicalIOStatuses.On, controller.Readers[5].Input1);
+            Assert.True(controller.Changed);
+        }
     }
 }
