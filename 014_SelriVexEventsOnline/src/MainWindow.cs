@@ -325,6 +325,7 @@ namespace SelriVex.EventsOnline
                 // The table is filled again in the new order and length.
                 toolStripButtonReload_Click(sender, e);
             }
+            dialog.Dispose();
         }
         #endregion events
     }
