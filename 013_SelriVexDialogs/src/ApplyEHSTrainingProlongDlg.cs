@@ -200,9 +200,9 @@ namespace SelriVex.Dialogs
                 {
                     if (tc.newTraining != null)
                     {
-                        // Single requires exactly one trainer record for the training and throws
-                        // on none or several.
-                        tc.newTraining.Id_EHSTrainer = ehsTrainers.Single(x => x.Id_EHSTraining == tc.training.Id).Id;
+                        // First takes the first trainer record for the training when the user
+                        // has several.
+                        tc.newTraining.Id_EHSTrainer = ehsTrainers.First(x => x.Id_EHSTraining == tc.training.Id).Id;
                         tc.newTraining.Id_EHSTraining = tc.training.Id;
                         tc.newTraining.Id_Person = trainee.Id;
                         ehsAppliedTrainingsResult.Add(tc.newTraining);
