@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using SelriVex.Dialogs;
@@ -41,6 +42,39 @@ namespace Enterprise.Tests.SelriVexDialogs
                 EditCardDesignTemplatesDlg.Edit(new IDDatabase(server.ConnectionString, false), gt, out _, 0);
 
                 Assert.Equal(new[] { "Visitor" }, gt.GetFiles(IDFile.FileTypes.CardDesignerTemplate).Select(f => f.Name));
+            }
+        }
+
+        [Fact]
+        public void TrainerWithTwoRecordsOfOneTraining_GrantsItInBothDialogs()
+        {
+            using (SqlStandIn server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "003_VallaFenDatabase/sql/02_ehs_web.sql"))
+            {
+                IDDatabase database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+                IDPerson trainer = database.LoggedInUser = database.Login("Administrator", "admin");
+                IDPerson trainee = new IDPerson(database.LoadRootIDStromItem()) { Family = "Trainee" };
+                database.SaveIDPerson(trainee);
+                using (SqlConnection connection = new SqlConnection(server.ConnectionString))
+                using (SqlCommand command = new SqlCommand("insert into ehsSkoleni (Nazev) values ('Welding') " +
+                    "insert into ehsSkolitel (Id_Skoleni, Id_Osoba, DatumPlatnosti) values (scope_identity(), @trainer, '2099-01-01') " +
+                    "insert into ehsSkolitel (Id_Skoleni, Id_Osoba, DatumPlatnosti) select Id_Skoleni, Id_Osoba, DatumPlatnosti from ehsSkolitel", connection))
+                {
+                    connection.Open();
+                    command.Parameters.AddWithValue("@trainer", trainer.Id);
+                    command.ExecuteNonQuery();
+                }
+                int firstRecord = database.EHSTrainerGetIdList_idOsoba(trainer.Id, false, true).Min();
+
+                Modal.Answer<ApplyEHSTrainingDlg>(dlg => Modal.Find<Button>(dlg, "buttonOK").PerformClick());
+                Assert.Equal(firstRecord, ApplyEHSTrainingDlg.Edit(trainer, trainee, database).Id_EHSTrainer);
+
+                Modal.Answer<ApplyEHSTrainingProlongDlg>(dlg =>
+                {
+                    Modal.Find<CheckBox>(dlg, "checkBoxValid").Checked = true;
+                    Modal.Find<Button>(dlg, "buttonOK").PerformClick();
+                });
+                Assert.Equal(firstRecord, ApplyEHSTrainingProlongDlg.Edit(trainer, trainee, database).Single().Id_EHSTrainer);
             }
         }
     }
