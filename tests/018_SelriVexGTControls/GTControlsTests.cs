@@ -59,6 +59,32 @@ namespace Enterprise.Tests.SelriVexGTControls
         }
 
         [Fact]
+        public void LoopToggledAfterAFailedPlayback_IsSavedWithTheSound()
+        {
+            using (SqlStandIn server = Server())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                GTDatabase database = new GTDatabase(server.ConnectionString, null);
+                IDFile sound = new IDFile { Id_FileType = IDFile.FileTypes.GTAudioAlertSignal, Name = "siren", Extension = "mp3", Data = new byte[] { 1, 2, 3 } };
+                database.Save(sound);
+                using (Form host = new Form())
+                {
+                    AudioFileControl control = new AudioFileControl { Database = database, File = sound };
+                    host.Controls.Add(control);
+                    host.Show();
+                    // This host has no sound device, so playback fails and says so.
+                    Find<Button>(control, "buttonPlayFile").PerformClick();
+                    Find<CheckBox>(control, "checkBoxLoop").Checked = true;
+                }
+
+                Assert.Single(boxes.Texts);
+                IDFile saved = database.GetFiles(IDFile.FileTypes.GTAudioAlertSignal).Single();
+                Assert.True(saved.Loop);
+                Assert.Equal(new byte[] { 1, 2, 3 }, saved.Data);
+            }
+        }
+
+        [Fact]
         public void PathWithoutADistanceBackIsMarked()
         {
             using (SqlStandIn server = Server())
