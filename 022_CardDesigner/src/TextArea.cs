@@ -181,8 +181,8 @@ namespace CardDesigner
             el.SetAttribute("Bounds", GetBounds().ToString());
             el.SetAttribute("Color", _color.ToArgb().ToString());
             el.SetAttribute("Font-Family", _font.FontFamily.Name.ToString());
-            // Numbers are written with the current culture, and LoadFromXml parses with the
-            // current culture, so files may not move between locales.
+            // Numbers are written with the current culture; LoadFromXml accepts either a decimal
+            // point or a decimal comma for the size.
             el.SetAttribute("Font-Size", _font.Size.ToString());
             el.SetAttribute("Font-Style", _font.Style.ToString());
             el.SetAttribute("Text", _text);
@@ -198,7 +198,7 @@ namespace CardDesigner
             _color = Color.FromArgb(int.Parse(attribs["Color"].Value));
             _text = attribs["Text"].Value;
             string strFontName = attribs["Font-Family"].Value;
-            float size = float.Parse(attribs["Font-Size"].Value);
+            float size = float.Parse(attribs["Font-Size"].Value.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
             string strStyle = attribs["Font-Style"].Value;
             // Enum.Parse reads the comma-separated flag names that FontStyle.ToString writes, such
             // as "Bold, Italic".
