@@ -228,7 +228,7 @@ namespace SelriVex.CardDesigner
             // written as a single attribute here.
             e.SetAttribute("Font-Family", _font.FontFamily.Name.ToString());
             // The size is written with the current culture's format, and LoadFromXml reads it back
-            // with that same culture.
+            // with either a decimal point or a decimal comma.
             e.SetAttribute("Font-Size", _font.Size.ToString());
             // Combined styles are written as comma-separated names such as "Bold, Italic", which
             // Enum.Parse reads back.
@@ -251,7 +251,7 @@ namespace SelriVex.CardDesigner
             SetBounds(ParseBounds(attributes["Bounds"].Value));
             _color = Color.FromArgb(int.Parse(attributes["Color"].Value));
             string fontFamily = attributes["Font-Family"].Value;
-            float fontSize = float.Parse(attributes["Font-Size"].Value);
+            float fontSize = float.Parse(attributes["Font-Size"].Value.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
             string fontStyle = attributes["Font-Style"].Value;
             FontStyle f = (FontStyle)Enum.Parse(typeof(FontStyle), fontStyle);
             // Loading does not update the static last-used font, so the next new text area is not
