@@ -87,44 +87,46 @@ namespace SelriVex.CardDesigner
                 if(IsResing())
                 {
                     // While dragging, the edge or corner opposite the grabbed grip stays fixed and
-                    // the dragged side follows the mouse. Dragging past the fixed side gives a
-                    // negative width or height here.
+                    // the dragged side moves as far as the mouse has. Dragging past the fixed side
+                    // gives a negative width or height here.
+                    int dx = _resizingStop.X - _resizingStart.X;
+                    int dy = _resizingStop.Y - _resizingStart.Y;
                     switch(_resizing)
                     {
                         case RESIZE_TOP_LEFT:
-                            rect.X = _resizingStop.X;
-                            rect.Y = _resizingStop.Y;
+                            rect.X = selectionRect.X + dx;
+                            rect.Y = selectionRect.Y + dy;
                             rect.Width = (selectionRect.Left + selectionRect.Width) - rect.X;
                             rect.Height = (selectionRect.Top + selectionRect.Height) - rect.Y;
                             break;
                         case RESIZE_TOP:
-                            rect.Y = _resizingStop.Y;
+                            rect.Y = selectionRect.Y + dy;
                             rect.Width = selectionRect.Width;
                             rect.Height = (selectionRect.Top + selectionRect.Height) - rect.Y;
                             break;
                         case RESIZE_TOP_RIGHT:
-                            rect.Y = _resizingStop.Y;
-                            rect.Width = _resizingStop.X -  selectionRect.X;
+                            rect.Y = selectionRect.Y + dy;
+                            rect.Width = selectionRect.Width + dx;
                             rect.Height = (selectionRect.Top + selectionRect.Height) - rect.Y;
                             break;
                         case RESIZE_RIGHT:
-                            rect.Width = _resizingStop.X - selectionRect.X;
+                            rect.Width = selectionRect.Width + dx;
                             rect.Height = selectionRect.Height;
                             break;
                         case RESIZE_BOTTOM_RIGHT:
-                            rect.Width = _resizingStop.X - selectionRect.X;
-                            rect.Height = _resizingStop.Y - selectionRect.Y;
+                            rect.Width = selectionRect.Width + dx;
+                            rect.Height = selectionRect.Height + dy;
                             break;
                         case RESIZE_BOTTOM:
-                            rect.Height = _resizingStop.Y - selectionRect.Y;
+                            rect.Height = selectionRect.Height + dy;
                             break;
                         case RESIZE_BOTTOM_LEFT:
-                            rect.X = _resizingStop.X;
+                            rect.X = selectionRect.X + dx;
                             rect.Width = selectionRect.Left + selectionRect.Width - rect.X;
-                            rect.Height = _resizingStop.Y - selectionRect.Y;
+                            rect.Height = selectionRect.Height + dy;
                             break;
                         case RESIZE_LEFT:
-                            rect.X = _resizingStop.X;
+                            rect.X = selectionRect.X + dx;
                             rect.Width = (selectionRect.Left + selectionRect.Width) - rect.X;
                             break;
                     }
@@ -254,43 +256,45 @@ namespace SelriVex.CardDesigner
             Rectangle rect = _designerObject.GetSelectionBounds();
 
             Rectangle selectionRect = new Rectangle(rect.X, rect.Y, rect.Width, rect.Height);
+            int dx = _resizingStop.X - _resizingStart.X;
+            int dy = _resizingStop.Y - _resizingStart.Y;
 
             switch(_resizing)
             {
                 case RESIZE_TOP_LEFT:
-                    selectionRect.X = _resizingStop.X;
-                    selectionRect.Y = _resizingStop.Y;
+                    selectionRect.X = rect.X + dx;
+                    selectionRect.Y = rect.Y + dy;
                     selectionRect.Width = (rect.Left + rect.Width) - selectionRect.X;
                     selectionRect.Height = (rect.Top + rect.Height) - selectionRect.Y;
                     break;
                 case RESIZE_TOP:
-                    selectionRect.Y = _resizingStop.Y;
+                    selectionRect.Y = rect.Y + dy;
                     selectionRect.Width = rect.Width;
                     selectionRect.Height = (rect.Top + rect.Height) - selectionRect.Y;
                     break;
                 case RESIZE_TOP_RIGHT:
-                    selectionRect.Y = _resizingStop.Y;
-                    selectionRect.Width = _resizingStop.X - rect.X;
+                    selectionRect.Y = rect.Y + dy;
+                    selectionRect.Width = rect.Width + dx;
                     selectionRect.Height = (rect.Top + rect.Height) - selectionRect.Y;
                     break;
                 case RESIZE_RIGHT:
-                    selectionRect.Width = _resizingStop.X - rect.X;
+                    selectionRect.Width = rect.Width + dx;
                     selectionRect.Height = rect.Height;
                     break;
                 case RESIZE_BOTTOM_RIGHT:
-                    selectionRect.Width = _resizingStop.X - rect.X;
-                    selectionRect.Height = _resizingStop.Y - rect.Y;
+                    selectionRect.Width = rect.Width + dx;
+                    selectionRect.Height = rect.Height + dy;
                     break;
                 case RESIZE_BOTTOM:
-                    selectionRect.Height = _resizingStop.Y - rect.Y;
+                    selectionRect.Height = rect.Height + dy;
                     break;
                 case RESIZE_BOTTOM_LEFT:
-                    selectionRect.X = _resizingStop.X;
+                    selectionRect.X = rect.X + dx;
                     selectionRect.Width = rect.Left + rect.Width - selectionRect.X;
-                    selectionRect.Height = _resizingStop.Y - rect.Y;
+                    selectionRect.Height = rect.Height + dy;
                     break;
                 case RESIZE_LEFT:
-                    selectionRect.X = _resizingStop.X;
+                    selectionRect.X = rect.X + dx;
                     selectionRect.Width = (rect.Left + rect.Width) - selectionRect.X;
                     break;
             }//end switch
