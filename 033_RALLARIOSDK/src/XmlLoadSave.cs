@@ -47,10 +47,9 @@ namespace RALLARIO.SDK
                         if (attrib is XmlSerializableAttribute)
                         {
                             descData = string.Format("{0}.{1} - {2}", T, prop, "Serializable");
-                            // Every generic property type takes this branch, so a Nullable<T>
-                            // property with the attribute is treated as a collection rather than
-                            // as a plain attribute.
-                            if (prop_Info.PropertyType.IsGenericType)
+                            // Every generic property type except a Nullable<T> takes this branch;
+                            // a nullable property is written as a plain attribute.
+                            if (prop_Info.PropertyType.IsGenericType && Nullable.GetUnderlyingType(prop_Info.PropertyType) == null)
                             {
                                 descData = string.Format("{0}.{1} - {2}", T, prop, "Generic type");
 
@@ -430,6 +429,8 @@ namespace RALLARIO.SDK
                                                                 object val;
                                                                 if (met != null)
                                                                     val = met.Invoke(null, new object[] { itm.Attributes["Value"].Value });
+                                                                else if (generic.IsEnum)
+                                                                    val = Enum.Parse(generic, itm.Attributes["Value"].Value);
                                                                 else
                                                                     val = itm.Attributes["Value"].Value;
                                                                 method.Invoke(lst, new object[] { val });
@@ -471,9 +472,9 @@ namespace RALLARIO.SDK
                                             {
                                                 var value = xn.ChildNodes[index].Attributes["Value"].Value;
 
-                                                // Parse is looked up on the runtime type of the
-                                                // current element; a null element throws here.
-                                                var method = item.GetType().GetMethod("Parse", new Type[] { typeof(string) }, new[] { new ParameterModifier(1) });
+                                                // Parse is looked up on the array's element type,
+                                                // so a null element is filled as well.
+                                                var method = arrayObj.GetType().GetElementType().GetMethod("Parse", new Type[] { typeof(string) }, new[] { new ParameterModifier(1) });
                                                 if (method != null)
                                                     (arrayObj as Array).SetValue(method.Invoke(item, new object[] { value }), new[] { index });
                                                 else
