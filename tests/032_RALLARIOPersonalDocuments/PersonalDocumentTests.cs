@@ -28,6 +28,13 @@ namespace Enterprise.Tests.PersonalDocumentsTests
         }
 
         [Fact]
+        public void FullDocumentNumberOfThreeLinesLeavesOutItsCheckDigit()
+        {
+            Assert.True(PersonalDocument.TryParse("IDUTOD231458907<<<<<<<<<<<<<<<\n7408122F1204159UTO<<<<<<<<<<<6\nERIKSSON<<ANNA<<<<<<<<<<<<<<<<", out var doc));
+            Assert.Equal("D23145890", doc.DocumentNumber);
+        }
+
+        [Fact]
         public void TooShortTextIsNoDocument()
         {
             Assert.False(PersonalDocument.TryParse("P<UT\r\n", out var doc));
