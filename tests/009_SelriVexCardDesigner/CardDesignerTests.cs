@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using SelriVex.CardDesigner;
 using VallaFen.Database;
@@ -140,6 +142,51 @@ namespace Enterprise.Tests.CardDesigner
             tracker.StopResize(new Point(press.X + 20, press.Y));
 
             Assert.Equal(new Rectangle(10, 10, 60, 50), text.GetBounds());
+        }
+
+        [Fact]
+        public void ClickOnAResizeGripLeavesTheObjectAsItWas()
+        {
+            ColorRectangle box = new ColorRectangle(new Rectangle(10, 10, 50, 50), Color.Blue, Color.Red);
+            RectTracker tracker = new RectTracker(box);
+            // Painting lays out the grips, which sit just outside the selection frame.
+            using (Bitmap bitmap = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                tracker.Paint(g);
+            Point grip = new Point(box.GetSelectionBounds().X - 3, box.GetSelectionBounds().Y - 3);
+            Assert.True(tracker.CanResize(grip));
+
+            tracker.StartResize(grip);
+            tracker.StopResize(grip);
+            Assert.Equal(new Rectangle(10, 10, 50, 50), box.GetBounds());
+        }
+
+        [Fact]
+        public void FontSizeWrittenWithADecimalCommaLoadsUnderADecimalPoint()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                using (DesignerControl saving = new DesignerControl())
+                using (DesignerControl loading = new DesignerControl())
+                {
+                    // A text bound to a column, as the toolbar adds it.
+                    Type bound = typeof(DesignerCanvas).Assembly.GetType("SelriVex.CardDesigner.BindingTextArea");
+                    Canvas(saving).AddObject((IDesignerObject)Activator.CreateInstance(bound, new Rectangle(10, 10, 100, 20)));
+                    XmlElement card = Canvas(saving).SaveToXml(new XmlDocument());
+                    // As a culture with a decimal comma writes 10.5.
+                    ((XmlElement)card.FirstChild).SetAttribute("Font-Size", "10,5");
+
+                    Canvas(loading).LoadFromXml(card, string.Empty);
+                    XmlElement loaded = (XmlElement)Canvas(loading).SaveToXml(new XmlDocument()).FirstChild;
+                    Assert.Equal("10.5", loaded.GetAttribute("Font-Size"));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private static byte[] PngOf(Color color)
