@@ -803,11 +803,11 @@ namespace RALLARIO.SDK
             }
             else
             {
-                LogFile.AddDebug(MethodBase.GetCurrentMethod(), string.Format("TFCFG.Firmware.Count = {0}", e.TFCFG.Firmware.Count));
+                LogFile.AddDebug(MethodBase.GetCurrentMethod(), string.Format("TFCFG.Firmware.Count = {0}", e.TFCFG.Firmware?.Count));
 
                 // A firmware image replaces any bootloader queue left from an earlier upload. The
                 // fragment count becomes the base for progress reporting.
-                if (e.TFCFG.Firmware.Count > 0)
+                if (e.TFCFG.Firmware != null && e.TFCFG.Firmware.Count > 0)
                 {
                     lock (_requestsBootloader)
                     {
@@ -829,7 +829,7 @@ namespace RALLARIO.SDK
                 e.AsyncCompleted += ICompleted_Completed;
 
                 List<PacketDataAsyncEventArgs> bootloaderCommands = new List<PacketDataAsyncEventArgs>();
-                foreach (TFCFG.FirmwareFragment firmwareFragment in e.TFCFG.Firmware)
+                if (e.TFCFG.Firmware != null) foreach (TFCFG.FirmwareFragment firmwareFragment in e.TFCFG.Firmware)
                 {
                     PacketDataAsyncEventArgs packetDataAsyncEventArgs = new PacketDataAsyncEventArgs();
                     packetDataAsyncEventArgs.Completed += RequestCompleted;
