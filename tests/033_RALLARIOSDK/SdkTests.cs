@@ -91,6 +91,27 @@ namespace Enterprise.Tests.RALLARIOSDK
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ConfigurationCompletesWithAnAssignedOrNoFirmware()
+        {
+            var cfg = new TFCFG(77, 0xA1B2C3D4, "door");
+            cfg.Firmware = new ApsCollection<TFCFG.FirmwareFragment>();
+            var fragment = new TFCFG.FirmwareFragment(0, new List<byte> { 1, 2, 3 });
+            cfg.Firmware.Add(fragment);
+            int completed = 0;
+            cfg.CommunicationCompleted += (sender, c) => completed++;
+            fragment.SetResponse(null, null, RequestResult.Success);
+            Assert.Equal(1, completed);
+
+            var commandsOnly = new TFCFG(78, 0xA1B2C3D4, "beep") { Firmware = null };
+            var command = new TFCFG.Command(1, "beep", new List<byte> { 4, 3, 2, 1 });
+            commandsOnly.Commands.Add(command);
+            commandsOnly.CommunicationCompleted += (sender, c) => completed++;
+            command.SetResponse(null, null, RequestResult.Success);
+            Assert.Equal(2, completed);
+            Assert.Equal(RequestResult.Success, commandsOnly.RequestResult);
+        }
     }
 
     public class ConfigurationFileTests
