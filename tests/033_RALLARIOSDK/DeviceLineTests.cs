@@ -120,5 +120,27 @@ namespace Enterprise.Tests.RALLARIOSDK
             Assert.False(timedOut);
             Assert.Equal(2, answers);
         }
+
+        [Fact]
+        public void WriteSyncReturnsWhenTheDeviceDoesNotAnswer()
+        {
+            var log = new LogFile(false, false, false, false, false, 0, string.Empty);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var manager = new DeviceManager(log, new CommunicationLineNetwork(log, (IPEndPoint)listener.LocalEndpoint));
+            var device = new ApsDevice400Network(log, 3, false);
+            manager.Devices.Add(device);
+            manager.Start();
+            using (TcpClient silent = listener.AcceptTcpClient())
+            {
+                Task<MasterSlaveApsBus> write = Task.Run(() => device.WriteSync(0x10, new List<byte> { 1 }));
+                bool returned = write.Wait(5000);
+                manager.Stop();
+                log.Stop();
+                listener.Stop();
+
+                Assert.True(returned);
+            }
+        }
     }
 }
