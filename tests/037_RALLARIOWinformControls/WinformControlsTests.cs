@@ -85,5 +85,26 @@ namespace Enterprise.Tests.WinformControls
                 Assert.Equal(IOStatuses.Offline, input1.Status);
             }
         }
+
+        [Fact]
+        public void NetworkModuleShowsATamperOnlyWhileTheReaderReportsIt()
+        {
+            using (ControllerStandIn controller = new ControllerStandIn())
+            using (NetworkModuleControl module = new NetworkModuleControl())
+            {
+                SystemConnector connector = new SystemConnector("127.0.0.1", controller.Port);
+                TamperControl tamper = (TamperControl)module.Controls.Find("tamperControl", true).Single();
+
+                controller.Readers[2].Bits = 16; // tamper
+                connector.RefreshControllerRegisters();
+                module.StatusChanged(connector.NetworkReaders[2], System.EventArgs.Empty);
+                Assert.Equal(IOStatuses.On, tamper.Status);
+
+                controller.Readers[2].Bits = 0;
+                connector.RefreshControllerRegisters();
+                module.StatusChanged(connector.NetworkReaders[2], System.EventArgs.Empty);
+                Assert.Equal(IOStatuses.Off, tamper.Status);
+            }
+        }
     }
 }

@@ -128,6 +128,16 @@ namespace Enterprise.Tests.WinformTranslations
         }
 
         [Fact]
+        public void TranslateShowsNoDialogWhileNoLanguageIsActive()
+        {
+            TranslationManager manager = NewManager(string.Empty);
+            manager.TranslationEnabled = true;
+            using (var form = new SampleForm())
+                Assert.False(manager.Translate(form));
+            Assert.Empty(Application.OpenForms.OfType<TranslationDlg>());
+        }
+
+        [Fact]
         public void WithoutAConfiguredLanguageTheUiCultureThenEnglishIsChosen()
         {
             NewManager("<LanguageDefinition Code=\"de\" Name=\"Deutsch\" XmlFileName=\"" + _dict + "\"/>"

@@ -55,6 +55,13 @@ namespace Enterprise.Tests.WinformUtils
         }
 
         [Fact]
+        public void CsvFieldWithAQuoteOrALineBreakIsQuoted()
+        {
+            Assert.Equal("\"Jan \"\"Honza\"\"\"", Strings.AdjustCSV("Jan \"Honza\"", ";"));
+            Assert.Equal("\"Line 1\r\nLine 2\"", Strings.AdjustCSV("Line 1\r\nLine 2", ";"));
+        }
+
+        [Fact]
         public void HtmlEntitiesAreEncodedOnce()
         {
             Assert.Equal("&lt;b&gt;R&amp;D&lt;/b&gt; &copy; \"q\"", "<b>R&D</b> © \"q\"".EncodeHTMLEntities());
@@ -97,6 +104,14 @@ namespace Enterprise.Tests.WinformUtils
             Assert.Equal(new[] { "0:1:False", "0:0:True" }, errors.Select(e => e.Row + ":" + e.Col + ":" + (e.ImportException != null)));
             Assert.Equal(Gender.Male, ((Person)data[0][0]).Gender);
             Assert.Equal(7, ((Person)data[1][0]).Pin);
+        }
+
+        [Fact]
+        public void ARowImportedWithAnEmptyCellIsExportedWithAnEmptyField()
+        {
+            ImportManager im = OpenCsv("Pin;Name;Gender\r\n7;;Male\r\n");
+
+            Assert.Equal(";7;Male", im.CreateExportLine(im.GetData()[0].ToArray()));
         }
     }
 }
