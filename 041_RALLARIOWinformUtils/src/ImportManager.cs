@@ -510,7 +510,7 @@ namespace RALLARIO.Winform.Utils
 							
 							string val = (b.Property.GetValue(itm, null) ?? string.Empty).ToString();
 
-							if (val.IndexOf(splitChar) > 0)
+							if (val.IndexOf(splitChar) > 0 || val.IndexOf('"') >= 0 || val.IndexOf('\r') >= 0 || val.IndexOf('\n') >= 0)
 							// need to place parameter into quotes
 							{
 								if (_fieldsEnclosedInQuotes)
