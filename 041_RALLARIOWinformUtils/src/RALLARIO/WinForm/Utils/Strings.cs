@@ -30,9 +30,10 @@ namespace RALLARIO.WinForm.Utils
         }
         public static SizeF MeasureString(string text, Font font)
         {
-            // Measures against a 1x1 bitmap so no visible control is needed. Neither the Graphics
-            // nor the Bitmap is disposed on this path.
-            return Graphics.FromImage(new Bitmap(1, 1)).MeasureString(text, font);
+            // Measures against a 1x1 bitmap so no visible control is needed.
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+                return g.MeasureString(text, font);
         }
 
         /// <summary>
