@@ -161,7 +161,7 @@ namespace VallaFen.Utils
         /// </summary>
         public bool Translate(ITranslatable item)
         {
-            if (!_translationEnabled)
+            if (!_translationEnabled || ActiveLanguage == null)
             {
                 return false;
             }
