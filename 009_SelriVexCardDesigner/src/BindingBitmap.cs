@@ -147,13 +147,20 @@ namespace SelriVex.CardDesigner
                 {
                     // The stream stays open, since GDI+ needs the source stream for the lifetime
                     // of a Bitmap made from it.
-                    MemoryStream s = new MemoryStream(o as byte[]);
-                    _bitmap = new Bitmap(s);
+                    try
+                    {
+                        MemoryStream s = new MemoryStream(o as byte[]);
+                        _bitmap = new Bitmap(s);
+                    }
+                    catch (ArgumentException)
+                    {
+                        _bitmap = null;
+                    }
                 }
             }
             
             // A null bitmap covers no binding, no handler, an empty name, or a value that is not
-            // byte[] (for example DBNull).
+            // byte[] (for example DBNull), or bytes that hold no picture.
             if(_bitmap!=null)
             {
                 // Draw bitmap
