@@ -173,8 +173,8 @@ namespace SelriVex.CardDesigner
             xmlOut.SetAttribute("Bounds", GetBounds().ToString());
             xmlOut.SetAttribute("Color", _color.ToArgb().ToString());
             xmlOut.SetAttribute("Font-Family", _font.FontFamily.Name.ToString());
-            // Formatted with the current culture and parsed the same way on load, so a file read
-            // under a culture with a different decimal separator can fail or misread.
+            // Formatted with the current culture; LoadFromXml reads it back with either a decimal
+            // point or a decimal comma.
             xmlOut.SetAttribute("Font-Size", _font.Size.ToString());
             xmlOut.SetAttribute("Font-Style", _font.Style.ToString());
             xmlOut.SetAttribute("Text", _text);
@@ -197,7 +197,7 @@ namespace SelriVex.CardDesigner
 
             //Font Only Stored as a String
             string fFamily = a["Font-Family"].Value;
-            float fSize = float.Parse(a["Font-Size"].Value);
+            float fSize = float.Parse(a["Font-Size"].Value.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
             string fStyle = a["Font-Style"].Value;
 
             // The style string may hold flag combinations such as "Bold, Italic", which Enum.Parse
