@@ -643,7 +643,7 @@ namespace VallaFen.Core
 
         public string AutoCompleteString()
         {
-            return String.Format("{0} ({1})", Text, Code.ToString());
+            return String.Format("{0} ({1})", Text, Code);
         }
 
         /// <summary>
