@@ -624,6 +624,10 @@ namespace SelriVex.Controls
                 {
                     pageSetupKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PAGE_SETUP, false);
                 }
+                if (pageSetupKey == null)
+                {
+                    return headerAndFooter;
+                }
 
                 // Index 0 holds the header and index 1 the footer, the order PrintResult reads
                 // them in. A missing value gives an empty string.
@@ -648,7 +652,13 @@ namespace SelriVex.Controls
             // read from.
             if (pageSetupKey == null)
             {
-                pageSetupKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PAGE_SETUP, true);
+                try { pageSetupKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PAGE_SETUP, true); }
+                catch (System.Security.SecurityException) { }
+                catch (UnauthorizedAccessException) { }
+            }
+            if (pageSetupKey == null)
+            {
+                return;
             }
 
             pageSetupKey.SetValue("header", header);
