@@ -284,9 +284,11 @@ namespace SelriVex.Controls
         key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regKey, false);
         if (key == null)
           key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey, false);
+        if (key == null)
+          return returnValue;
 
-        returnValue[0] = (string)key.GetValue("header");
-        returnValue[1] = (string)key.GetValue("footer");
+        returnValue[0] = (string)key.GetValue("header", string.Empty);
+        returnValue[1] = (string)key.GetValue("footer", string.Empty);
 
         key.Close();
       }
@@ -307,7 +309,13 @@ namespace SelriVex.Controls
       // key.
       key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regKey, true);
       if (key == null)
-        key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey, true);
+      {
+        try { key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey, true); }
+        catch (System.Security.SecurityException) { }
+        catch (UnauthorizedAccessException) { }
+      }
+      if (key == null)
+        return;
 
       key.SetValue("header", header);
       key.SetValue("footer", footer);
