@@ -64,6 +64,7 @@ namespace SelriVex.GS.WorkingThread
                 Close();
             }
             ThreadStatus = ThreadStatuses.Opening;
+            _databaseVersionChecker = 0;
 
             _thread = new Thread(Loop)
             {
