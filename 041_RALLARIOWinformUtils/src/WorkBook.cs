@@ -116,8 +116,8 @@ namespace RALLARIO.Winform.Utils
             excelAsXml.Append("xmlns:x=\"urn:schemas-microsoft-com:office:excel\"\r\n");
             excelAsXml.Append("xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"\r\n");
             excelAsXml.Append("xmlns:html=\"http://www.w3.org/TR/REC-html40\">\r\n");
-            // No escaping is applied to names, ids or text, so characters such as & or < in any
-            // value produce invalid XML.
+            // Properties, sheet names and cell text escape XML markup characters themselves; style
+            // ids are written as they are.
             excelAsXml.Append(String.Format("{0}\r\n", _properties.ToString()));
             excelAsXml.Append("<Styles>\r\n");
 
