@@ -166,10 +166,10 @@ namespace CardDesigner
 
             // A non-string value (e.g. an int column) becomes null through "as", so nothing is
             // drawn for it.
-            g.DrawString(o as string, font,
-                new SolidBrush(_color),
-                new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height),
-                new StringFormat(StringFormatFlags.NoWrap));
+            using (SolidBrush b = new SolidBrush(_color))
+            using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+                g.DrawString(o as string, font, b, new RectangleF(bounds.X, bounds.Y, bounds.Width, bounds.Height), sf);
+            font.Dispose();
         }
 
         /// <summary>
