@@ -234,7 +234,7 @@ public class Translator
                 var tables = new List<TableReference> { u.Target };
                 if (u.FromClause != null) tables.AddRange(u.FromClause.TableReferences);
                 _scopes.Push(BuildScope(tables));
-                try { return Emit(u.FirstTokenIndex, u.LastTokenIndex) + (u.TopRowFilter != null ? "" : ""); }
+                try { return Emit(u.FirstTokenIndex, u.LastTokenIndex); }
                 finally { _scopes.Pop(); }
             }
             case DeleteSpecification d:
