@@ -287,7 +287,7 @@ public class Engine : IDisposable
         }
         var text = (string)Scalar("SELECT text FROM __procs WHERE name = @n", ("@n", name));
         if (text == null) return null;
-        var script = Parse(text, out var errors);
+        var script = Parse(text, out _);
         var stmt = script?.Batches.FirstOrDefault()?.Statements.FirstOrDefault();
         lock (SchemaLock) ProcCache[Database + "." + name] = stmt;
         return stmt;
