@@ -775,8 +775,8 @@ public class Engine : IDisposable
             case StringLiteral s: return s.Value;
             case BinaryLiteral bl: return Convert.FromHexString(bl.Value.Substring(2).Length % 2 == 1 ? "0" + bl.Value.Substring(2) : bl.Value.Substring(2));
             case VariableReference v:
-                if (!f.Vars.TryGetValue(v.Name, out var var)) throw new SqlError($"Must declare the scalar variable \"{v.Name}\".", 137, 15);
-                return var.Value;
+                if (!f.Vars.TryGetValue(v.Name, out var variable)) throw new SqlError($"Must declare the scalar variable \"{v.Name}\".", 137, 15);
+                return variable.Value;
             case GlobalVariableExpression g: return Global(Translator.ParamKey(g.Name));
             case DefaultLiteral: return new DefaultMarker();
         }
