@@ -239,7 +239,7 @@ public static class Values
         double d => d,
         decimal m => (double)m,
         string s when double.TryParse(s.Trim(), NumberStyles.Any, Inv, out var d) => d,
-        _ => throw new SqlError($"Error converting data type varchar to float.", 8114),
+        _ => throw new SqlError("Error converting data type varchar to float.", 8114),
     };
 
     public static decimal ToDecimal(object v) => v switch
@@ -249,7 +249,7 @@ public static class Values
         decimal m => m,
         string s when decimal.TryParse(s.Trim(), NumberStyles.Any, Inv, out var d) => d,
         string s when double.TryParse(s.Trim(), NumberStyles.Any, Inv, out var d) => (decimal)d,
-        _ => throw new SqlError($"Error converting data type varchar to numeric.", 8114),
+        _ => throw new SqlError("Error converting data type varchar to numeric.", 8114),
     };
 
     public static Guid ToGuid(object v) => v switch
