@@ -376,7 +376,7 @@ public class Engine : IDisposable
         name = name.Split('.').Last().Trim('[', ']');
         var sys = SystemProcedures.Run(this, name, args, o);
         if (sys.HasValue) return sys.Value;
-        if (!(LoadModule(name) is ProcedureStatementBody body) || body is FunctionStatementBody)
+        if (!(LoadModule(name) is ProcedureStatementBody body))
             throw new SqlError($"Could not find stored procedure '{name}'.", 2812);
         if (++_depth > 32) { _depth = 0; throw new SqlError("Maximum stored procedure nesting level exceeded (limit 32).", 217); }
         var f = new Frame(name);
