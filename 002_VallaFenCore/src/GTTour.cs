@@ -244,21 +244,18 @@ namespace VallaFen.Core
         }
         public bool Scenario
         {
-            // Mask 0x05 covers bit 0x01 (Deleted) as well as 0x04, so it reads true only when both
-            // are set. Setting it also marks the tour deleted, and clearing it also clears
-            // Deleted.
-            get { return (_flags & 0x05) == 0x05; }
+            get { return (_flags & 0x04) == 0x04; }
             set
             {
                 if (value != Scenario)
                 {
                     if (value)
                     {
-                        Flags = Flags | 0x05;
+                        Flags = Flags | 0x04;
                     }
                     else
                     {
-                        Flags = Flags & ~0x05;
+                        Flags = Flags & ~0x04;
                     }
                 }
             }

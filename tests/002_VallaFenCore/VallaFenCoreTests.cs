@@ -56,5 +56,14 @@ namespace Enterprise.Tests.VallaFenCore
             Assert.EndsWith(";", withoutNote.ToCSVString(';', true));
             Assert.EndsWith("<td></td></tr>\r\n", withoutNote.ToHtmlTableRow());
         }
+
+        [Fact]
+        public void ScenarioTourIsNotDeleted()
+        {
+            GTTour tour = new GTTour();
+            tour.Scenario = true;
+            Assert.False(tour.Deleted);
+            Assert.True(new GTTour { Flags = 0x04 }.Scenario);
+        }
     }
 }
