@@ -80,7 +80,7 @@ namespace VallaFen.Database
                     connection.Open();
                     command.CommandType = CommandType.StoredProcedure;
                     command.CommandText = "gtGetKontrolniBod_Modul";
-                    command.Parameters.AddWithValue("@HW_RidiciModul", module.HWAddress);
+                    command.Parameters.AddWithValue("@HW_RidiciModul", module.HWController);
                     command.Parameters.AddWithValue("@HW_SitovyModul", module.HWAddress);
                     SqlDataReader reader = command.ExecuteReader();
                     if (reader.Read())

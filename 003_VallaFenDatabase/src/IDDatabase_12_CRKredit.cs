@@ -49,8 +49,8 @@ namespace VallaFen.Database
                 {
                     SqlCommand command = new SqlCommand();
                     command.Connection = connection;
-                    // This also clears the whole table, whatever folder is passed.
-                    command.CommandText = "truncate table OblastiOsoby";
+                    command.CommandText = "delete from OblastiOsoby where ID_Osoba in (select IDOsoba from Osoby where ID_Uzel = @ID_Uzel)";
+                    command.Parameters.AddWithValue("@ID_Uzel", folder.Id);
                     connection.Open();
                     command.ExecuteNonQuery();
                     connection.Close();

@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -61,4 +62,48 @@ namespace Enterprise.Tests.VallaFenDatabase
             Assert.Throws<FileNotFoundException>(() => loader.LoadScript());
         }
     }
+
+    public class IDDatabaseTests
+    {
+        static object Query(string connectionString, string sql)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                return new SqlCommand(sql, connection).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void PresenceFlagsOfOneFolderAreDeletedAlone()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql"))
+            {
+                Query(server.ConnectionString, "insert into Uzly (Nazev) values ('Office'); insert into Uzly (Nazev) values ('Store'); " +
+                    "insert into Osoby (ID_Uzel, Prijmeni) values (1, 'Novak'); insert into Osoby (ID_Uzel, Prijmeni) values (2, 'Dvorak'); " +
+                    "insert into OblastiOsoby (ID_Oblast, ID_Osoba) select 1, IDOsoba from Osoby where Prijmeni in ('Novak', 'Dvorak')");
+                var database = new IDDatabase(server.ConnectionString, false);
+
+                database.DeletePresenceFlags(new IDFolder(null, 2, "Store"));
+
+                Assert.Equal("Novak", Query(server.ConnectionString, "select Prijmeni from OblastiOsoby join Osoby on IDOsoba = ID_Osoba"));
+            }
+        }
+
+        [Fact]
+        public void CheckpointOfAModuleIsFoundUnderItsController()
+        {
+            using (var server = new SqlStandIn("003_VallaFenDatabase/sql/01_core.sql", "045_SelriVexGTDatabase/sql/gt.sql"))
+            {
+                Query(server.ConnectionString, "insert into gtKontrolniBod (SystemId, ModulId, Nazev) values (1, 2, 'Gate')");
+                var database = new IDDatabase(server.ConnectionString, false);
+                database.Open();
+
+                GTCheckpoint checkpoint = database.GetCheckpoint(new IDModuleDefinition(2, 1, "Entrance", IDModuleDefinition.IDModuleType.Reader));
+
+                Assert.Equal("Gate", checkpoint.Name);
+            }
+        }
+    }
+
 }
