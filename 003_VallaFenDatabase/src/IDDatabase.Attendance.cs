@@ -24,7 +24,7 @@ namespace VallaFen.Database
 				SqlCommand sqlCommand = new SqlCommand();
 				sqlCommand.Connection = sqlConnection;
 				sqlConnection.Open();
-				sqlCommand.CommandText = "select IDKarta, Odpracovano1, Odpracovano2, Odpracovano3, Prescas1, Prescas2, Prescas3, DovolenaLonska, DovolenaLetosni, DovolenaVybrana, Fond, Zpracoval, ZpracovalKdy, Schvalil, SchvalilKdy, Priznaky where Mesic = @Mesic, Rok = @Rok, ID_Osoba = @ID_Osoba";
+				sqlCommand.CommandText = "select IDKarta, Odpracovano1, Odpracovano2, Odpracovano3, Prescas1, Prescas2, Prescas3, DovolenaLonska, DovolenaLetosni, DovolenaVybrana, Fond, Zpracoval, ZpracovalKdy, Schvalil, SchvalilKdy, Priznaky from Dochazka_Karty where Mesic = @Mesic and Rok = @Rok and ID_Osoba = @ID_Osoba";
 				sqlCommand.Parameters.Add("@Mesic", SqlDbType.Int).Value = month;
 				sqlCommand.Parameters.Add("@Rok", SqlDbType.Int).Value = year;
 				sqlCommand.Parameters.Add("@ID_Osoba", SqlDbType.Int).Value = idPerson;

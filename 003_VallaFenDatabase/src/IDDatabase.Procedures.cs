@@ -210,7 +210,7 @@ where
                     _anonymizeCommands.Add("EventImages", _anonymizeEventImages);
                     _anonymizeCommands.Add("CurentNotes", _anonymizeCurrentNotes);
                     _anonymizeCommands.Add("EventsArchive", _anonymizeEventsArchive);
-                    _anonymizeCommands.Add("BookingLog", _anonymizeEventsArchive);
+                    _anonymizeCommands.Add("BookingLog", _anonymizeBoAkce);
                     for (int i = 0; i < 48; i++)
                     {
                         _anonymizeCommands.Add("BookingReservation" + i.ToString("00"), string.Format(_anonymizeBoReservation, i.ToString("00")));
