@@ -220,7 +220,7 @@ namespace RALLARIO.XmlLoadSave {
         /// <summary>
         /// Fills this existing instance from a node that SaveToXml produced. Collections are
         /// appended to and never cleared. Arrays keep their current length. Missing attributes
-        /// leave properties unchanged, except Color, which requires its attribute.
+        /// leave properties unchanged.
         /// </summary>
         virtual public void LoadFromXml(XmlNode node) {
             try {
@@ -434,6 +434,8 @@ namespace RALLARIO.XmlLoadSave {
                                                     MethodInfo methodinfo = (arr as Array).GetType().GetElementType().GetMethod("Parse", new Type[]{typeof(string)}, new ParameterModifier[]{new ParameterModifier(1)});
                                                     if(methodinfo != null) {
                                                         (arr as Array).SetValue(methodinfo.Invoke(obj, new object[] { objstr }), s);
+                                                    } else if((arr as Array).GetType().GetElementType().IsEnum) {
+                                                        (arr as Array).SetValue(Enum.Parse((arr as Array).GetType().GetElementType(), objstr), s);
                                                     } else {
                                                         (arr as Array).SetValue(objstr, s);
                                                     }
@@ -445,9 +447,9 @@ namespace RALLARIO.XmlLoadSave {
                                 
                                 } else if(property.PropertyType == typeof(Color)) {
                                     
-                                    // Throws if the attribute is missing. Any value that is not
-                                    // exactly eight valid hex digits leaves the colour unchanged.
-                                    string value = node.Attributes[property.Name].Value;
+                                    // A missing attribute, or any value that is not exactly eight
+                                    // valid hex digits, leaves the colour unchanged.
+                                    string value = node.Attributes[property.Name] != null ? node.Attributes[property.Name].Value : string.Empty;
                                     if(value.Length == 8) {
                                         byte a = 0;
                                         byte r = 0;

@@ -420,11 +420,10 @@ namespace RALLARIO.SDK
                         //Formato invalido
                         return MasterSlaveStatus.Received_InvalidFormat;
                     }
-                    // The sum is stored little-endian in the last two unescaped bytes. It is
-                    // compared as an int against a running int total, so it matches the ushort sum
-                    // written by GetBytes only while the total stays below 65536.
+                    // The sum is stored little-endian in the last two unescaped bytes, and the
+                    // running total wraps at 16 bits like the ushort sum written by GetBytes.
                     int responseCrcSum = result[result.Count - 2] + result[result.Count - 1] * 256;
-                    int calculatedCrcSum = 0;
+                    ushort calculatedCrcSum = 0;
                     for (int i = 0; i < (result.Count - 2); i++)
                         calculatedCrcSum += result[i];
                     if (calculatedCrcSum == responseCrcSum)
@@ -820,7 +819,14 @@ namespace RALLARIO.SDK
 
                 packet.AddRange(Escape(_port));
                 a += _port;
-                foreach (byte b in _data.Bytes)
+
+                var data = _data.Bytes;
+                if (Encryption == Encryption.User)
+                {
+                    ApsSecurity.AlignDataPart(_data.Bytes);
+                    data = ApsSecurity.Encrypt(data.ToArray(), UserKey, UserIV).ToList();
+                }
+                foreach (byte b in data)
                 {
                     packet.AddRange(Escape(b));
                     a += b;

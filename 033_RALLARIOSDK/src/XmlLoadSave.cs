@@ -477,6 +477,8 @@ namespace RALLARIO.SDK
                                                 var method = arrayObj.GetType().GetElementType().GetMethod("Parse", new Type[] { typeof(string) }, new[] { new ParameterModifier(1) });
                                                 if (method != null)
                                                     (arrayObj as Array).SetValue(method.Invoke(item, new object[] { value }), new[] { index });
+                                                else if (arrayObj.GetType().GetElementType().IsEnum)
+                                                    (arrayObj as Array).SetValue(Enum.Parse(arrayObj.GetType().GetElementType(), value), new[] { index });
                                                 else
                                                     (arrayObj as Array).SetValue(value, new[] { index });
                                             }
@@ -487,11 +489,9 @@ namespace RALLARIO.SDK
                             }
                             else if (prop_Info.PropertyType == typeof(System.Drawing.Color))
                             {
-                                // Unlike the other branches, a missing attribute throws here
-                                // instead of leaving the value unchanged.
-                                var s = node.Attributes[prop_Info.Name].Value;
-                                // Any string that is not eight valid hex digits leaves the colour
-                                // unchanged.
+                                var s = node.Attributes[prop_Info.Name] != null ? node.Attributes[prop_Info.Name].Value : string.Empty;
+                                // A missing attribute, or any string that is not eight valid hex
+                                // digits, leaves the colour unchanged.
                                 if (s.Length == 8)
                                 {
                                     byte a, r, g, b;

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Xml;
 using RALLARIO.XmlLoadSave;
 using Xunit;
@@ -8,6 +10,12 @@ namespace Enterprise.Tests.XmlLoadSaveTests
     {
         [XmlSerializable] public string Name { get; set; }
         [XmlSerializable] public int Count { get; set; }
+    }
+
+    public class Shift : XmlLoadSave
+    {
+        [XmlSerializable] public DayOfWeek[] Days { get; set; } = new DayOfWeek[2];
+        [XmlSerializable] public Color Tint { get; set; } = Color.Red;
     }
 
     public class XmlLoadSaveTests
@@ -21,6 +29,18 @@ namespace Enterprise.Tests.XmlLoadSaveTests
             back.LoadFromXml(el);
             Assert.Equal("A&B", back.Name);
             Assert.Equal(7, back.Count);
+        }
+
+        [Fact]
+        public void EnumArrayLoadsBackAndAMissingColourKeepsItsValue()
+        {
+            var doc = new XmlDocument();
+            var el = new Shift { Days = new[] { DayOfWeek.Monday, DayOfWeek.Friday } }.SaveToXml(doc);
+            el.RemoveAttribute("Tint");
+            var back = new Shift();
+            back.LoadFromXml(el);
+            Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, back.Days);
+            Assert.Equal(Color.Red, back.Tint);
         }
     }
 }

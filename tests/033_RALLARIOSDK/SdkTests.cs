@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using RALLARIO.SDK;
 using RALLARIO.SDK.ApsCommon;
 using Xunit;
@@ -180,6 +182,46 @@ namespace Enterprise.Tests.RALLARIOSDK
             List<byte> bytes = new ApsPacketPointToPoint(Direction.Request, new ApsPacketData(5, 42, new CommandData(Command.ReadData, 0, Payload))).GetBytes();
             bytes[3] ^= 0x01;
             Assert.Equal(MasterSlaveStatus.Received_InvalidSum, new ApsPacketPointToPoint().TryReceive(bytes));
+        }
+
+        [Fact]
+        public void PacketWhoseBytesSumPast65535PassesItsSum()
+        {
+            List<byte> data = Enumerable.Repeat((byte)0xEE, 300).ToList();
+            List<byte> bytes = new ApsPacketPointToPoint(Direction.Request, new ApsPacketData(5, 42, new CommandData(Command.ReadData, 0, data))).GetBytes();
+            Assert.Equal(MasterSlaveStatus.Received_OK, new ApsPacketPointToPoint().TryReceive(bytes));
+        }
+
+        [Fact]
+        public void EncryptedNetworkPacketIsUnframedWithTheSameKey()
+        {
+            var keyAndIV = new ApsSecurity.KeyAndIV("secret");
+            List<byte> bytes = new ApsPacketNetwork(7, 1, Direction.Request, new ApsPacketData(1, 2, new CommandData(Command.ReadData, 0, Payload)), keyAndIV.Key, keyAndIV.IV).GetBytes();
+
+            var response = new ApsPacketNetwork(7, 1, Direction.Response, keyAndIV.Key, keyAndIV.IV);
+            Assert.Equal(MasterSlaveStatus.Received_OK, response.TryReceive(bytes));
+            Assert.Equal(Payload, response.Data.Data.Data.Take(Payload.Count));
+        }
+    }
+
+    public class Shift : XmlLoadSave
+    {
+        [XmlSerializable] public DayOfWeek[] Days { get; set; } = new DayOfWeek[2];
+        [XmlSerializable] public Color Tint { get; set; } = Color.Red;
+    }
+
+    public class XmlLoadSaveTests
+    {
+        [Fact]
+        public void EnumArrayLoadsBackAndAMissingColourKeepsItsValue()
+        {
+            var doc = new XmlDocument();
+            var el = new Shift { Days = new[] { DayOfWeek.Monday, DayOfWeek.Friday } }.SaveToXml(doc);
+            el.RemoveAttribute("Tint");
+            var back = new Shift();
+            back.LoadFromXml(el);
+            Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, back.Days);
+            Assert.Equal(Color.Red, back.Tint);
         }
     }
 
