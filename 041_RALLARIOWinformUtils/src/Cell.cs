@@ -12,8 +12,7 @@ namespace RALLARIO.Winform.Utils
         private object _data = null;
         private Style _style = null;
         /// <summary>
-        /// ColSpan counts extra cells merged to the right; values of 0 or 1 write no merge
-        /// attribute.
+        /// ColSpan counts extra cells merged to the right; a value of 0 writes no merge attribute.
         /// </summary>
         private int _colSpan = 0;
         private object _tag = null;
@@ -69,7 +68,7 @@ namespace RALLARIO.Winform.Utils
         {
             string colSpanString = string.Empty;
             // e.g. ColSpan 3 gives ss:MergeAcross="3", so the cell covers four columns.
-            if (_colSpan > 1)
+            if (_colSpan > 0)
                 colSpanString = String.Format(" ss:MergeAcross=\"{0}\"", _colSpan.ToString());
 
             if (_data is DateTime)

@@ -113,5 +113,11 @@ namespace Enterprise.Tests.WinformUtils
 
             Assert.Equal(";7;Male", im.CreateExportLine(im.GetData()[0].ToArray()));
         }
+
+        [Fact]
+        public void CellMergedWithOneCellToTheRightWritesItsMerge()
+        {
+            Assert.Contains(" ss:MergeAcross=\"1\"", new Cell("Total") { ColSpan = 1 }.ToString());
+        }
     }
 }
