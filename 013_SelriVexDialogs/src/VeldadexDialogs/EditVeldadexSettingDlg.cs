@@ -206,6 +206,7 @@ namespace SelriVex.Dialogs.VeldadexDialogs
 					// Areas of deleted buildings are looked up in the database at save time,
 					// because the in-memory lists only cover buildings still shown.
 					List<int> areasForRulesDeletion = new List<int>();
+					areasForRulesDeletion.AddRange(form._buildingAreasToDelete);
 					foreach (var buildingIdToDelete in form._buildingsToDelete)
 					{
 						var areasToRemove = database.VeldadexAreaGetIdListByBuildingId(false, buildingIdToDelete);
@@ -391,23 +392,31 @@ namespace SelriVex.Dialogs.VeldadexDialogs
 		/// </summary>
 		private async Task<bool> ReloadBuildingAreas(VeldadexBuilding building)
 		{
-			//Get building
-			var response = await client.GetAsync("building/" + building.VeldadexBuildingId);
-			if (response.StatusCode != HttpStatusCode.OK)
+			try
 			{
-				MessageBox.Show(String.Format(rsErrorDownloadBuilding, (int)response.StatusCode, response.StatusCode.ToString()), 
-					DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return false;
-			}
-			//Get areas
-			var responseAreas = await GetAreasFromAPI(building);
-			if (!responseAreas)
-			{
-				MessageBox.Show(rsErrorDownloadBuildingAreas, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return false;
-			}
+				//Get building
+				var response = await client.GetAsync("building/" + building.VeldadexBuildingId);
+				if (response.StatusCode != HttpStatusCode.OK)
+				{
+					MessageBox.Show(String.Format(rsErrorDownloadBuilding, (int)response.StatusCode, response.StatusCode.ToString()), 
+						DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return false;
+				}
+				//Get areas
+				var responseAreas = await GetAreasFromAPI(building);
+				if (!responseAreas)
+				{
+					MessageBox.Show(rsErrorDownloadBuildingAreas, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return false;
+				}
 
-			return true;
+				return true;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, DiaText.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
 		}
 
 
